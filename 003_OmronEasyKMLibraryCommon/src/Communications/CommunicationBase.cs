@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.Text;
 
-using Omron.EasyKM.Library.Common.Exception;
 using Omron.EasyKM.Library.Common.Utility;
 using Omron.EasyKM.Library.Common.Data.Tables;
-using Omron.EasyKM.Library.Common.Xml;
 using Omron.EasyKM.Library.Common.Communications.Device;
 using Omron.EasyKM.Library.Common.Communications.Protocol;
 using Omron.EasyKM.Library.Common.Communications.Equipment;

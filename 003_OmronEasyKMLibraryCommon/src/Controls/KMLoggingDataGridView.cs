@@ -602,7 +602,7 @@ namespace Omron.EasyKM.Library.Common.Controls
             {
                 _rwArray = new Dictionary<int, AbstractFileReadWriter>();
 
-                fc = FileController.GetInstance(FileController.ReadWriteKind.Csv);
+                fc = FileController.GetInstance(1);
                 foreach (int index in _unitNums)
                 {
                     rw = null;

@@ -154,7 +154,7 @@ namespace Omron.EasyKM.Library.Common.Controls
         {
             // Any state other than NORMAL shows the communication error and leaves the date and
             // time labels as they were.
-            if (this.abnormalSts.errState != Omron.EasyKM.Library.Common.Communications.CommunicationConfig.ERRORSTATE.NORMAL)
+            if (this.abnormalSts.errState != Omron.EasyKM.Library.Common.Communications.CommunicationConfig.ErrState.None)
             {
                 //通信異常
                 this.SetState(ErrState.CommErr, String.Empty);

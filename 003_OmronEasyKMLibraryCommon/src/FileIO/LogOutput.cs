@@ -99,7 +99,7 @@ namespace Omron.EasyKM.Library.Common.FileIO
         {
             // The row must exist before any static call writes into Rows[0].
             createLogData();
-            controllerInstance      = FileController.GetInstance(FileController.FirstDirType.Log);
+            controllerInstance      = FileController.GetInstance(1);
         }
 
         # endregion

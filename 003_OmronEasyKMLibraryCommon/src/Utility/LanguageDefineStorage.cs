@@ -71,7 +71,7 @@ namespace Omron.EasyKM.Library.Common.Utility
 
         private void DataSetting()
         {
-            FileController fileController = FileController.GetInstance(FileController.FileDataType.CSV);
+            FileController fileController = FileController.GetInstance(1);
             AbstractFileReadWriter fileReadWriter = fileController.GetConfigFileInstance(FileController.ConfigKind.Lang);
                 this.DataSetInfo = fileReadWriter.ReadAll();
         }

@@ -742,7 +742,7 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
                         // array grow with zero bytes rather than shrink.
                         Array.Resize<byte>(ref recvBytes, readByte);
 
-                        if (_transferMode == CommunicationConfig.TransferMode.CompoWayF)
+                        if (_transferMode == CommunicationConfig.TransferMode.Ascii)
                         {
                             _recvBufferB = new byte[recvBytes.Length];
                             RecvBufferS = Encoding.ASCII.GetString(recvBytes);
@@ -764,7 +764,7 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
 
                         // The reply is taken from whatever the handler left in the send buffer; a
                         // null string buffer in CompoWayF mode throws here.
-                        if (_transferMode == CommunicationConfig.TransferMode.CompoWayF)
+                        if (_transferMode == CommunicationConfig.TransferMode.Ascii)
                         {
                             sendBytes = new byte[_sendBufferS.Length];
                             sendBytes = Encoding.ASCII.GetBytes(_sendBufferS);

@@ -726,7 +726,7 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
                                     break;
                                 }
 
-                                if (_transferMode == CommunicationConfig.TransferMode.ASCII)
+                                if (_transferMode == CommunicationConfig.TransferMode.Ascii)
                                 {
                                     // Decodes all 260 bytes, not just readBufferCount, so the
                                     // string carries trailing '\0' characters.
@@ -749,7 +749,7 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
 
                                 Thread.Sleep(20);
 
-                                if (_transferMode == CommunicationConfig.TransferMode.ASCII)
+                                if (_transferMode == CommunicationConfig.TransferMode.Ascii)
                                 {
                                     // _sendBufferS must not be null in ASCII mode; GetBytes would
                                     // throw ArgumentNullException, which ends the thread.
@@ -764,7 +764,7 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
                                 if ((writeData != null) && (writeData.Length > 0))
                                 {
                                     //ログ出力
-                                    if (_transferMode == CommunicationConfig.TransferMode.ASCII)
+                                    if (_transferMode == CommunicationConfig.TransferMode.Ascii)
                                     {
                                         LogOutput.Com(LogKind.Setting, LogDirection.Send, _sendBufferS);
                                     }

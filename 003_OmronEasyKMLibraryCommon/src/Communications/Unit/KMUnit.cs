@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 
 using Omron.EasyKM.Library.Common.Communications;
-using Omron.EasyKM.Library.Common.Communications.Command;
 using Omron.EasyKM.Library.Common.Data.Tables;
 
 namespace Omron.EasyKM.Library.Common.Communications.Unit
@@ -271,7 +270,7 @@ namespace Omron.EasyKM.Library.Common.Communications.Unit
             LoggingMemory = KMMemory.CreateDataSet();
 
             // ログ用ユニットメモリからTable削除
-            LoggingMemory.Tables.Remove(KMMemory.Table.PreviousTable);
+            LoggingMemory.Tables.Remove(KMMemory.PREVIOUS_TABLE_NAME);
 
             // 最終時刻情報取得日時（システムが計算時刻を保持する時に使用）
             TimeInfoReadTime = new DateTime();
