@@ -114,12 +114,10 @@ namespace CustomInstaller
 			string	bakFiles	= this.Context.Parameters["bak_files"];
 			string	forced 		= this.Context.Parameters["forced"];
 
-			if (!string.IsNullOrEmpty(inFiles) && !string.IsNullOrEmpty(outFiles))
+			if (!string.IsNullOrEmpty(inFiles) && !string.IsNullOrEmpty(outFiles) && !string.IsNullOrEmpty(bakFiles))
 			{
 				string[] filesIn	= inFiles.Split(',');
 				string[] filesOut	= outFiles.Split(',');
-				// bak_files is split without a null check, so Commit throws when in_files and
-				// out_files are set but bak_files is missing.
 				string[] filesBak	= bakFiles.Split(',');
 
 				if (filesIn.Length == filesOut.Length &&
