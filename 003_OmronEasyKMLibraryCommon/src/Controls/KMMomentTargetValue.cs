@@ -28,6 +28,9 @@ namespace Omron.EasyKM.Library.Common.Controls
         /// <summary>目標値のセクション</summary>
         private const string TARGET_SECTION = "TARGET";
 
+        /// <summary>目標値テキストボックスのコントロール名（{0}は行番号）</summary>
+        private const string TXTTARGET_CONTROLNAME = "txtMomentTarget_{0}";
+
         #region 入力制限定義
         /// <summary>瞬時目標値の小数部の最大桁数</summary>
         private const int FRACTION_PART_MAX = 2;
@@ -247,6 +250,7 @@ namespace Omron.EasyKM.Library.Common.Controls
             this.pnlTarget.Controls.Add(lblCircuitName);
 
             TextBox txtTarget = new TextBox();
+            txtTarget.Name = string.Format(TXTTARGET_CONTROLNAME, (this._rowBoxes.Count + 1).ToString("D2"));
             txtTarget.Size = TXTTARGET_SIZE;
             txtTarget.MaxLength = 10;
             txtTarget.TextAlign = HorizontalAlignment.Right;

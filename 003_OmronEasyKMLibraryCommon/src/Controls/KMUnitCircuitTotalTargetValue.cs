@@ -28,6 +28,9 @@ namespace Omron.EasyKM.Library.Common.Controls
         /// <summary>目標値のセクション（定期計測、30分、1時間、1日の順）</summary>
         private static readonly string[] TARGET_SECTIONS = new string[] { "UNIT_REGULAR", "UNIT_MINUTE", "UNIT_HOUR", "UNIT_DAY" };
 
+        /// <summary>目標値テキストボックスのコントロール名（セクションの順、{0}は行番号）</summary>
+        private static readonly string[] TXTTARGET_CONTROLNAMES = new string[] { "txtRegularTarget_{0}", "txtMinutesTarget_{0}", "txtHourTarget_{0}", "txtDayTarget_{0}" };
+
         #region 入力制限定義
         /// <summary>目標値の整数部の最大桁数</summary>
         private const int INTEGER_PART_MAX = 7;
@@ -282,6 +285,7 @@ namespace Omron.EasyKM.Library.Common.Controls
             for (int k = 0; k < TARGET_SECTIONS.Length; k++)
             {
                 TextBox txtTarget = new TextBox();
+                txtTarget.Name = string.Format(TXTTARGET_CONTROLNAMES[k], (this._rowBoxes.Count + 1).ToString("D2"));
                 txtTarget.Size = TXTTARGET_SIZE;
                 txtTarget.MaxLength = 9;
                 txtTarget.TextAlign = HorizontalAlignment.Right;
