@@ -244,9 +244,9 @@ namespace Omron.EasyKM.Library.Common.Controls
 
             Label lblCircuitName = new Label();
             lblCircuitName.AutoEllipsis = true;
-            lblCircuitName.Size = new Size(TXTTARGET_X_LOCATION - LBLCIRCUITNAME_X_LOCATION - 4, 12);
+            lblCircuitName.Size = new Size(TXTTARGET_X_LOCATION - LBLCIRCUITNAME_X_LOCATION - 4, 16);
             lblCircuitName.Text = circuitName;
-            lblCircuitName.Location = new Point(LBLCIRCUITNAME_X_LOCATION, locationY);
+            lblCircuitName.Location = new Point(LBLCIRCUITNAME_X_LOCATION, locationY - 2);
             this.pnlTarget.Controls.Add(lblCircuitName);
 
             TextBox txtTarget = new TextBox();

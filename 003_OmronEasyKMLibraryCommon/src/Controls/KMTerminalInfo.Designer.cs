@@ -48,17 +48,17 @@ namespace Omron.EasyKM.Library.Common.Controls
             // lblUnitName
             // 
             this.lblUnitName.AutoEllipsis = true;
-            this.lblUnitName.Location = new System.Drawing.Point(63, 8);
+            this.lblUnitName.Location = new System.Drawing.Point(63, 6);
             this.lblUnitName.Name = "lblUnitName";
-            this.lblUnitName.Size = new System.Drawing.Size(185, 12);
+            this.lblUnitName.Size = new System.Drawing.Size(185, 16);
             this.lblUnitName.TabIndex = 1;
             // 
             // lblUnitKind
             // 
             this.lblUnitKind.AutoEllipsis = true;
-            this.lblUnitKind.Location = new System.Drawing.Point(253, 8);
+            this.lblUnitKind.Location = new System.Drawing.Point(253, 6);
             this.lblUnitKind.Name = "lblUnitKind";
-            this.lblUnitKind.Size = new System.Drawing.Size(85, 12);
+            this.lblUnitKind.Size = new System.Drawing.Size(85, 16);
             this.lblUnitKind.TabIndex = 2;
             // 
             // pnlUnit

@@ -320,9 +320,9 @@ namespace Omron.EasyKM.Library.Common.Controls
 
             Label lblWire = new Label();
             lblWire.AutoEllipsis = true;
-            lblWire.Size = new Size(CMBWIRE_X_LOCATION - LBLWIRE_X_LOCATION - 4, 12);
+            lblWire.Size = new Size(CMBWIRE_X_LOCATION - LBLWIRE_X_LOCATION - 4, 16);
             lblWire.Text = resStore.GetResource(labelId).Value;
-            lblWire.Location = new Point(LBLWIRE_X_LOCATION, locationY);
+            lblWire.Location = new Point(LBLWIRE_X_LOCATION, locationY - 2);
             this.pnlUnit.Controls.Add(lblWire);
 
             List<string> wires = new List<string>();

@@ -52,9 +52,9 @@ namespace Omron.EasyKM.Library.Common.Controls
             // lblUnitGroupName
             // 
             this.lblUnitGroupName.AutoEllipsis = true;
-            this.lblUnitGroupName.Location = new System.Drawing.Point(66, 8);
+            this.lblUnitGroupName.Location = new System.Drawing.Point(66, 6);
             this.lblUnitGroupName.Name = "lblUnitGroupName";
-            this.lblUnitGroupName.Size = new System.Drawing.Size(108, 12);
+            this.lblUnitGroupName.Size = new System.Drawing.Size(108, 16);
             this.lblUnitGroupName.TabIndex = 1;
             // 
             // txtRegularTarget

@@ -47,9 +47,9 @@ namespace Omron.EasyKM.Library.Common.Controls
             // lblUnitName
             // 
             this.lblUnitName.AutoEllipsis = true;
-            this.lblUnitName.Location = new System.Drawing.Point(62, 8);
+            this.lblUnitName.Location = new System.Drawing.Point(62, 6);
             this.lblUnitName.Name = "lblUnitName";
-            this.lblUnitName.Size = new System.Drawing.Size(215, 12);
+            this.lblUnitName.Size = new System.Drawing.Size(215, 16);
             this.lblUnitName.TabIndex = 1;
             // 
             // pnlTarget

@@ -47,9 +47,9 @@ namespace Omron.EasyKM.Library.Common.Controls
             // lblUnitName
             // 
             this.lblUnitName.AutoEllipsis = true;
-            this.lblUnitName.Location = new System.Drawing.Point(56, 6);
+            this.lblUnitName.Location = new System.Drawing.Point(56, 4);
             this.lblUnitName.Name = "lblUnitName";
-            this.lblUnitName.Size = new System.Drawing.Size(190, 12);
+            this.lblUnitName.Size = new System.Drawing.Size(190, 16);
             this.lblUnitName.TabIndex = 1;
             // 
             // pnlUnit
