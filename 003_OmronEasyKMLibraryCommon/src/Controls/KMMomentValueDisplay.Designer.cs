@@ -44,9 +44,9 @@ namespace Omron.EasyKM.Library.Common.Controls
             this.lblName.BackColor = System.Drawing.Color.Transparent;
             this.lblName.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lblName.ForeColor = System.Drawing.Color.Black;
-            this.lblName.Location = new System.Drawing.Point(4, 3);
+            this.lblName.Location = new System.Drawing.Point(4, 2);
             this.lblName.Name = "lblName";
-            this.lblName.Size = new System.Drawing.Size(224, 14);
+            this.lblName.Size = new System.Drawing.Size(224, 16);
             this.lblName.TabIndex = 0;
             this.lblName.Text = "01:WWWWWWWWWWWWWWWWWWWW";
             this.lblName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -59,7 +59,7 @@ namespace Omron.EasyKM.Library.Common.Controls
             this.lblTerminalName.ForeColor = System.Drawing.Color.Black;
             this.lblTerminalName.Location = new System.Drawing.Point(4, 18);
             this.lblTerminalName.Name = "lblTerminalName";
-            this.lblTerminalName.Size = new System.Drawing.Size(224, 14);
+            this.lblTerminalName.Size = new System.Drawing.Size(224, 16);
             this.lblTerminalName.TabIndex = 1;
             this.lblTerminalName.Text = "01:WWWWWWWWWWWWWWWWWWWW";
             this.lblTerminalName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -71,7 +71,7 @@ namespace Omron.EasyKM.Library.Common.Controls
             this.lblMomentValue.BackColor = System.Drawing.Color.Transparent;
             this.lblMomentValue.Font = new System.Drawing.Font("MS UI Gothic", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lblMomentValue.ForeColor = System.Drawing.Color.Black;
-            this.lblMomentValue.Location = new System.Drawing.Point(4, 33);
+            this.lblMomentValue.Location = new System.Drawing.Point(4, 34);
             this.lblMomentValue.Name = "lblMomentValue";
             this.lblMomentValue.Size = new System.Drawing.Size(224, 26);
             this.lblMomentValue.TabIndex = 2;
@@ -84,9 +84,9 @@ namespace Omron.EasyKM.Library.Common.Controls
             this.lblTarget.BackColor = System.Drawing.Color.Transparent;
             this.lblTarget.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lblTarget.ForeColor = System.Drawing.Color.Black;
-            this.lblTarget.Location = new System.Drawing.Point(4, 61);
+            this.lblTarget.Location = new System.Drawing.Point(4, 60);
             this.lblTarget.Name = "lblTarget";
-            this.lblTarget.Size = new System.Drawing.Size(224, 14);
+            this.lblTarget.Size = new System.Drawing.Size(224, 16);
             this.lblTarget.TabIndex = 3;
             this.lblTarget.Text = "0";
             this.lblTarget.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
