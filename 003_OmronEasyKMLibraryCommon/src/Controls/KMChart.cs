@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
-using System.Reflection;
 using System.Windows.Forms.DataVisualization.Charting;
 using Omron.EasyKM.Library.Common.Utility;
 
@@ -764,14 +761,7 @@ namespace Omron.EasyKM.Library.Common.Controls
         /// </summary>
         public KMChart()
             : base()
-        {
-            // Mono's Chart is made without a title collection, whose setter the .NET reference
-            // assemblies do not show.
-            if (this.Titles == null)
-            {
-                typeof(Chart).GetProperty("Titles").SetValue(this, Activator.CreateInstance(typeof(TitleCollection), true));
-            }
-        }
+        { }
 
         #endregion
 
@@ -807,13 +797,13 @@ namespace Omron.EasyKM.Library.Common.Controls
 
             //Title
             this.Titles.Clear();
-            AddElement(this.Titles, new Title(this._title));
+            this.Titles.Add(new Title(this._title));
 
             //ChartArea設定
             this.ChartAreas.Clear();
             ChartArea area = new ChartArea(CHART_AREA_NAME);
             area.BackColor = Color.White;
-            AddElement(this.ChartAreas, area);
+            this.ChartAreas.Add(area);
 
             //Series設定
             this.Series.Clear();
@@ -914,11 +904,7 @@ namespace Omron.EasyKM.Library.Common.Controls
                 target.Points.Add(new DataPoint(rowCount, this._target));
             }
 
-            // Mono's ChartArea is made without axes.
-            if (area.AxisX != null)
-            {
-                this.SetAxes(area, bars[0], accumulate, line);
-            }
+            this.SetAxes(area, bars[0], accumulate, line);
             this.ResumeLayout();
         }
 
@@ -928,35 +914,11 @@ namespace Omron.EasyKM.Library.Common.Controls
         private Series AddSeries(string name, SeriesChartType chartType, AxisType axisType)
         {
             Series series = new Series(name);
-            // Mono's Series is made without a point collection.
-            if (series.Points == null)
-            {
-                typeof(Series).GetProperty("Points").SetValue(series, Activator.CreateInstance(typeof(DataPointCollection), true));
-            }
             series.ChartArea = CHART_AREA_NAME;
             series.ChartType = chartType;
             series.YAxisType = axisType;
-            AddElement(this.Series, series);
+            this.Series.Add(series);
             return series;
-        }
-
-        /// <summary>
-        /// 要素追加
-        /// </summary>
-        /// <remarks>
-        /// Mono's chart collections throw NotImplementedException from Add (a stub InsertItem); there
-        /// the element goes into the collection's own list (Collection.Items).
-        /// </remarks>
-        private static void AddElement<T>(Collection<T> collection, T element)
-        {
-            try
-            {
-                collection.Add(element);
-            }
-            catch (NotImplementedException)
-            {
-                ((IList<T>)typeof(Collection<T>).GetProperty("Items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(collection)).Add(element);
-            }
         }
 
         /// <summary>
