@@ -35,7 +35,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             get { return this._docking; }
         }
 
-        /// <summary>位置（設定が有るとき辺に寄せない）</summary>
+        /// <summary>位置（設定が有るときその範囲に描く）</summary>
         public ElementPosition Position
         {
             get { return this._position; }
@@ -84,7 +84,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Rectangle rect = this._position.ToRectangle(chartRect, Rectangle.Empty);
             if (!rect.IsEmpty)
             {
+                //位置の有る上のタイトルより下に凡例・領域を置く
                 Chart.DrawText(g, this._text, font, rect, StringAlignment.Center, false);
+                if (this._docking == Docking.Top)
+                {
+                    space = Rectangle.FromLTRB(space.Left, Math.Max(space.Top, rect.Bottom), space.Right, space.Bottom);
+                }
             }
             else if (this._docking == Docking.Left)
             {
