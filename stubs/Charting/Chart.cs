@@ -130,17 +130,21 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 }
             }
 
+            //位置の無い領域は空き範囲を縦に等分する
             int autoCount = 0;
             foreach (ChartArea area in this._chartAreas)
             {
-                autoCount += (area.Position.ToRectangle(chartRect, Rectangle.Empty).IsEmpty) ? 1 : 0;
+                autoCount += (area.Position.ToRectangle(chartRect).IsEmpty) ? 1 : 0;
             }
             int autoIndex = 0;
             foreach (ChartArea area in this._chartAreas)
             {
-                Rectangle auto = new Rectangle(space.X, space.Y + space.Height * autoIndex / Math.Max(1, autoCount), space.Width, space.Height / Math.Max(1, autoCount));
-                Rectangle rect = area.Position.ToRectangle(chartRect, auto);
-                autoIndex += (rect == auto) ? 1 : 0;
+                Rectangle rect = area.Position.ToRectangle(chartRect);
+                if (rect.IsEmpty)
+                {
+                    rect = new Rectangle(space.X, space.Y + space.Height * autoIndex / autoCount, space.Width, space.Height / autoCount);
+                    autoIndex++;
+                }
                 area.Paint(g, rect, this.AreaSeries(area), this.Font);
                 foreach (Legend legend in this._legends)
                 {

@@ -230,13 +230,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
 
         /// <summary>
-        /// 描画範囲（設定が有るときChart内の百分率の範囲、無いときautoRect）
+        /// 描画範囲（設定が有るときChart内の百分率の範囲、無いときEmpty）
         /// </summary>
-        internal Rectangle ToRectangle(Rectangle chartRect, Rectangle autoRect)
+        internal Rectangle ToRectangle(Rectangle chartRect)
         {
             if (this._width <= 0 || this._height <= 0)
             {
-                return autoRect;
+                return Rectangle.Empty;
             }
             Rectangle rect = Rectangle.Round(new RectangleF(chartRect.Width * this._x / 100, chartRect.Height * this._y / 100
                                                           , chartRect.Width * this._width / 100, chartRect.Height * this._height / 100));

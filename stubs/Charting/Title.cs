@@ -81,7 +81,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal Rectangle Paint(Graphics g, Rectangle chartRect, Rectangle space, Font font)
         {
             int size = font.Height + 4;
-            Rectangle rect = this._position.ToRectangle(chartRect, Rectangle.Empty);
+            Rectangle rect = this._position.ToRectangle(chartRect);
             if (!rect.IsEmpty)
             {
                 //位置の有る上のタイトルより下に凡例・領域を置く
