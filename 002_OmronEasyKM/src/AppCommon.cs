@@ -5,11 +5,9 @@ using Microsoft.Win32;
 using System.Data;
 using System.Drawing.Printing;
 
-using Omron.EasyKM.Library.Common.ApplicationConfig;
-using Omron.EasyKM.Library.Common.SystemConfig;
+using static Omron.EasyKM.Library.Common.SystemConfig;
 using Omron.EasyKM.Library.Common.Communications.Unit;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Library.Common.Data.Setting;
 
 namespace Omron.EasyKM
 {
@@ -79,6 +77,11 @@ namespace Omron.EasyKM
         /// 端子情報リスト列名（地絡測定）
         /// </summary>
         public const string TERMINAL_LIST_COL_SHORT_CIRCUIT = "ShortCircuit";
+
+        /// <summary>
+        /// 書式（数値2桁）
+        /// </summary>
+        public const string FORMAT_NUMCHAR2 = "{0:D2}";
 
         /// <summary>
         /// メッセージ（該当レジストリが存在しません）
@@ -374,7 +377,7 @@ namespace Omron.EasyKM
             switch ( baseDir )
             {
                 // ユーザレジストリ
-                case RegistryBaseDir.HKCU:
+                case RegistryBaseDir.CurrentUser:
                     registKey = Registry.CurrentUser.CreateSubKey( key, RegistryKeyPermissionCheck.ReadWriteSubTree );
                     break;
             }
@@ -418,7 +421,7 @@ namespace Omron.EasyKM
             switch ( baseDir )
             {
                 // ユーザレジストリ
-                case RegistryBaseDir.HKCU:
+                case RegistryBaseDir.CurrentUser:
                     registKey = Registry.CurrentUser.OpenSubKey( key, false );
                     break;
             }

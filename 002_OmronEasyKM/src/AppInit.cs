@@ -25,7 +25,7 @@ namespace Omron.EasyKM
             FileController fs = FileController.GetInstance(1);
             AbstractFileReadWriter rw;
 
-            rw = fs.GetConfigFileInstance(FileController.ConfigKind.KM_INF);
+            rw = fs.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 
             try
             {
@@ -70,7 +70,7 @@ namespace Omron.EasyKM
             FileController fs = FileController.GetInstance(1);
             AbstractFileReadWriter rw;
 
-            rw = fs.GetConfigFileInstance(FileController.ConfigKind.KM_NET);
+            rw = fs.GetConfigFileInstance(FileController.ConfigKind.KMNet);
 
             try
             {
@@ -117,11 +117,11 @@ namespace Omron.EasyKM
             AbstractFileReadWriter rw4;
             AbstractFileReadWriter rw5;
 
-            rw1 = fs.GetConfigFileInstance(FileController.ConfigKind.KM_LINEUP);
-            rw2 = fs.GetConfigFileInstance(FileController.ConfigKind.KM_PARAM);
-            rw3 = fs.GetConfigFileInstance(FileController.ConfigKind.KM_ADDRMAP);
-            rw4 = fs.GetConfigFileInstance(FileController.ConfigKind.KM_DFRAME_STD);
-            rw5 = fs.GetConfigFileInstance(FileController.ConfigKind.KM_DFRAME_EXT);
+            rw1 = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_LineUp);
+            rw2 = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_Param);
+            rw3 = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_AddrMap);
+            rw4 = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_DFrameStd);
+            rw5 = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_DFrameExt);
 
             try
             {
@@ -196,7 +196,7 @@ namespace Omron.EasyKM
                     AppInit.ReloadKMUnitMemory(unitNo);
 
                     FileController fs = FileController.GetInstance(1);
-                    AbstractFileReadWriter rw = fs.GetConfigFileInstance(FileController.ConfigKind.KM_INF);
+                    AbstractFileReadWriter rw = fs.GetConfigFileInstance(FileController.ConfigKind.KMInf);
                     rw.WriteAppoint("UNIT_KIND", unitNo.ToString("00"), unitKind.ToString());
 
                     bRet = true;
@@ -214,7 +214,7 @@ namespace Omron.EasyKM
         {
             bool bRet = false;
             FileController fs = FileController.GetInstance(1);
-            AbstractFileReadWriter rw = fs.GetConfigFileInstance(FileController.ConfigKind.KM_INF);
+            AbstractFileReadWriter rw = fs.GetConfigFileInstance(FileController.ConfigKind.KMInf);
             DataSet dsInf = Program.SettingData.KMInf;
             // The trimmed values are written back to the unit before the comparison, so the unit
             // and the saved settings always hold the same text.
@@ -524,7 +524,7 @@ namespace Omron.EasyKM
                     if (!memoryOnly)
                     {
                         CommunicationConfig.AbnormalStateStruct abnormalstate = Program.KMUnit[i].AbnormalState;
-                        abnormalstate.errState = Omron.EasyKM.Library.Common.Communications.CommunicationConfig.ErrState.Noerror;
+                        abnormalstate.errState = Omron.EasyKM.Library.Common.Communications.CommunicationConfig.ErrState.None;
                         abnormalstate.exception = null;
                         Program.KMUnit[i].AbnormalState = abnormalstate;
                     }
@@ -560,7 +560,7 @@ namespace Omron.EasyKM
                     if (!memoryOnly)
                     {
                         CommunicationConfig.AbnormalStateStruct abnormalstate = Program.KMUnit[unitNo].AbnormalState;
-                        abnormalstate.errState = CommunicationConfig.ErrState.Noerror;
+                        abnormalstate.errState = CommunicationConfig.ErrState.None;
                         abnormalstate.exception = null;
                         Program.KMUnit[unitNo].AbnormalState = abnormalstate;
                     }

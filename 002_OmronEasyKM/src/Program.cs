@@ -7,7 +7,7 @@ using Omron.EasyKM.Communications;
 using Omron.EasyKM.Forms;
 using Omron.EasyKM.Library.Common.Communications.Unit;
 using Omron.EasyKM.Library.Common.FileIO;
-using Omron.EasyKM.Library.Common.SystemConfig;
+using static Omron.EasyKM.Library.Common.SystemConfig;
 using Omron.EasyKM.Library.Common.Utility;
 
 namespace Omron.EasyKM
@@ -149,12 +149,12 @@ namespace Omron.EasyKM
                 //initファイルの存在を確認する
                 fileArr[0] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMInf).FilePath;
                 fileArr[1] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMNet).FilePath;
-                fileArr[2] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMSeries).FilePath;
-                fileArr[3] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMAlert).FilePath;
-                fileArr[4] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMIdMap).FilePath;
-                fileArr[5] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMLoadSignal).FilePath;
-                fileArr[6] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMLocale).FilePath;
-                fileArr[7] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMCTCounter).FilePath;
+                fileArr[2] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMSetup_LineUp).FilePath;
+                fileArr[3] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMSetup_Param).FilePath;
+                fileArr[4] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMSetup_AddrMap).FilePath;
+                fileArr[5] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMSetup_DFrameStd).FilePath;
+                fileArr[6] = fileController.GetConfigFileInstance(FileController.ConfigKind.KMSetup_DFrameExt).FilePath;
+                fileArr[7] = fileController.GetConfigFileInstance(FileController.ConfigKind.Lang).FilePath;
 
                 foreach (var file in fileArr)
                 {

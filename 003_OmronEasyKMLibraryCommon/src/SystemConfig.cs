@@ -2683,9 +2683,29 @@ namespace Omron.EasyKM.Library.Common {
             IntegralPowerErr = 0x0001,
 
             /// <summary>
+            /// 通信異常
+            /// </summary>
+            CommError = 0x0002,
+
+            /// <summary>
             /// 積算回生エラー
             /// </summary>
-            IntegralRegeneratedPower = 0x0004
+            IntegralRegeneratedPower = 0x0004,
+
+            /// <summary>
+            /// 機器停止
+            /// </summary>
+            StopMachine = 0x0008,
+
+            /// <summary>
+            /// 未接続
+            /// </summary>
+            UnConnect = 0x0010,
+
+            /// <summary>
+            /// 不都合データ
+            /// </summary>
+            INCONVINIENCE_DATA = 0x0020
         }
 
         /// <summary>

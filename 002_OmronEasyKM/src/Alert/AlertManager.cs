@@ -3,7 +3,6 @@ using System.Threading;
 using System.Media;
 using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Communications;
-using Omron.EasyKM.Devices;
 
 namespace Omron.EasyKM.Alert {
     /// <summary>
@@ -231,7 +230,7 @@ namespace Omron.EasyKM.Alert {
             {
 				//このタイミングで条件とか色々判断して、アラームを鳴らす
 
-                if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.NONE &&
+                if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.UnProcessing &&
                     Program.SettingData.KMNet.Tables["ALERT"].Rows[0]["SOUND"].Equals("1") &&
                     Alarm) {
                     // Sound plays only while a measurement is running, the ALERT setting SOUND is

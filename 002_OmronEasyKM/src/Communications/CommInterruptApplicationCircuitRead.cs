@@ -68,10 +68,10 @@ namespace Omron.EasyKM.Communications
                         this.CommBase.CommunicationParameter = setup;
                     }
 
-                    CommBase.InterruptCommunicationStart(i, CommunicationConfig.ProcessNo.APP_CIRCUIT_READ);
+                    CommBase.InterruptCommunicationStart(i, CommunicationConfig.ProcessNo.Interrupt33);
                     // Only a failure is stored. Success does not clear an earlier error on the
                     // unit.
-                    if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.NORMALLY)
+                    if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)
                     {
                         // エラー情報構造体に、通信のエラー情報構造体の内容を設定
                         Program.KMUnit[i].AbnormalState = CommBase.AbnormalState;
@@ -84,7 +84,7 @@ namespace Omron.EasyKM.Communications
                     // The exception is logged and recorded against this unit only, and the loop
                     // goes on.
                     errorState = new CommunicationConfig.AbnormalStateStruct();
-                    errorState.errState = CommunicationConfig.ErrState.EXCEPTION_ERROR;
+                    errorState.errState = CommunicationConfig.ErrState.OtherError;
                     errorState.exception = exp;
                     Program.KMUnit[i].AbnormalState = errorState;
                 }

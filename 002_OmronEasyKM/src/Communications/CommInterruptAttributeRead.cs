@@ -76,10 +76,10 @@ namespace Omron.EasyKM.Communications
                     }
 
                     //割り込み属性読み取りシーケンスを実行
-                    CommBase.InterruptCommunicationStart(unitNumber, CommunicationConfig.ProcessNo.InterruptAttributeRead);
+                    CommBase.InterruptCommunicationStart(unitNumber, CommunicationConfig.ProcessNo.Interrupt06);
 
                     //トランザクションIDエラー発生時
-                    if ((CommBase.CommunicationParameter.TransferProtocol == CommunicationConfig.TransferProtocol.MODBUS)
+                    if ((CommBase.CommunicationParameter.TransferProtocol == CommunicationConfig.TransferProtocol.Modbus)
                         && (CommBase.AbnormalState.errState == CommunicationConfig.ErrState.TransactionId))
                     {
                         //一斉送信の応答確認で使用する優先データIDを決定する
@@ -88,18 +88,18 @@ namespace Omron.EasyKM.Communications
                             // Only "1" and "0" change the priority data ID; any other value
                             // retries with the ID currently set.
                             case "1": //一斉送信機能ON(最終)
-                                CommBase.SetPriorityDataId(Equipment.PriorityDataIdKind.MinVoltLoadDecline);
+                                CommBase.SetPriorityDataId(Equipment.PriorityDataIdKind.Nothing);
                                 break;
                             case "0": //一斉送信機能OFF
-                                CommBase.SetPriorityDataId(Equipment.PriorityDataIdKind.VoltLoadDecline);
+                                CommBase.SetPriorityDataId(Equipment.PriorityDataIdKind.Nothing);
                                 break;
                         }
 
                         //エラー発生ユニット単体の割り込み属性読み取りシーケンスを実行
-                        CommBase.InterruptCommunicationStart(unitNumber, CommunicationConfig.ProcessNo.InterruptAttributeRead);
+                        CommBase.InterruptCommunicationStart(unitNumber, CommunicationConfig.ProcessNo.Interrupt06);
 
                         //割り込み属性読み取り後、通常監視用の優先データIDに戻しておく
-                        CommBase.SetPriorityDataId(Equipment.PriorityDataIdKind.KM);
+                        CommBase.SetPriorityDataId(Equipment.PriorityDataIdKind.Nothing);
                     }
 
                     //通信異常情報にセットする
@@ -113,7 +113,7 @@ namespace Omron.EasyKM.Communications
                     // callers can tell it apart from a bus error.
                     var status = new CommunicationConfig.AbnormalStateStruct
                     {
-                        errState = CommunicationConfig.ErrState.Abort,
+                        errState = CommunicationConfig.ErrState.OtherError,
                         exception = ex
                     };
                     // The unit's abnormal state is set here too, so one failing unit never stops

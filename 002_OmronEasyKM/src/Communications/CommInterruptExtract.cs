@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Security.Permissions;
-using Omron.EasyKM.Devices;
 
 using Omron.EasyKM.Library.Common.Communications;
 using Omron.EasyKM.Library.Common.FileIO;
@@ -48,7 +47,7 @@ namespace Omron.EasyKM.Communications {
                 CommBase.InterruptCommunicationStart(unitNo, processNo);
 
                 // A previous error on the unit is not cleared when this run succeeds.
-                if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.NORMAL) {
+                if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None) {
                     Program.KMUnit[unitNo].AbnormalState = CommBase.AbnormalState;
                 }
             } catch (Exception e) {
@@ -58,7 +57,7 @@ namespace Omron.EasyKM.Communications {
                 // as UNKNOWN with the exception.
                 CommunicationConfig.AbnormalStateStruct abnormal = new CommunicationConfig.AbnormalStateStruct();
 
-                abnormal.errState = CommunicationConfig.ErrState.UNKNOWN;
+                abnormal.errState = CommunicationConfig.ErrState.OtherError;
                 abnormal.exception = e;
 
                 Program.KMUnit[unitNo].AbnormalState = abnormal;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Security.Permissions;
-using Omron.EasyKM.Devices;
 
 using Omron.EasyKM.Library.Common.Communications;
 using Omron.EasyKM.Library.Common.FileIO;
@@ -49,11 +48,11 @@ namespace Omron.EasyKM.Communications {
                 }
                 
                 // 通信開始
-                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.IVSelRead);
+                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt21);
 
                 // A normal result leaves the unit's previous state untouched; only a non-normal
                 // state is copied over.
-                if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.NORMAL) {
+                if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None) {
                     Program.KMUnit[unitNo].AbnormalState = CommBase.AbnormalState;
                 }
 
@@ -65,7 +64,7 @@ namespace Omron.EasyKM.Communications {
                 // Program.KMUnit, ends up here as UNKNOWN with the exception kept for inspection.
                 CommunicationConfig.AbnormalStateStruct abnormal = new CommunicationConfig.AbnormalStateStruct();
 
-                abnormal.errState = CommunicationConfig.ErrState.UNKNOWN;
+                abnormal.errState = CommunicationConfig.ErrState.OtherError;
                 abnormal.exception = e;
 
                 // If unitNo itself is out of range this assignment throws again, outside the try.

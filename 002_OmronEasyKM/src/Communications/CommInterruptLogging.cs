@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Omron.EasyKM.Library.Common.Communications;
-using Omron.EasyKM.Library.Common.SystemConfig;
+using static Omron.EasyKM.Library.Common.SystemConfig;
 using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Forms;
 using System.Diagnostics;
@@ -191,15 +191,15 @@ namespace Omron.EasyKM.Communications
 
                     //監視状態モニタで確定した収集基準データの発生日時
                     Program.KMUnit[unitNos].LoggingTime = timeStamp;
-                    // The calling form's Name picks the process. "LoggingForm" gets LoggingUpdate,
-                    // and every other form gets Logging.
+                    // The calling form's Name picks the process. "LoggingForm" gets Interrupt17, which
+                    // uses the LOGGING measure kind it sets; every other form gets Interrupt24.
                     if (_requestForm.Name == "LoggingForm")
                     {
-                        _commBase.InterruptCommunicationStart(unitNos, CommunicationConfig.ProcessNo.LoggingUpdate);
+                        _commBase.InterruptCommunicationStart(unitNos, CommunicationConfig.ProcessNo.Interrupt17);
                     }
                     else
                     {
-                        _commBase.InterruptCommunicationStart(unitNos, CommunicationConfig.ProcessNo.Logging);
+                        _commBase.InterruptCommunicationStart(unitNos, CommunicationConfig.ProcessNo.Interrupt24);
                     }
 
                     // Only failures are copied to the unit. A successful read does not clear an
@@ -215,7 +215,7 @@ namespace Omron.EasyKM.Communications
                 {
                     LogOutput.Err(ex);
                     var abnormalState = new CommunicationConfig.AbnormalStateStruct();
-                    abnormalState.errState = CommunicationConfig.ErrState.ProcFailed;
+                    abnormalState.errState = CommunicationConfig.ErrState.OtherError;
                     abnormalState.exception = ex;
                     Program.KMUnit[unitNos].AbnormalState = abnormalState;
 
@@ -243,7 +243,7 @@ namespace Omron.EasyKM.Communications
             }
             // Invoke runs the delegate on the form's thread and waits for it, so this round does
             // not finish until the form has handled it.
-            _requestForm.Invoke(_delegateFormRequest, LoggingExecKind.ProcContinue);
+            _requestForm.Invoke(_delegateFormRequest, LoggingExecKind.ExecutionCompletion);
 
             //処理終了判定
 
@@ -268,7 +268,7 @@ namespace Omron.EasyKM.Communications
         /// </summary>
         public void ExecuteEnd()
         {
-            _requestForm.Invoke(_delegateFormRequest, LoggingExecKind.End);
+            _requestForm.Invoke(_delegateFormRequest, LoggingExecKind.ExecuteEnd);
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace Omron.EasyKM.Communications
         /// </summary>
         public void ExecuteMeasurementPassageEnd()
         {
-            _requestForm.Invoke(_delegateFormRequest, LoggingExecKind.MeasurementPassageEnd);
+            _requestForm.Invoke(_delegateFormRequest, LoggingExecKind.ExecuteMeasurementPassageEnd);
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace Omron.EasyKM.Communications
         /// </summary>
         public void ExecuteFailedEnd()
         {
-            _requestForm.Invoke(_delegateFormRequest, LoggingExecKind.FailedEnd);
+            _requestForm.Invoke(_delegateFormRequest, LoggingExecKind.ExecuteFailedEnd);
         }
 
 

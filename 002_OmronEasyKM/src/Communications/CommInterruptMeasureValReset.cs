@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Omron.EasyKM.Library.Common.Communications;
-using Omron.EasyKM.Library.Common.SystemConfig;
+using static Omron.EasyKM.Library.Common.SystemConfig;
 using Omron.EasyKM.Library.Common.FileIO;
 
 namespace Omron.EasyKM.Communications
@@ -38,30 +38,30 @@ namespace Omron.EasyKM.Communications
         /// </summary>
         public void Execute(int[] unitNo, MeasureValResetKind kind)
         {
-            // Starts as the judge reset number, so a kind not handled by the switch sends a
-            // measured value reset.
-            CommunicationConfig.ProcessNo processNo = CommunicationConfig.ProcessNo.MEASURE_VAL_RESET;
+            // Starts as the integral reset number, so a kind not handled by the switch sends an
+            // integral reset.
+            CommunicationConfig.ProcessNo processNo = CommunicationConfig.ProcessNo.Interrupt26;
 
             //計測値リセット区分毎の中断番号を設定
             switch (kind)
             {
-                case MeasureValResetKind.JUDGE:
-                    processNo = CommunicationConfig.ProcessNo.MEASURE_VAL_RESET;
+                case MeasureValResetKind.Integral:
+                    processNo = CommunicationConfig.ProcessNo.Interrupt26;
                     break;
-                case MeasureValResetKind.RESULT_RELAY_AREA:
-                    processNo = CommunicationConfig.ProcessNo.RESULT_RELAY_AREA_CLEAR;
+                case MeasureValResetKind.Arbitrary:
+                    processNo = CommunicationConfig.ProcessNo.Interrupt27;
                     break;
-                case MeasureValResetKind.SAMPLING_DATA_AREA:
-                    processNo = CommunicationConfig.ProcessNo.SAMPLING_DATA_AREA_CLEAR;
+                case MeasureValResetKind.History:
+                    processNo = CommunicationConfig.ProcessNo.Interrupt28;
                     break;
-                case MeasureValResetKind.RESULT_HOLDING_AREA:
-                    processNo = CommunicationConfig.ProcessNo.RESULT_HOLDING_AREA_CLEAR;
+                case MeasureValResetKind.Log:
+                    processNo = CommunicationConfig.ProcessNo.Interrupt29;
                     break;
-                case MeasureValResetKind.CALC_HOLDING_AREA:
-                    processNo = CommunicationConfig.ProcessNo.AREA_CALCULATION_HOLDING_AREA_CLEAR;
+                case MeasureValResetKind.Max:
+                    processNo = CommunicationConfig.ProcessNo.Interrupt30;
                     break;
-                case MeasureValResetKind.CALC_RESULT_HOLDING_AREA:
-                    processNo = CommunicationConfig.ProcessNo.AREA_CALCULATION_RESULT_HOLDING_AREA_CLEAR;
+                case MeasureValResetKind.Min:
+                    processNo = CommunicationConfig.ProcessNo.Interrupt31;
                     break;
             }
 
@@ -103,7 +103,7 @@ namespace Omron.EasyKM.Communications
                     CommBase.InterruptCommunicationStart(unit, processNo);
 
                     //異常状態をユニットにセット
-                    if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.NONE)
+                    if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)
                     {
                         // An error state is stored only on failure, so an error left from an
                         // earlier run stays on the unit.
@@ -118,7 +118,7 @@ namespace Omron.EasyKM.Communications
                     CommunicationConfig.AbnormalStateStruct abnormalState = new CommunicationConfig.AbnormalStateStruct();
                     // An unexpected exception is recorded on the unit as an interrupt failure,
                     // with the exception kept beside it.
-                    abnormalState.errState = CommunicationConfig.ErrState.INTERRUPT_FAILED;
+                    abnormalState.errState = CommunicationConfig.ErrState.OtherError;
                     abnormalState.exception = e;
                     Program.KMUnit[unit].AbnormalState = abnormalState;
                 }

@@ -68,7 +68,7 @@ namespace Omron.EasyKM.Communications
                         CommBase.CommunicationParameter = param;
                     }
                     
-                    CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.MesureModeShift);
+                    CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt20);
                     // Only failures are written to the unit. A successful switch leaves any
                     // previous AbnormalState untouched.
                     if (CommBase.AbnormalState.errState != 0)
@@ -79,10 +79,10 @@ namespace Omron.EasyKM.Communications
                 catch (Exception ex)
                 {
                     LogOutput.Err(ex);
-                    // A thrown exception is turned into a ProcFailed state carrying the exception,
+                    // A thrown exception is turned into an OtherError state carrying the exception,
                     // the same form used for communication errors.
                     abnormalState = new CommunicationConfig.AbnormalStateStruct();
-                    abnormalState.errState = CommunicationConfig.ErrState.ProcFailed;
+                    abnormalState.errState = CommunicationConfig.ErrState.OtherError;
                     abnormalState.exception = ex;
                     Program.KMUnit[unitNo].AbnormalState = abnormalState;
                 }

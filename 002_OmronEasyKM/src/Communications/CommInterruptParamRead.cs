@@ -68,10 +68,10 @@ namespace Omron.EasyKM.Communications
                 #endregion
 
                 _commBase.InterruptCommunicationStart( 
-                    unitNo, CommunicationConfig.ProcessNo.INTERRUPT_PARAMETER_MONITORING );
+                    unitNo, CommunicationConfig.ProcessNo.Interrupt02 );
 
                 // KM機器クラスへの異常情報更新
-                if ( _commBase.AbnormalState.errState != CommunicationConfig.ErrState.OK )
+                if ( _commBase.AbnormalState.errState != CommunicationConfig.ErrState.None )
                     Program.KMUnit[ unitNo ].AbnormalState = _commBase.AbnormalState;
             }
             catch ( Exception ex )
@@ -82,7 +82,7 @@ namespace Omron.EasyKM.Communications
                 // 通信例外によるプログラムエラーの場合はエラー発生通信フラグをセット。
                 // ※上位側の異常チェック処理エラーとならないように。
                 CommunicationConfig.AbnormalStateStruct errState = new CommunicationConfig.AbnormalStateStruct();
-                errState.errState = CommunicationConfig.ErrState.CONNECT_ERR;
+                errState.errState = CommunicationConfig.ErrState.OtherError;
                 errState.exception = ex;
                 Program.KMUnit[ unitNo ].AbnormalState = errState;
             }

@@ -65,7 +65,7 @@ namespace Omron.EasyKM.Communications
                         CommBase.CommunicationParameter = param;
                     }
                     
-                    CommBase.InterruptCommunicationStart(unitNos, CommunicationConfig.ProcessNo.ParamWrite);
+                    CommBase.InterruptCommunicationStart(unitNos, CommunicationConfig.ProcessNo.Interrupt03);
                     // Only a nonzero errState is copied to the unit. A successful write does not
                     // clear an older failure.
                     if (CommBase.AbnormalState.errState != 0)
@@ -76,10 +76,10 @@ namespace Omron.EasyKM.Communications
                 catch (Exception ex)
                 {
                     LogOutput.Err(ex);
-                    // Exceptions are stored on the unit as ProcFailed together with the exception
+                    // Exceptions are stored on the unit as OtherError together with the exception
                     // itself.
                     abnormalState = new CommunicationConfig.AbnormalStateStruct();
-                    abnormalState.errState = CommunicationConfig.ErrState.ProcFailed;
+                    abnormalState.errState = CommunicationConfig.ErrState.OtherError;
                     abnormalState.exception = ex;
                     Program.KMUnit[unitNos].AbnormalState = abnormalState;
                 }

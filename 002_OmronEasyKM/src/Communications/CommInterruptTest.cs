@@ -93,7 +93,7 @@ namespace Omron.EasyKM.Communications
 
                 #region 通信処理
 
-                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.CommunicationTestRead);
+                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt01);
 
                 //省エネナビ（MCプロトコル）でパラメータ番号エラーの場合
                 if (CommBase.CommunicationParameter.TransferProtocol == CommunicationConfig.TransferProtocol.SmartEnergyNaviEtherNetMC
@@ -106,24 +106,24 @@ namespace Omron.EasyKM.Communications
                         // before the retry.
                         case "0":
                             // 機器データ    
-                            CommBase.SetPriorityDataId(Library.Common.Communications.Equipment.Equipment.PriorityDataIdKind.EquipmentData);
+                            CommBase.SetPriorityDataId(Library.Common.Communications.Equipment.Equipment.PriorityDataIdKind.Nothing);
                             break;
 
                         case "1":
                             // 盤設定
-                            CommBase.SetPriorityDataId(Library.Common.Communications.Equipment.Equipment.PriorityDataIdKind.PanelSetting);
+                            CommBase.SetPriorityDataId(Library.Common.Communications.Equipment.Equipment.PriorityDataIdKind.Nothing);
                             break;
                     }
 
                     // 疎通確認処理
-                    CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.CommunicationTestReadRetry);
+                    CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt06);
                     // データＩＤを通常リードに戻す
-                    CommBase.SetPriorityDataId(Library.Common.Communications.Equipment.Equipment.PriorityDataIdKind.Normal);
+                    CommBase.SetPriorityDataId(Library.Common.Communications.Equipment.Equipment.PriorityDataIdKind.Nothing);
                 }
 
                 // This checks the state after the retry when one was made, so a successful retry
                 // counts as success.
-                if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.NoneError)
+                if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)
                 {
                     Program.KMUnit[unitNo].AbnormalState = CommBase.AbnormalState;
                 }
@@ -148,8 +148,8 @@ namespace Omron.EasyKM.Communications
                     if (dv[0]["UnitAcquisition"].ToString() == "1")         // ユニット情報取得する
                     {
                         // ユニット情報取得する
-                        CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.ReadUnitData);
-                        if( CommBase.AbnormalState.errState != CommunicationConfig.ErrState.NoneError)
+                        CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt18);
+                        if( CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)
                         {
                             Program.KMUnit[unitNo].AbnormalState = CommBase.AbnormalState;
                             // This is set only when the unit-data read fails. A failure of the
@@ -218,7 +218,7 @@ namespace Omron.EasyKM.Communications
                 LogOutput.Err(err);
 
                 Library.Common.Communications.CommunicationConfig.AbnormalStateStruct abnormalData = new Library.Common.Communications.CommunicationConfig.AbnormalStateStruct();
-                abnormalData.errState = Library.Common.Communications.CommunicationConfig.ErrState.ExceptionError;
+                abnormalData.errState = Library.Common.Communications.CommunicationConfig.ErrState.OtherError;
 
                 abnormalData.exception = err;
 

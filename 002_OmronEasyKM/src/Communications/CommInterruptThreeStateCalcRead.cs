@@ -67,10 +67,10 @@ namespace Omron.EasyKM.Communications
                     this.CommBase.CommunicationParameter = setup;
                 }
 
-                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.TREE_STATE_CAL_READ);
+                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt32);
                 // Only a non-normal result is stored. A normal result leaves an earlier error on
                 // the unit in place.
-                if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.NORMALLY)
+                if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)
                 {
                     // エラー情報構造体に、通信のエラー情報構造体の内容を設定
                     Program.KMUnit[unitNo].AbnormalState = CommBase.AbnormalState;
@@ -82,7 +82,7 @@ namespace Omron.EasyKM.Communications
                 // Any exception, including a null CommBase, is logged and stored as
                 // EXCEPTION_ERROR instead of propagating.
                 errorState = new CommunicationConfig.AbnormalStateStruct();
-                errorState.errState = CommunicationConfig.ErrState.EXCEPTION_ERROR;
+                errorState.errState = CommunicationConfig.ErrState.OtherError;
                 errorState.exception = e;
                 Program.KMUnit[unitNo].AbnormalState = errorState;
             }

@@ -65,7 +65,7 @@ namespace Omron.EasyKM.Communications
                     CommBase.CommunicationParameter = param;
                 }
                 //判定指標用の閾値を取得
-                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.BinValueRead);
+                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt22);
 
                 // Only a nonzero errState is copied. A successful read leaves any older failure on
                 // the unit.
@@ -77,10 +77,10 @@ namespace Omron.EasyKM.Communications
             catch (Exception ex)
             {
                 LogOutput.Err(ex);
-                // An exception is stored as ProcFailed along with the exception, the same form
+                // An exception is stored as OtherError along with the exception, the same form
                 // used for a communication error.
                 var abnormalState = new CommunicationConfig.AbnormalStateStruct();
-                abnormalState.errState = CommunicationConfig.ErrState.ProcFailed;
+                abnormalState.errState = CommunicationConfig.ErrState.OtherError;
                 abnormalState.exception = ex;
                 Program.KMUnit[unitNo].AbnormalState = abnormalState;
             }

@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
 using Omron.EasyKM;
-using Omron.EasyKM.Device;
 using Omron.EasyKM.Library.Common.Communications;
 using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Communications.Unit;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Library.Common.Communications.Command;
 
 namespace Omron.EasyKM.Communications
 {
@@ -68,10 +66,10 @@ namespace Omron.EasyKM.Communications
                     CommBase.CommunicationParameter = commSetup;
                 }
 
-                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.InterruptThresholdWrite);
+                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt25);
                 // Only a failed run is copied into the unit; a successful run leaves the unit's
                 // earlier abnormal state unchanged.
-                if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.Noerror)
+                if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)
                 {
                     Program.KMUnit[unitNo].AbnormalState = CommBase.AbnormalState;
                 }
@@ -83,7 +81,7 @@ namespace Omron.EasyKM.Communications
                 // Any exception is recorded on the unit as a fatal error carrying the exception,
                 // so callers read the unit state rather than catching anything.
                 commAbnormalState = new CommunicationConfig.AbnormalStateStruct();
-                commAbnormalState.errState = CommunicationConfig.ErrState.FatalError;
+                commAbnormalState.errState = CommunicationConfig.ErrState.OtherError;
                 commAbnormalState.exception = except;
                 Program.KMUnit[unitNo].AbnormalState = commAbnormalState;
             }

@@ -70,7 +70,7 @@ namespace Omron.EasyKM.Communications
                         param.SocketSetupData = sparam;
                         CommBase.CommunicationParameter = param;
                     }
-                    CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.TimeRead);
+                    CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt04);
                     // Only failures are copied to the unit. A success leaves any earlier
                     // AbnormalState on the unit as it was.
                     if (CommBase.AbnormalState.errState != 0)
@@ -81,10 +81,10 @@ namespace Omron.EasyKM.Communications
                 catch (Exception ex)
                 {
                     LogOutput.Err(ex);
-                    // An exception is recorded as ProcFailed with the exception attached, so
+                    // An exception is recorded as OtherError with the exception attached, so
                     // callers see it the same way as a communication error.
                     abnormalState = new CommunicationConfig.AbnormalStateStruct();
-                    abnormalState.errState = CommunicationConfig.ErrState.ProcFailed;
+                    abnormalState.errState = CommunicationConfig.ErrState.OtherError;
                     abnormalState.exception = ex;
                     Program.KMUnit[unitNo].AbnormalState = abnormalState;
                 }

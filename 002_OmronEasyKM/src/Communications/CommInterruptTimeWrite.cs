@@ -122,7 +122,7 @@ namespace Omron.EasyKM.Communications
                             CommBase.CommunicationParameter = kmUnitSetting;
                             // The same -1 is passed for every address, and the target is
                             // determined only by the socket settings set just above.
-                            CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.WirteClock);
+                            CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt05);
                         }
                     }
                     else
@@ -138,10 +138,10 @@ namespace Omron.EasyKM.Communications
                         CommBase.CommunicationParameter = kmUnitSetting;
 
                         // 処理実行する
-                        CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.WirteClock);
+                        CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt05);
 
                         // 電文送信エラーありか?
-                        if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.NoneError)
+                        if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)
                         {
                             Program.KMUnit[unitNo].AbnormalState = CommBase.AbnormalState;
                         }
@@ -152,10 +152,10 @@ namespace Omron.EasyKM.Communications
                     #region 通信処理
 
                     // 処理実行する
-                    CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.WirteClock);
+                    CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt05);
 
                     // 電文送信エラーありか?
-                    if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.NoneError && unitNo != -1)
+                    if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None && unitNo != -1)
                     {
                         // In non-Ethernet mode, unitNo -1 is passed to the communication layer
                         // unchanged. The guard above keeps it from being used as an array index.
@@ -171,7 +171,7 @@ namespace Omron.EasyKM.Communications
                 Library.Common.FileIO.LogOutput.Err(err);
 
                 Library.Common.Communications.CommunicationConfig.AbnormalStateStruct abnormalData = new Library.Common.Communications.CommunicationConfig.AbnormalStateStruct();
-                abnormalData.errState = Library.Common.Communications.CommunicationConfig.ErrState.ExceptionError;
+                abnormalData.errState = Library.Common.Communications.CommunicationConfig.ErrState.OtherError;
 
                 abnormalData.exception = err;
 

@@ -91,7 +91,7 @@ namespace Omron.EasyKM.Communications
                         }
 
                         // 定周期通信を開始する
-                        _commBase.RegularCommunicationStart(i,CommunicationConfig.ProcessNo.RegularProcess);
+                        _commBase.RegularCommunicationStart(i,CommunicationConfig.ProcessNo.Regular01);
 
                         // タイムアウト状態判定
                         if (this.CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)
@@ -167,7 +167,7 @@ namespace Omron.EasyKM.Communications
             bool retFile = true;
             
             // ユニット測定DataSetを作成する
-            DataSet measDataSet = UnitMeasure.CreateDataSet(UnitMeasure.MachineType.normal);
+            DataSet measDataSet = UnitMeasure.CreateDataSet(UnitMeasure.MachineType.Single);
             // One row is built per call. Every column of the "normal" UnitMeasure layout becomes a
             // CSV column, in column order.
             DataRow dataRow = measDataSet.Tables["UnitMeasure"].NewRow();
@@ -697,7 +697,7 @@ namespace Omron.EasyKM.Communications
             }
 
             // ファイルディレクトリ作成
-            FileController fileCtrl = new FileController(FileController.UnitKind.Unit, CultureInfo.CurrentCulture.Name);
+            FileController fileCtrl = new FileController(1, CultureInfo.CurrentCulture.Name);
 
             // The target file is chosen by unit number and by the directory date worked out above,
             // not by the raw timestamp.
@@ -754,7 +754,7 @@ namespace Omron.EasyKM.Communications
                 {
                     Program.KMUnit[unitNo].RegFileRecreateNeed = "0";
                     Program.SettingData.KMInf.Tables["REG_FILE_RECREATE_NEED"].Rows[0][unitNo.ToString("00")] = "0";
-                    CsvFileReadWriter csvSet = (CsvFileReadWriter)fileCtrl.GetConfigFileInstance(FileController.ConfigKind.RegFileRecreate);
+                    AbstractFileReadWriter csvSet = fileCtrl.GetConfigFileInstance(FileController.ConfigKind.KMInf);
                     csvSet.WriteAppoint("REG_FILE_RECREATE_NEED", unitNo.ToString("00"), "0");
                 }
             }
@@ -819,7 +819,7 @@ namespace Omron.EasyKM.Communications
             string[] appPhaseWire = unit.AppPhaseWire.Split(new char[] { ',' });
 
             // ファイルディレクトリ作成
-            FileController fileCtrl = FileController.GetInstance(FileController.UnitKind.Unit);
+            FileController fileCtrl = FileController.GetInstance(1);
 
             // NumFile
             int num = 0;
@@ -871,7 +871,7 @@ namespace Omron.EasyKM.Communications
                                                                     appInfId));
                     }
 
-                    DataSet dataSet = UnitMeasure.CreateDataSet(UnitMeasure.MachineType.multi);
+                    DataSet dataSet = UnitMeasure.CreateDataSet(UnitMeasure.MachineType.Multi);
                     DataRow dataRow = dataSet.Tables["UnitMeasure"].NewRow();
 
                     // 年月日項目をセットする
@@ -1054,7 +1054,7 @@ namespace Omron.EasyKM.Communications
                         {
                             Program.KMUnit[unitNo].RegFileRecreateNeed = "0";
                             Program.SettingData.KMInf.Tables["REG_FILE_RECREATE_NEED"].Rows[0][unitNo.ToString("00")] = "0";
-                            CsvFileReadWriter csvSet = (CsvFileReadWriter)fileCtrl.GetConfigFileInstance(FileController.ConfigKind.RegFileRecreate);
+                            AbstractFileReadWriter csvSet = fileCtrl.GetConfigFileInstance(FileController.ConfigKind.KMInf);
                             csvSet.WriteAppoint("REG_FILE_RECREATE_NEED", unitNo.ToString("00"), "0");
                         }
                     }

@@ -1,7 +1,7 @@
-using Omron.EasyKM.Library.Common.Communications.CommunicationConfig;
+using static Omron.EasyKM.Library.Common.Communications.CommunicationConfig;
 using Omron.EasyKM.Library.Common.Communications.Unit;
 using Omron.EasyKM.Library.Common.FileIO;
-using Omron.EasyKM.Library.Common.SystemConfig;
+using static Omron.EasyKM.Library.Common.SystemConfig;
 using Omron.EasyKM.Library.Common.Utility;
 using System;
 using System.Collections.Generic;
@@ -238,10 +238,10 @@ namespace Omron.EasyKM.Communications {
                         if (timeStamp.Minute == 30 || timeStamp.Minute == 0) {
                             switch (unitSymmaryKind) {
                                 case UnitSummaryKind.Single:
-                                    CreateUnitFileForSingle(i + 1, FileController.CycleKind.Cycle30, timeStamp);
+                                    CreateUnitFileForSingle(i + 1, FileController.CycleKind.Min30, timeStamp);
                                     break;
                                 case UnitSummaryKind.Multi:
-                                    CreateUnitFileForMulti(i + 1, FileController.CycleKind.Cycle30, timeStamp);
+                                    CreateUnitFileForMulti(i + 1, FileController.CycleKind.Min30, timeStamp);
                                     break;
                             }
                         }
@@ -249,10 +249,10 @@ namespace Omron.EasyKM.Communications {
                         if (timeStamp.Minute == 0) {
                             switch (unitSymmaryKind) {
                                 case UnitSummaryKind.Single:
-                                    CreateUnitFileForSingle(i + 1, FileController.CycleKind.Cycle1h, timeStamp);
+                                    CreateUnitFileForSingle(i + 1, FileController.CycleKind.Hour1, timeStamp);
                                     break;
                                 case UnitSummaryKind.Multi:
-                                    CreateUnitFileForMulti(i + 1, FileController.CycleKind.Cycle1h, timeStamp);  
+                                    CreateUnitFileForMulti(i + 1, FileController.CycleKind.Hour1, timeStamp);  
                                     break;
                             }
                         }
@@ -260,10 +260,10 @@ namespace Omron.EasyKM.Communications {
                         if (timeStamp.Hour == 0 && timeStamp.Minute == 0) {
                             switch (unitSymmaryKind) {
                                 case UnitSummaryKind.Single:
-                                    CreateUnitFileForSingle(i + 1, FileController.CycleKind.CycleDay, timeStamp);
+                                    CreateUnitFileForSingle(i + 1, FileController.CycleKind.Day1, timeStamp);
                                     break;
                                 case UnitSummaryKind.Multi:
-                                   CreateUnitFileForMulti(i + 1, FileController.CycleKind.CycleDay, timeStamp);
+                                   CreateUnitFileForMulti(i + 1, FileController.CycleKind.Day1, timeStamp);
                                     break;
                             }
                         }
@@ -288,21 +288,21 @@ namespace Omron.EasyKM.Communications {
                             = Program.SettingData.KMInf.Tables["GROUPING"].Rows[0].ItemArray[i];
                         if (!((String) obj).Equals("")) {
                             //生データ編纂ファイル作成
-                            CreateGroupFile(i + 1, FileController.CycleKind.CycleCollect, timeStamp);
+                            CreateGroupFile(i + 1, FileController.CycleKind.Regular, timeStamp);
 
                             //30分編纂ファイル作成
                             if (timeStamp.Minute == 30 || timeStamp.Minute == 0) {
-                                CreateGroupFile(i + 1, FileController.CycleKind.Cycle30, timeStamp);
+                                CreateGroupFile(i + 1, FileController.CycleKind.Min30, timeStamp);
                             }
 
                             //1時間編纂ファイル作成
                             if (timeStamp.Minute == 0) {
-                                CreateGroupFile(i + 1, FileController.CycleKind.Cycle1h, timeStamp);
+                                CreateGroupFile(i + 1, FileController.CycleKind.Hour1, timeStamp);
                             }
 
                             //1日編纂ファイル作成
                             if (timeStamp.Hour == 0 && timeStamp.Minute == 0) {
-                                CreateGroupFile(i + 1, FileController.CycleKind.CycleDay, timeStamp);
+                                CreateGroupFile(i + 1, FileController.CycleKind.Day1, timeStamp);
                             }
                         }
                     }
@@ -363,17 +363,17 @@ namespace Omron.EasyKM.Communications {
                                                     FileController.CycleKind destKind) {
             // Each summary level is built from the level below it: 30-minute from raw data, hourly
             // from 30-minute, daily from hourly. Any other kind falls back to raw data.
-            FileController.CycleKind sourceCycleKind = FileController.CycleKind.CycleCollect;
+            FileController.CycleKind sourceCycleKind = FileController.CycleKind.Regular;
 
             switch (destKind) {
-                case FileController.CycleKind.Cycle30:
-                    sourceCycleKind = FileController.CycleKind.CycleCollect;
+                case FileController.CycleKind.Min30:
+                    sourceCycleKind = FileController.CycleKind.Regular;
                     break;
-                case FileController.CycleKind.Cycle1h:
-                    sourceCycleKind = FileController.CycleKind.Cycle30;
+                case FileController.CycleKind.Hour1:
+                    sourceCycleKind = FileController.CycleKind.Min30;
                     break;
-                case FileController.CycleKind.CycleDay:
-                    sourceCycleKind = FileController.CycleKind.Cycle1h;
+                case FileController.CycleKind.Day1:
+                    sourceCycleKind = FileController.CycleKind.Hour1;
                     break;
             }
             return sourceCycleKind;
@@ -391,19 +391,19 @@ namespace Omron.EasyKM.Communications {
                 // MONI_CYCLE is in seconds. With a 60-second cycle the 10:30 summary starts at
                 // 10:30 - 30 + 1 = 10:01, the first raw reading after the previous boundary, so
                 // the 10:00 reading is not counted twice.
-                case FileController.CycleKind.Cycle30:    // 30分編纂ファイルは  0,  30
+                case FileController.CycleKind.Min30:    // 30分編纂ファイルは  0,  30
                     // 通信周期の値は秒なので分に変換
                     addMinutes = int.Parse(Program.SettingData.KMNet.Tables["BASE"].Rows[0]["MONI_CYCLE"].ToString());
                     addMinutes = addMinutes / 60;
 
                     fromDate = timeStamp.AddMinutes(-30 + addMinutes);
                     break;
-                case FileController.CycleKind.Cycle1h:
+                case FileController.CycleKind.Hour1:
                     // The hourly summary covers the two 30-minute rows that end at the timestamp,
                     // for example 10:30 and 11:00 for 11:00.
                     fromDate = timeStamp.AddMinutes(-30);    //  30 分前
                     break;
-                case FileController.CycleKind.CycleDay:
+                case FileController.CycleKind.Day1:
                     // 1380 minutes is 23 hours: the day's 24 hourly rows run from 01:00 to 00:00
                     // of the next day, so the first and last are 23 hours apart.
                     fromDate = timeStamp.AddMinutes(-1380);   //1380 分前
@@ -425,7 +425,7 @@ namespace Omron.EasyKM.Communications {
             int intervalMinutes;
 
             switch (kind) {
-                case FileController.CycleKind.Cycle30:
+                case FileController.CycleKind.Min30:
                     // 通信周期の値は秒なので分に変換
                     intervalMinutes = int.Parse(Program.SettingData.KMNet.Tables["BASE"].Rows[0]["MONI_CYCLE"].ToString());
                     intervalMinutes = intervalMinutes / 60;
@@ -434,10 +434,10 @@ namespace Omron.EasyKM.Communications {
                     // 10:30.
                     durationMinutes = 30 - intervalMinutes;
                     break;
-                case FileController.CycleKind.Cycle1h:
+                case FileController.CycleKind.Hour1:
                     durationMinutes = 30;
                     break;
-                case FileController.CycleKind.CycleDay:
+                case FileController.CycleKind.Day1:
                     durationMinutes = 1380;
                     break;
             }
@@ -470,9 +470,9 @@ namespace Omron.EasyKM.Communications {
             string timeFormat = @"HH\:mm\:ss";
 
             switch (kind) {
-                case FileController.CycleKind.Cycle30:
-                case FileController.CycleKind.Cycle1h:
-                case FileController.CycleKind.CycleDay:
+                case FileController.CycleKind.Min30:
+                case FileController.CycleKind.Hour1:
+                case FileController.CycleKind.Day1:
                     // Times are compared as "HH:mm:ss" strings, which sort in time order. The end
                     // time 00:00:00 is written as 24:00:00 so that a period ending at midnight
                     // still has from <= to on the same date.
@@ -727,10 +727,10 @@ namespace Omron.EasyKM.Communications {
                     // reset; the other items quietly record 0.
                     switch (colName) {
                         case "IGZ00016":
-                            errFlg = (int)ErrFlg.CumulativePower;
+                            errFlg = (int)ErrFlg.IntegralPowerErr;
                             break;
                         case "IGZ00039":
-                            errFlg = (int)ErrFlg.RegenerativePower;
+                            errFlg = (int)ErrFlg.IntegralRegeneratedPower;
                             break;
                     }
                 }
@@ -1827,7 +1827,7 @@ namespace Omron.EasyKM.Communications {
             // 生データ編纂ファイル作成
             FileController fc = new FileController(1, System.Globalization.CultureInfo.CurrentCulture.Name);
             AbstractFileReadWriter writer = fc.GetSumFileInstance(FileController.UnitKind.Unit,
-                                                                    FileController.CycleKind.CycleCollect, unitNo, outputDate);
+                                                                    FileController.CycleKind.Regular, unitNo, outputDate);
             try {
                 writer.WriteAll(dsGenData);
             }
@@ -2373,10 +2373,10 @@ namespace Omron.EasyKM.Communications {
                                     if (isZeroCross) {
                                         switch (measureItemId) {
                                             case "IGZ00037":    // 積算電力量
-                                                errFlg |= (int)ErrFlg.CumulativePower;
+                                                errFlg |= (int)ErrFlg.IntegralPowerErr;
                                                 break;
                                             case "IGZ00039":    // 復電積算電力量
-                                                errFlg |= (int)ErrFlg.RegenerativePower;
+                                                errFlg |= (int)ErrFlg.IntegralRegeneratedPower;
                                                 break;
                                         }
                                     }
@@ -2417,7 +2417,7 @@ namespace Omron.EasyKM.Communications {
                     // 書込
                     genDataWrite
                         = fc.GetSumFileInstance(unitNo, TermSumIndex,
-                                                FileController.CycleKind.CycleCollect, outputDate);
+                                                FileController.CycleKind.Regular, outputDate);
 
                     // FileIOClass例外チェック
                     try {

@@ -4,11 +4,11 @@ using System.Threading;
 using System.Windows.Forms;
 using Omron.EasyKM.Library.Common;
 using Omron.EasyKM.Library.Common.Communications;
-using Omron.EasyKM.Library.Common.Communications.CommunicationConfig;
+using static Omron.EasyKM.Library.Common.Communications.CommunicationConfig;
 using Omron.EasyKM.Library.Common.Communications.Unit;
 using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Forms;
-using Omron.EasyKM.Library.Common.SystemConfig;
+using static Omron.EasyKM.Library.Common.SystemConfig;
 using Timer = System.Threading.Timer;
 
 namespace Omron.EasyKM.Communications
@@ -199,10 +199,10 @@ namespace Omron.EasyKM.Communications
             switch (protocol)
             {
                 case "0":
-                    data.TransferProtocol = TransferProtocol.RS232C;
+                    data.TransferProtocol = TransferProtocol.CompoWayF;
                     break;
                 case "1":
-                    data.TransferProtocol = TransferProtocol.Ethernet;
+                    data.TransferProtocol = TransferProtocol.Modbus;
                     break;
                 default:
                     break;
@@ -213,10 +213,10 @@ namespace Omron.EasyKM.Communications
             switch (device)
             {
                 case "0":
-                    data.TransferDevice = TransferDevice.OMRON;
+                    data.TransferDevice = TransferDevice.Serial;
                     break;
                 case "1":
-                    data.TransferDevice = TransferDevice.DIRECT;
+                    data.TransferDevice = TransferDevice.Socket;
                     break;
                 default:
                     break;
@@ -327,7 +327,7 @@ namespace Omron.EasyKM.Communications
         {
             switch (comKind)
             {
-                case MeasureModeCommKind.LoggingOnly:
+                case MeasureModeCommKind.Logging:
                     _commBase.KMNet.Tables["MEASURE_KIND"].Rows[0]["LOGGING"] = measureKind;
                     break;
             }
@@ -347,8 +347,8 @@ namespace Omron.EasyKM.Communications
                     // never reset.
                     if (_measureTimer != null)
                     { return true; }    // Already running
-                    _procState.measureState = ProcessState.ProcessEnd;
-                    _procState.summaryState = ProcessState.ProcessEnd;
+                    _procState.measureState = ProcessState.Standby;
+                    _procState.summaryState = ProcessState.Standby;
 
                     //# Reset the error state of the target units
 
@@ -360,7 +360,7 @@ namespace Omron.EasyKM.Communications
                             Program.KMUnit[i].CurrentTime = DateTime.MinValue;
                             Program.KMUnit[i].PreviousTime = DateTime.MinValue;
                             AbnormalStateStruct ab = new AbnormalStateStruct();
-                            ab.errState = ErrState.NonError;
+                            ab.errState = ErrState.None;
                             ab.exception = null;
                             Program.KMUnit[i].AbnormalState = ab;
                         }
@@ -417,8 +417,8 @@ namespace Omron.EasyKM.Communications
                     if (_procState.measureState != ProcessState.Processing
                         && _procState.summaryState != ProcessState.Processing)
                     {
-                        _procState.measureState = ProcessState.NonProcessing;
-                        _procState.summaryState = ProcessState.NonProcessing;
+                        _procState.measureState = ProcessState.UnProcessing;
+                        _procState.summaryState = ProcessState.UnProcessing;
                         _commBase.CommunicationEnd();
                         AppInit.KMUnitReset(true);
                     }
@@ -470,7 +470,7 @@ namespace Omron.EasyKM.Communications
                 regTempStopFlg = false;
             }
 
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -505,7 +505,7 @@ namespace Omron.EasyKM.Communications
             Thread.Sleep(rebootWait);
             Application.DoEvents();
             
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -526,7 +526,7 @@ namespace Omron.EasyKM.Communications
                 RegularMeasureRestart();
                 regTempStopFlg = false;
             }
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -548,7 +548,7 @@ namespace Omron.EasyKM.Communications
                 regTempStopFlg = false;
             }
 
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -570,7 +570,7 @@ namespace Omron.EasyKM.Communications
                 regTempStopFlg = false;
             }
 
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -593,7 +593,7 @@ namespace Omron.EasyKM.Communications
                 regTempStopFlg = false;
             }
 
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -617,7 +617,7 @@ namespace Omron.EasyKM.Communications
                 regTempStopFlg = false;
             }
 
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -637,7 +637,7 @@ namespace Omron.EasyKM.Communications
                 regTempStopFlg = false;
             }
 
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -658,7 +658,7 @@ namespace Omron.EasyKM.Communications
                 RegularMeasureRestart();
                 regTempStopFlg = false;
             }
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -681,7 +681,7 @@ namespace Omron.EasyKM.Communications
                 regTempStopFlg = false;
             }
 
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -810,7 +810,7 @@ namespace Omron.EasyKM.Communications
                 _commBase.CommunicationEnd();
             }
 
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
 
             _execCancel = false;
 
@@ -835,7 +835,7 @@ namespace Omron.EasyKM.Communications
                 RegularMeasureRestart();
                 regTempStopFlg = false;
             }
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -867,7 +867,7 @@ namespace Omron.EasyKM.Communications
             Application.DoEvents();
             Thread.Sleep(rebootWait);
             Application.DoEvents();
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -889,7 +889,7 @@ namespace Omron.EasyKM.Communications
                 RegularMeasureRestart();
                 regTempStopFlg = false;
             }
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
 
@@ -911,7 +911,7 @@ namespace Omron.EasyKM.Communications
                 RegularMeasureRestart();
                 regTempStopFlg = false;
             }
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
             return true;
         }
         #endregion Public method
@@ -943,7 +943,7 @@ namespace Omron.EasyKM.Communications
                 // to resume it later through RegularMeasureRestart.
                 _measureTimer.Change(Timeout.Infinite, Timeout.Infinite);
                 regTempStopFlg = true;
-                _mainForm.Invoke(_mainDelegate, MeasureDispType.DisableMeasureChecker);
+                _mainForm.Invoke(_mainDelegate, MeasureDispType.TemporaryStop);
             }
         }
 
@@ -975,7 +975,7 @@ namespace Omron.EasyKM.Communications
 
             measureTargetTime = firstExecTime;
             _measureTimer.Change(firstExecInterval, interval * 1000);
-            _mainForm.Invoke(_mainDelegate, MeasureDispType.EnableMeasureChecker);
+            _mainForm.Invoke(_mainDelegate, MeasureDispType.Executing);
         }
 
         /// <summary>
@@ -1023,7 +1023,7 @@ namespace Omron.EasyKM.Communications
 
             _execCancel = false;
 
-            _procState.InterruptState = ProcessState.NonProcessing;
+            _procState.InterruptState = ProcessState.UnProcessing;
         }
 
         /// <summary>
@@ -1095,16 +1095,16 @@ namespace Omron.EasyKM.Communications
                     _autoMeasureFlg = false;
                 }
                 _procState.summaryState = ProcessState.Processing;
-                _procState.measureState = ProcessState.ProcessEnd;
+                _procState.measureState = ProcessState.Standby;
                 _commRegularSummary.Execute(targetTime);
-                _procState.summaryState = ProcessState.ProcessEnd;
+                _procState.summaryState = ProcessState.Standby;
 
                 // Stop was called during this cycle, so the cleanup Stop skipped is done here, and
                 // no new schedule is set.
                 if (_measureTimer == null) // Regular measurement termination instruction negotiation during processing
                 {
-                    _procState.measureState = ProcessState.NonProcessing;
-                    _procState.summaryState = ProcessState.NonProcessing;
+                    _procState.measureState = ProcessState.UnProcessing;
+                    _procState.summaryState = ProcessState.UnProcessing;
                     _commBase.CommunicationEnd();
                     AppInit.KMUnitReset(true);
                     return;

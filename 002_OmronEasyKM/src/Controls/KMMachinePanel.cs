@@ -639,7 +639,7 @@ namespace Omron.EasyKM.Controls
         /// <param name="delta">ホイールした量</param>
         public void SetItemPanelScrollPosition(int delta)
         {
-            int pos = AppCommon.CalcScrollOffset(this.pnlSetting, delta);
+            int pos = AppCommon.CalcScrollOffset(this.pnlSetting, delta, -1);
             // Only the vertical position follows the wheel; the horizontal position returns to 0.
             this.pnlSetting.AutoScrollPosition = new System.Drawing.Point(0, pos);
         }
@@ -1626,7 +1626,7 @@ namespace Omron.EasyKM.Controls
                     bWriteFlg = false;
                 }
                 // 通信チェック [No.P11]
-                if (bWriteFlg && Program.KMUnit[iWriteParamUnitNo[i]].AbnormalState.errState != CommunicationConfig.ErrState.NoErr && this._commErrUnit.IndexOf(iWriteParamUnitNo[i]) == -1)
+                if (bWriteFlg && Program.KMUnit[iWriteParamUnitNo[i]].AbnormalState.errState != CommunicationConfig.ErrState.None && this._commErrUnit.IndexOf(iWriteParamUnitNo[i]) == -1)
                 {
                     // This sees the error left by the attribute read in CheckAttribute. IndexOf
                     // keeps a unit from being listed twice.
@@ -1639,7 +1639,7 @@ namespace Omron.EasyKM.Controls
                     _priorityKindErrUnit.Add(iWriteParamUnitNo[i]);//リストに追加
                     bWriteFlg = false;
                 }
-                else if (bWriteFlg && Program.KMUnit[iWriteParamUnitNo[i]].AbnormalState.errState != CommunicationConfig.ErrState.NoErr && this._commErrUnit.IndexOf(iWriteParamUnitNo[i]) == -1)
+                else if (bWriteFlg && Program.KMUnit[iWriteParamUnitNo[i]].AbnormalState.errState != CommunicationConfig.ErrState.None && this._commErrUnit.IndexOf(iWriteParamUnitNo[i]) == -1)
                 {
                     // CheckPriorityKind returns true when its own parameter read fails, so this
                     // second check is what records that failure as a communication error.
@@ -1845,7 +1845,7 @@ namespace Omron.EasyKM.Controls
             this.btnRead.Enabled = false;
 
             // 書き込みを実行
-            if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.NotProcessing)
+            if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.UnProcessing)
             {
                 // The write is sent from timerWrite_Tick. If an interrupt is already running,
                 // nothing is sent and false is returned.
@@ -2190,7 +2190,7 @@ namespace Omron.EasyKM.Controls
 
 
                 // 通信可能状態かを判断
-                if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.NotProcessing)
+                if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.UnProcessing)
                 {
                     // 選択したユニットNo.を取得
                     int[] units = new int[1];
@@ -2221,7 +2221,7 @@ namespace Omron.EasyKM.Controls
                     this.Cursor = System.Windows.Forms.Cursors.Default;
                     // The result of the attribute read is taken from AbnormalState right after the
                     // call.
-                    if (Program.KMUnit[units[0]].AbnormalState.errState == CommunicationConfig.ErrState.NoErr)
+                    if (Program.KMUnit[units[0]].AbnormalState.errState == CommunicationConfig.ErrState.None)
                     {
                         if (Program.KMUnit[units[0]].UnitName.IndexOf(tempProg) == -1 && !AppInit.CheckRelationalUnit(units[0]))
                         {
@@ -2330,7 +2330,7 @@ namespace Omron.EasyKM.Controls
 
                         // Parameters are shown only if the read left no error; otherwise the
                         // controls keep their previous values.
-                        if (Program.KMUnit[unitsRead].AbnormalState.errState == CommunicationConfig.ErrState.NoErr)
+                        if (Program.KMUnit[unitsRead].AbnormalState.errState == CommunicationConfig.ErrState.None)
                         {
                             // パラメータ表示
                             this.ReadParam();
@@ -2677,7 +2677,7 @@ namespace Omron.EasyKM.Controls
             Program.CommManager.ExecInterruptAttributeRead(units);
 
             // 属性エラーチェック
-            if (Program.KMUnit[unitNo].AbnormalState.errState == CommunicationConfig.ErrState.NoErr
+            if (Program.KMUnit[unitNo].AbnormalState.errState == CommunicationConfig.ErrState.None
                 && Program.KMUnit[unitNo].UnitName.IndexOf(tempProg) == -1 && !AppInit.CheckRelationalUnit(unitNo))
             {
                 retFlg = false;
@@ -2710,7 +2710,7 @@ namespace Omron.EasyKM.Controls
             Program.CommManager.ExecInterruptParamRead(unitNo);
 
             // パラメータ読み取りOKなら
-            if (Program.KMUnit[unitNo].AbnormalState.errState == CommunicationConfig.ErrState.NoErr)
+            if (Program.KMUnit[unitNo].AbnormalState.errState == CommunicationConfig.ErrState.None)
             {
                 // テーブルから対象項目の値を取得
                 DataView dv = new DataView(Program.KMUnit[unitNo].UnitMemory.Tables["CurrentTable"]);
@@ -2779,7 +2779,7 @@ namespace Omron.EasyKM.Controls
                         foreach (int writeUnitNo in _writeTargetUnit)
                         {
                             // 対象ユニットの通信正常／異常判定
-                            if (Program.KMUnit[writeUnitNo].AbnormalState.errState != CommunicationConfig.ErrState.NoErr)
+                            if (Program.KMUnit[writeUnitNo].AbnormalState.errState != CommunicationConfig.ErrState.None)
                             {
                                 // 通信異常なら通信不可リストに格納
                                 _commErrUnit.Add(writeUnitNo);

@@ -199,9 +199,9 @@ namespace Omron.EasyKM.Controls
         {
             // A measurement, summary or interrupt process that is not idle shares the line. The
             // user must agree to stop it before the units can be reached.
-            if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Waiting ||
-                Program.CommManager.SummaryState != CommunicationConfig.ProcessState.Waiting ||
-                Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Waiting)
+            if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.UnProcessing ||
+                Program.CommManager.SummaryState != CommunicationConfig.ProcessState.UnProcessing ||
+                Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
             {
                 String msgKey;
                 if (isRead)
@@ -313,7 +313,7 @@ namespace Omron.EasyKM.Controls
                     // 割り込み時刻設定
                     Program.CommManager.ExecInterruptTimeWrite(Int32.Parse(szUnitNo));
 
-                    if (Program.KMUnit[Int32.Parse(szUnitNo)].AbnormalState.errState != CommunicationConfig.ErrState.NoError)
+                    if (Program.KMUnit[Int32.Parse(szUnitNo)].AbnormalState.errState != CommunicationConfig.ErrState.None)
                     {
                         // 時刻設定エラーフラグを建てる
                         intWriteError += 1;
@@ -333,7 +333,7 @@ namespace Omron.EasyKM.Controls
                     {
                         // オペレーションモード（シフト測定モード）
                         Program.CommManager.ExecInterruptOpeShiftMeasureMode(new int[] { Int32.Parse(szUnitNo) });
-                        if (Program.KMUnit[Int32.Parse(szUnitNo)].AbnormalState.errState != CommunicationConfig.ErrState.NoError)
+                        if (Program.KMUnit[Int32.Parse(szUnitNo)].AbnormalState.errState != CommunicationConfig.ErrState.None)
                         {
                             // 時刻設定エラーフラグを建てる
                             intWriteError += 2;
@@ -353,7 +353,7 @@ namespace Omron.EasyKM.Controls
                     List<Int32> lsRtnVal = new List<Int32>();
                     foreach (Int32 unitNo in shiftUnitList)
                     {
-                        if (Program.KMUnit[unitNo].AbnormalState.errState != CommunicationConfig.ErrState.NoError)
+                        if (Program.KMUnit[unitNo].AbnormalState.errState != CommunicationConfig.ErrState.None)
                         {
                             lsRtnVal.Add(unitNo);
                         }
@@ -526,7 +526,7 @@ namespace Omron.EasyKM.Controls
                 //属性取得
                 Program.CommManager.ExecInterruptAttributeRead(new int[] { val });
 
-                if (Program.KMUnit[val].AbnormalState.errState == CommunicationConfig.ErrState.NoError)
+                if (Program.KMUnit[val].AbnormalState.errState == CommunicationConfig.ErrState.None)
                 {
                     if (String.Equals(listTimeUnits[val - 1].UnitKindName, Program.KMUnit[val].UnitName))
                 {
@@ -545,13 +545,13 @@ namespace Omron.EasyKM.Controls
                     {
                     // A different unit kind answers at this number. Its reported name is shown in
                     // the row.
-                    listTimeUnits[val - 1].SetState(KMTimeSettingUnit.ErrState.ERR_UNIT_NO_NAME,
+                    listTimeUnits[val - 1].SetState(KMTimeSettingUnit.ErrState.FormatErr,
                                                     Program.KMUnit[val].UnitName);
                 }
             }
                 else
                 {
-                    listTimeUnits[val - 1].SetState(KMTimeSettingUnit.ErrState.ERR_READ_TIME, string.Empty);
+                    listTimeUnits[val - 1].SetState(KMTimeSettingUnit.ErrState.CommErr, string.Empty);
                 }
             }
             else
@@ -573,7 +573,7 @@ namespace Omron.EasyKM.Controls
                     Program.CommManager.ExecInterruptAttributeRead(SettingVal.ToArray());
                     foreach (Int32 unitNo in SettingVal)
                     {
-                        if (Program.KMUnit[unitNo].AbnormalState.errState == CommunicationConfig.ErrState.NoError)
+                        if (Program.KMUnit[unitNo].AbnormalState.errState == CommunicationConfig.ErrState.None)
                         {
                             //ユニット名が同じかチェック
                             if (String.Equals(listTimeUnits[unitNo - 1].UnitKindName,
@@ -583,14 +583,14 @@ namespace Omron.EasyKM.Controls
                         }
                             else
                             {
-                                listTimeUnits[unitNo - 1].SetState(KMTimeSettingUnit.ErrState.ERR_UNIT_NO_NAME,
+                                listTimeUnits[unitNo - 1].SetState(KMTimeSettingUnit.ErrState.FormatErr,
                                                                 Program.KMUnit[unitNo].UnitName);
                             }
 
                         }
                         else
                         {
-                            listTimeUnits[unitNo-1].SetState(KMTimeSettingUnit.ErrState.ERR_READ_TIME, string.Empty);
+                            listTimeUnits[unitNo-1].SetState(KMTimeSettingUnit.ErrState.CommErr, string.Empty);
                         }
 
                     }
@@ -650,7 +650,7 @@ namespace Omron.EasyKM.Controls
                 //属性取得
                 Program.CommManager.ExecInterruptAttributeRead(new int[] { val });
 
-                if (Program.KMUnit[val].AbnormalState.errState == CommunicationConfig.ErrState.NoError)
+                if (Program.KMUnit[val].AbnormalState.errState == CommunicationConfig.ErrState.None)
                 {
                     //ユニット名が同じかチェック
                     if (String.Equals(listTimeUnits[val - 1].UnitKindName, Program.KMUnit[val].UnitName))
@@ -661,7 +661,7 @@ namespace Omron.EasyKM.Controls
                         {
                             // オペレーションモード（シフト設定モード）
                             Program.CommManager.ExecInterruptOpeShiftSettingMode(new int[] { Int32.Parse(szUnitNo) });
-                            if (Program.KMUnit[Int32.Parse(szUnitNo)].AbnormalState.errState != CommunicationConfig.ErrState.NoError)
+                            if (Program.KMUnit[Int32.Parse(szUnitNo)].AbnormalState.errState != CommunicationConfig.ErrState.None)
                             {
                                 ((KMFormBase)this.ParentForm.ParentForm).CallDispMsgForCustomCtrl(
                                                                         SINGLE_SHIFT_SETTING_MODE_ERR_MSG_ID, szUnitNo);
@@ -681,7 +681,7 @@ namespace Omron.EasyKM.Controls
                     }
                     else
                     {
-                        listTimeUnits[val - 1].SetState(KMTimeSettingUnit.ErrState.ERR_UNIT_NO_NAME, Program.KMUnit[val].UnitName);
+                        listTimeUnits[val - 1].SetState(KMTimeSettingUnit.ErrState.FormatErr, Program.KMUnit[val].UnitName);
 
                         this.cmbUnitNo.Enabled = true;
                         btnRead.Enabled = true;
@@ -695,7 +695,7 @@ namespace Omron.EasyKM.Controls
                 }
                 else
                 {
-                    listTimeUnits[val - 1].SetState(KMTimeSettingUnit.ErrState.ERR_READ_TIME, string.Empty);
+                    listTimeUnits[val - 1].SetState(KMTimeSettingUnit.ErrState.CommErr, string.Empty);
                     this.cmbUnitNo.Enabled = true;
                     btnRead.Enabled = true;
                     btnWriteStart.Enabled = true;
@@ -723,7 +723,7 @@ namespace Omron.EasyKM.Controls
                     Program.CommManager.ExecInterruptAttributeRead(SettingVal.ToArray());
                     foreach (Int32 unitNo in SettingVal)
                     {
-                        if (Program.KMUnit[unitNo].AbnormalState.errState == CommunicationConfig.ErrState.NoError)
+                        if (Program.KMUnit[unitNo].AbnormalState.errState == CommunicationConfig.ErrState.None)
                         {
                             //ユニット名が同じかチェック
                             if (String.Equals(listTimeUnits[unitNo - 1].UnitKindName,
@@ -743,13 +743,13 @@ namespace Omron.EasyKM.Controls
                             }
                             else
                             {
-                                listTimeUnits[unitNo-1].SetState(KMTimeSettingUnit.ErrState.ERR_UNIT_NO_NAME, Program.KMUnit[unitNo].UnitName);
+                                listTimeUnits[unitNo-1].SetState(KMTimeSettingUnit.ErrState.FormatErr, Program.KMUnit[unitNo].UnitName);
                             }
 
                         }
                         else
                         {
-                            listTimeUnits[unitNo-1].SetState(KMTimeSettingUnit.ErrState.ERR_READ_TIME, string.Empty);
+                            listTimeUnits[unitNo-1].SetState(KMTimeSettingUnit.ErrState.CommErr, string.Empty);
                         }
 
                     }
@@ -762,7 +762,7 @@ namespace Omron.EasyKM.Controls
                     Program.CommManager.ExecInterruptOpeShiftSettingMode(shiftUnitList.ToArray());
                     foreach (Int32 unitNo in shiftUnitList)
                     {
-                        if (Program.KMUnit[unitNo].AbnormalState.errState != CommunicationConfig.ErrState.NoError)
+                        if (Program.KMUnit[unitNo].AbnormalState.errState != CommunicationConfig.ErrState.None)
                         {
                             lsRtn.Add(unitNo);
                         }
@@ -840,7 +840,7 @@ namespace Omron.EasyKM.Controls
                 {
                     // オペレーションモード（シフト測定モード）
                     Program.CommManager.ExecInterruptOpeShiftMeasureMode(new int[] { Int32.Parse(szUnitNo) });
-                    if (Program.KMUnit[Int32.Parse(szUnitNo)].AbnormalState.errState != CommunicationConfig.ErrState.NoError)
+                    if (Program.KMUnit[Int32.Parse(szUnitNo)].AbnormalState.errState != CommunicationConfig.ErrState.None)
                     {
                         err = true;
                     }
@@ -857,7 +857,7 @@ namespace Omron.EasyKM.Controls
                 List<Int32> lsRtnVal = new List<Int32>();
                 foreach (Int32 unitNo in shiftUnitList)
                 {
-                    if (Program.KMUnit[unitNo].AbnormalState.errState != CommunicationConfig.ErrState.NoError)
+                    if (Program.KMUnit[unitNo].AbnormalState.errState != CommunicationConfig.ErrState.None)
                     {
                         lsRtnVal.Add(unitNo);
                     }

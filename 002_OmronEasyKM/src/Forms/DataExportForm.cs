@@ -187,7 +187,7 @@ namespace Omron.EasyKM.Forms
 
                 switch (processNo)
                 {
-                    case CommunicationConfig.ProcessNo.BII_IvDataExtract: // データ抽出（警報発生対応）
+                    case CommunicationConfig.ProcessNo.Interrupt12: // データ抽出（警報発生対応）
 
                         DataView dataview = new DataView(Program.KMUnit[unitNo].UnitMemory.Tables["CurrentTable"]);
                         // The integration selection is read from the unit's current values under
@@ -219,8 +219,8 @@ namespace Omron.EasyKM.Forms
                 switch (processNo)
                 {
                     // 3チャネル伝搬
-                    case CommunicationConfig.ProcessNo.BII_IvDataExtract:
-                    case CommunicationConfig.ProcessNo.BII_PowerDataExtarct:
+                    case CommunicationConfig.ProcessNo.Interrupt12:
+                    case CommunicationConfig.ProcessNo.Interrupt13:
                         // Columns 0 and 1 are left unconverted here, so format[j - 2] pairs column
                         // 2 with the first format entry; e.g. with 5 columns, columns 2..4 use
                         // format[0..2]. The format list must have at least Columns.Count - 2
@@ -232,9 +232,9 @@ namespace Omron.EasyKM.Forms
                         }
                         break;
                     // ロギング入力
-                    case CommunicationConfig.ProcessNo.BII_HisDataIdleExtract:
-                    case CommunicationConfig.ProcessNo.BII_HisDataAll:
-                    case CommunicationConfig.ProcessNo.BII_HisData:
+                    case CommunicationConfig.ProcessNo.Interrupt14:
+                    case CommunicationConfig.ProcessNo.Interrupt15:
+                    case CommunicationConfig.ProcessNo.Interrupt16:
                         // Only column 0 is skipped for logging data, so format[j - 1] pairs column
                         // 1 with the first format entry; the format list must hold at least
                         // Columns.Count - 1 entries.
@@ -245,7 +245,7 @@ namespace Omron.EasyKM.Forms
                         }
                         break;
                     // 警報
-                    case CommunicationConfig.ProcessNo.AlarmData:
+                    case CommunicationConfig.ProcessNo.Interrupt23:
                         // Alarm data has no skipped leading column, so every column, including
                         // column 0, is converted and format[j] must exist for each one.
                         for (int j = 0; j < displayTable.Tables[0].Columns.Count; j++)
@@ -384,23 +384,23 @@ namespace Omron.EasyKM.Forms
                 // The steps run in a fixed order and stop at the first failure. Files already
                 // written by earlier steps stay in the folder, and the caller shows the failure
                 // message once.
-                if (!DataExtract(CommunicationConfig.ProcessNo.BII_IvDataExtract))
+                if (!DataExtract(CommunicationConfig.ProcessNo.Interrupt12))
                 {
                     return false;
                 }
-                if (!DataExtract(CommunicationConfig.ProcessNo.BII_PowerDataExtarct))
+                if (!DataExtract(CommunicationConfig.ProcessNo.Interrupt13))
                 {
                     return false;
                 }
-                if (!DataExtract(CommunicationConfig.ProcessNo.BII_HisDataIdleExtract))
+                if (!DataExtract(CommunicationConfig.ProcessNo.Interrupt14))
                 {
                     return false;
                 }
-                if (!DataExtract(CommunicationConfig.ProcessNo.BII_HisDataAll))
+                if (!DataExtract(CommunicationConfig.ProcessNo.Interrupt15))
                 {
                     return false;
                 }
-                if (!DataExtract(CommunicationConfig.ProcessNo.BII_HisData))
+                if (!DataExtract(CommunicationConfig.ProcessNo.Interrupt16))
                 {
                     return false;
                 }
@@ -408,7 +408,7 @@ namespace Omron.EasyKM.Forms
                 // units "all data" stops after the logging steps.
                 if (((ExtractUnitInfo)cmbUnitNo.SelectedValue).dataExtType == DataExtractType.ExtractDataAlert)
                 {
-                    if (!DataExtract(CommunicationConfig.ProcessNo.AlarmData))
+                    if (!DataExtract(CommunicationConfig.ProcessNo.Interrupt23))
                     {
                         return false;
                     }
@@ -434,32 +434,32 @@ namespace Omron.EasyKM.Forms
 
             // IV is the starting value, so a process number not listed below is written through
             // the IV file writer.
-            FileController.OccasionKind occasionKind = FileController.OccasionKind.IV;
+            FileController.OccasionKind occasionKind = FileController.OccasionKind.KM50Min;
 
             switch (processNo)
             {
-                case CommunicationConfig.ProcessNo.BII_IvDataExtract: // データ抽出（警報発生対応）
-                    occasionKind = FileController.OccasionKind.IV;
+                case CommunicationConfig.ProcessNo.Interrupt12: // データ抽出（警報発生対応）
+                    occasionKind = FileController.OccasionKind.KM50Min;
                     break;
-                case CommunicationConfig.ProcessNo.BII_PowerDataExtarct: //３ｃｈ伝搬
-                    occasionKind = FileController.OccasionKind.Power3ch;
+                case CommunicationConfig.ProcessNo.Interrupt13: //３ｃｈ伝搬
+                    occasionKind = FileController.OccasionKind.KM50Hour1;
                     break;
-                case CommunicationConfig.ProcessNo.BII_HisDataIdleExtract: //ロギング入力:IDLE
-                    occasionKind = FileController.OccasionKind.HisIdle;
+                case CommunicationConfig.ProcessNo.Interrupt14: //ロギング入力:IDLE
+                    occasionKind = FileController.OccasionKind.KM50Day1;
                     break;
-                case CommunicationConfig.ProcessNo.BII_HisDataAll: //ロギング入力:全て
-                    occasionKind = FileController.OccasionKind.HisAll;
+                case CommunicationConfig.ProcessNo.Interrupt15: //ロギング入力:全て
+                    occasionKind = FileController.OccasionKind.KM50Mon1;
                     break;
-                case CommunicationConfig.ProcessNo.BII_HisData: //ロギング入力:24H
-                    occasionKind = FileController.OccasionKind.His24H;
+                case CommunicationConfig.ProcessNo.Interrupt16: //ロギング入力:24H
+                    occasionKind = FileController.OccasionKind.KM50MaxMin;
                     break;
-                case CommunicationConfig.ProcessNo.AlarmData:
-                    occasionKind = FileController.OccasionKind.Alert;
+                case CommunicationConfig.ProcessNo.Interrupt23:
+                    occasionKind = FileController.OccasionKind.KM50WrnHis;
                     break;
                 default:
                     break;
             }
-            FileController fileController = FileController.GetInstance(FileController.FileKind.Csv);
+            FileController fileController = FileController.GetInstance(1);
             // The file writer is built from the unit's last time-read value, which ExecDataExtract
             // refreshes again just before extraction.
             AbstractFileReadWriter reWriter = fileController.GetOccasionFileInstance(occasionKind, Program.KMUnit[unitNo].TimeInfoReadTime, unitNo, folderPath);
@@ -828,7 +828,7 @@ namespace Omron.EasyKM.Forms
             this.Cursor = Cursors.WaitCursor;
 
             // 割り込みタイムリード
-            Program.CommManager.ExecInterruptTimeRead(unitNo);
+            Program.CommManager.ExecInterruptTimeRead(new int[] { unitNo });
 
             // カーソルを標準に戻します
             this.Cursor = Cursors.Default;
@@ -862,7 +862,7 @@ namespace Omron.EasyKM.Forms
             this.Cursor = Cursors.WaitCursor;
 
             // 割り込みタイムリード
-            Program.CommManager.ExecInterruptTimeRead(unitNo);
+            Program.CommManager.ExecInterruptTimeRead(new int[] { unitNo });
 
             // カーソルを標準に戻します
             this.Cursor = Cursors.Default;
@@ -884,7 +884,7 @@ namespace Omron.EasyKM.Forms
                 // The integration selection is only needed when the IV data set is part of the
                 // extract, that is for "all data" or for the IV process, because the IV headers
                 // are renamed from it.
-                if(selectDataTypeStr.Equals("Z") || selectDataTypeStr.Equals(((int)CommunicationConfig.ProcessNo.BII_IvDataExtract).ToString()))
+                if(selectDataTypeStr.Equals("Z") || selectDataTypeStr.Equals(((int)CommunicationConfig.ProcessNo.Interrupt12).ToString()))
                 {
                     // 現在のマウスポインタを砂時計にする
                     this.Cursor = Cursors.WaitCursor;
@@ -949,7 +949,7 @@ namespace Omron.EasyKM.Forms
             {
                 // Switching tabs is refused while a communication interrupt is running, so the
                 // extraction on the first tab cannot be left in the middle.
-                if (Program.CommManager.InterruptState != CommunicationConfig.ProcessState.None)
+                if (Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
                 {
                     DispMsg(DATAEXPORT_MSG_ERROR_MOVE_MSG_ID);
                     e.Cancel = true; // 移動不可

@@ -1,11 +1,9 @@
 using Omron.EasyKM.Library;
 using Omron.EasyKM.Library.Common;
-using Omron.EasyKM.Library.Common.Consts;
 using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Library.Common.Xml;
 using Omron.EasyKM.Properties;
 using System;
 using System.Collections.Generic;
@@ -28,7 +26,7 @@ namespace Omron.EasyKM.Forms
 		private void WriteNetWorkSetup()
 		{
 			FileController instance = FileController.GetInstance(1);
-			AbstractFileReadWriter configFileInstance = instance.GetConfigFileInstance(FileController.ConfigKind.NetworkFile);
+			AbstractFileReadWriter configFileInstance = instance.GetConfigFileInstance(FileController.ConfigKind.KMNet);
 
 			try
 			{
@@ -324,7 +322,7 @@ namespace Omron.EasyKM.Forms
 		private void WriteUnit()
 		{
 			FileController instance = FileController.GetInstance(1);
-			AbstractFileReadWriter configFileInstance = instance.GetConfigFileInstance(FileController.ConfigKind.KmFile);
+			AbstractFileReadWriter configFileInstance = instance.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 			try
 			{
 				DataSet kmInf = Program.SettingData.KMInf;
@@ -793,7 +791,7 @@ namespace Omron.EasyKM.Forms
 		{
 			string text = string.Empty;
 			FileController instance = FileController.GetInstance(1);
-			AbstractFileReadWriter configFileInstance = instance.GetConfigFileInstance(FileController.ConfigKind.KmFile);
+			AbstractFileReadWriter configFileInstance = instance.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 			try
 			{
 				for (int i = 1; i < this.kmGroupInfoList.Length; i++)

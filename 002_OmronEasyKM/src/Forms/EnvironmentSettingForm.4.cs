@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Omron.EasyKM.Library.Common.FileIO;
-using Omron.EasyKM.Library.Common.Windows;
 using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.Communications;
 using Omron.EasyKM.Library.Common.Utility;
@@ -66,34 +65,34 @@ namespace Omron.EasyKM.Forms
 						// When the unit gave no info and has no name, it is shown as a timeout.
 						// This check has to run before the name match, because IndexOf on a null
 						// UnitName would throw.
-						if (Program.KMUnit[i + 1].AbnormalState.errState != CommunicationConfig.ErrState.UnitInfo_OK && string.IsNullOrEmpty(Program.KMUnit[i + 1].UnitName))
+						if (Program.KMUnit[i + 1].AbnormalState.errState != CommunicationConfig.ErrState.None && string.IsNullOrEmpty(Program.KMUnit[i + 1].UnitName))
 						{
 							//「△」
-							kmComStateList[i].ComAbnormalText = LanguageDefineStorage.GetInstance().GetResource(Constants.ID_TOOLTIP_COMM_TIMEOUT).Value;
+							kmComStateList[i].ComAbnormalText = LanguageDefineStorage.GetInstance().GetResource(ID_TOOLTIP_COMM_TIMEOUT).Value;
 							kmComStateList[i].State = KMComStateDisplay.ComState.State1;
 						}
 						else if (Program.KMUnit[i + 1].UnitName.IndexOf(dvLineUpFilt[0]["Name"].ToString()) == -1)
 						{
 							//「据置日表示器が接続されています」
-							kmComStateList[i].ModelDiffText = string.Format(LanguageDefineStorage.GetInstance().GetResource(Constants.ID_TOOLTIP_UNIT_KIND_MISMATCH).Value, Program.KMUnit[i + 1].UnitName);
+							kmComStateList[i].ModelDiffText = string.Format(LanguageDefineStorage.GetInstance().GetResource(ID_TOOLTIP_UNIT_KIND_MISMATCH).Value, Program.KMUnit[i + 1].UnitName);
 
 							// A model mismatch is reported when the line-up name is not a
 							// substring of the reported unit name. For example, a line-up "KM50"
 							// accepts a unit named "KM50-C".
 							kmComStateList[i].State = KMComStateDisplay.ComState.State2;
 						}
-						else if (Program.KMUnit[i + 1].AbnormalState.errState != CommunicationConfig.ErrState.UnitInfo_OK)
+						else if (Program.KMUnit[i + 1].AbnormalState.errState != CommunicationConfig.ErrState.None)
 						{
 							//「△」
 							if (Program.CommManager.FailedGetUnitList.IndexOf(i + 1) != -1)
 							{
 								// Units listed in FailedGetUnitList get a separate tooltip from a
 								// plain timeout.
-								kmComStateList[i].ComAbnormalText = LanguageDefineStorage.GetInstance().GetResource(Constants.ID_TOOLTIP_FAILED_GET_UNIT).Value;
+								kmComStateList[i].ComAbnormalText = LanguageDefineStorage.GetInstance().GetResource(ID_TOOLTIP_FAILED_GET_UNIT).Value;
 							}
 							else
 							{
-								kmComStateList[i].ComAbnormalText = LanguageDefineStorage.GetInstance().GetResource(Constants.ID_TOOLTIP_COMM_TIMEOUT).Value;
+								kmComStateList[i].ComAbnormalText = LanguageDefineStorage.GetInstance().GetResource(ID_TOOLTIP_COMM_TIMEOUT).Value;
 							}
 
 							kmComStateList[i].State = KMComStateDisplay.ComState.State1;
@@ -107,20 +106,20 @@ namespace Omron.EasyKM.Forms
 								// unit's current settings. Their values are then compared with the
 								// configured AppPhaseWire parts.
 								DataView dv = new DataView(Program.KMUnit[i + 1].UnitMemory.Tables["CurrentTable"]);
-								dv.RowFilter = string.Format("{0} = '{1}' OR {0} = '{2}' OR {0} = '{3}' OR {0} = '{4}'", Constants.SETTINGINFO_ITEM_ID, "IDC90001", "IDC90002", "IDC90003", "IDC90004");
+								dv.RowFilter = string.Format("{0} = '{1}' OR {0} = '{2}' OR {0} = '{3}' OR {0} = '{4}'", Library.Common.Data.Tables.KMMemory.COLUMN_NAME_ITEM_ID, "IDC90001", "IDC90002", "IDC90003", "IDC90004");
 								// Sorting by the item ID column is required for DataView.Find
 								// below, which searches on the sort key.
-								dv.Sort = Constants.SETTINGINFO_ITEM_ID;
+								dv.Sort = Library.Common.Data.Tables.KMMemory.COLUMN_NAME_ITEM_ID;
 
 								if (dv.Count > 0)
 								{
 									//コンボ情報取得
-									ResourceData[] resData = LanguageDefineStorage.GetInstance().GetResourceAll(Constants.ID_APP_PHASE_WIRE_TYPE);
+									ResourceData[] resData = LanguageDefineStorage.GetInstance().GetResourceAll(ID_APP_PHASE_WIRE_TYPE);
 
 									// AppPhaseWire holds one part per block, joined by
 									// CONNECT_CHAR. Part 0 is block 1 and part 1 is block 2, so
 									// both parts must be present when two blocks are compared.
-									string[] strAppPhaseWire = Program.KMUnit[i + 1].AppPhaseWire.Split(new char[] { Constants.CONNECT_CHAR });
+									string[] strAppPhaseWire = Program.KMUnit[i + 1].AppPhaseWire.Split(new char[] { CHAR_COMMA });
 
 									int idxIDC90001 = dv.Find("IDC90001");
 									int idxIDC90002 = dv.Find("IDC90002");
@@ -159,7 +158,7 @@ namespace Omron.EasyKM.Forms
 												}
 												// The text built here lists what the unit actually
 												// has, for use in the mismatch tooltip.
-												currentAppPhaseWire = string.Format("{0}={1}, ", LanguageDefineStorage.GetInstance().GetResource(Constants.ID_MEASURE_SYN_BLOCK_1).Value, resData[int.Parse(ID90001)].Value);
+												currentAppPhaseWire = string.Format("{0}={1}, ", LanguageDefineStorage.GetInstance().GetResource(ID_MEASURE_SYN_BLOCK_1).Value, resData[int.Parse(ID90001)].Value);
 											}
 											else
 											{
@@ -167,7 +166,7 @@ namespace Omron.EasyKM.Forms
 												{
 													blUnMatch = true;
 												}
-												currentAppPhaseWire = string.Format("{0}={1}, ", LanguageDefineStorage.GetInstance().GetResource(Constants.ID_MEASURE_SYN_BLOCK_1).Value, resData[int.Parse(ID90002)].Value);
+												currentAppPhaseWire = string.Format("{0}={1}, ", LanguageDefineStorage.GetInstance().GetResource(ID_MEASURE_SYN_BLOCK_1).Value, resData[int.Parse(ID90002)].Value);
 											}
 
 											// 同期ブロック2
@@ -177,7 +176,7 @@ namespace Omron.EasyKM.Forms
 												{
 													blUnMatch = true;
 												}
-												currentAppPhaseWire += string.Format("{0}={1}", LanguageDefineStorage.GetInstance().GetResource(Constants.ID_MEASURE_SYN_BLOCK_2).Value, resData[int.Parse(ID90001)].Value);
+												currentAppPhaseWire += string.Format("{0}={1}", LanguageDefineStorage.GetInstance().GetResource(ID_MEASURE_SYN_BLOCK_2).Value, resData[int.Parse(ID90001)].Value);
 											}
 											else
 											{
@@ -185,7 +184,7 @@ namespace Omron.EasyKM.Forms
 												{
 													blUnMatch = true;
 												}
-												currentAppPhaseWire += string.Format("{0}={1}", LanguageDefineStorage.GetInstance().GetResource(Constants.ID_MEASURE_SYN_BLOCK_2).Value, resData[int.Parse(ID90002)].Value);
+												currentAppPhaseWire += string.Format("{0}={1}", LanguageDefineStorage.GetInstance().GetResource(ID_MEASURE_SYN_BLOCK_2).Value, resData[int.Parse(ID90002)].Value);
 											}
 
 											// A mismatch marks the row as model-different and
@@ -193,7 +192,7 @@ namespace Omron.EasyKM.Forms
 											// communication-need flag is not cleared.
 											if (blUnMatch)
 											{
-												kmComStateList[i].ModelDiffText = string.Format(LanguageDefineStorage.GetInstance().GetResource(Constants.ID_TOOLTIP_PHASE_WIRE_MISMATCH).Value, currentAppPhaseWire);
+												kmComStateList[i].ModelDiffText = string.Format(LanguageDefineStorage.GetInstance().GetResource(ID_TOOLTIP_PHASE_WIRE_MISMATCH).Value, currentAppPhaseWire);
 
 												kmComStateList[i].State = KMComStateDisplay.ComState.State2;
 												continue;
@@ -204,9 +203,9 @@ namespace Omron.EasyKM.Forms
 											//なし
 											if (!strAppPhaseWire[0].Equals(ID90001) || !strAppPhaseWire[1].Equals(ID90002))
 											{
-												string currentAppPhaseWire = string.Format("{0}={1}, {2}={3}", LanguageDefineStorage.GetInstance().GetResource(Constants.ID_APP_PHASE_WIRE_1).Value, resData[int.Parse(ID90001)].Value, LanguageDefineStorage.GetInstance().GetResource(Constants.ID_APP_PHASE_WIRE_2).Value, resData[int.Parse(ID90002)].Value);
+												string currentAppPhaseWire = string.Format("{0}={1}, {2}={3}", LanguageDefineStorage.GetInstance().GetResource(ID_APP_PHASE_WIRE_1).Value, resData[int.Parse(ID90001)].Value, LanguageDefineStorage.GetInstance().GetResource(ID_APP_PHASE_WIRE_2).Value, resData[int.Parse(ID90002)].Value);
 
-												kmComStateList[i].ModelDiffText = string.Format(LanguageDefineStorage.GetInstance().GetResource(Constants.ID_TOOLTIP_PHASE_WIRE_MISMATCH).Value, currentAppPhaseWire);
+												kmComStateList[i].ModelDiffText = string.Format(LanguageDefineStorage.GetInstance().GetResource(ID_TOOLTIP_PHASE_WIRE_MISMATCH).Value, currentAppPhaseWire);
 
 												kmComStateList[i].State = KMComStateDisplay.ComState.State2;
 												continue;
@@ -221,9 +220,9 @@ namespace Omron.EasyKM.Forms
 										// compared.
 										if(!strAppPhaseWire[0].Equals(ID90001))
 										{
-											string currentAppPhaseWire = string.Format("{0}={1}", LanguageDefineStorage.GetInstance().GetResource(Constants.ID_APP_PHASE_WIRE_1).Value, resData[int.Parse(ID90001)].Value);
+											string currentAppPhaseWire = string.Format("{0}={1}", LanguageDefineStorage.GetInstance().GetResource(ID_APP_PHASE_WIRE_1).Value, resData[int.Parse(ID90001)].Value);
 
-											kmComStateList[i].ModelDiffText = string.Format(LanguageDefineStorage.GetInstance().GetResource(Constants.ID_TOOLTIP_PHASE_WIRE_MISMATCH).Value, currentAppPhaseWire);
+											kmComStateList[i].ModelDiffText = string.Format(LanguageDefineStorage.GetInstance().GetResource(ID_TOOLTIP_PHASE_WIRE_MISMATCH).Value, currentAppPhaseWire);
 
 											kmComStateList[i].State = KMComStateDisplay.ComState.State2;
 											continue;
@@ -240,12 +239,12 @@ namespace Omron.EasyKM.Forms
 							Program.KMUnit[i + 1].CommNeed = "0";	//OKの場合は条件を初期化
 							// The COMMUNICATION_NEED columns are keyed by two-digit unit numbers,
 							// for example "03" for unit 3.
-							Program.SettingData.KMInf.Tables["COMMUNICATION_NEED"].Rows[0][(i + 1).ToString("00")] = Constants.CONNECTION_NONE;
+							Program.SettingData.KMInf.Tables["COMMUNICATION_NEED"].Rows[0][(i + 1).ToString("00")] = SystemConfig.KMINF_COMMUNICATION_NEED_OFF;
 
 							// ファイルに通信要否情報書き込み
-							FileController fileController = FileController.GetInstance(FileController.ConfigCsvFileNo);
-							AbstractFileReadWriter afr = fileController.GetConfigFileInstance(FileController.ConfigKind.Setting);
-							afr.WriteAppoint(Constants.COMMUNICATION_NEED_SECTION, (i + 1).ToString("00"), Constants.CONNECTION_NONE);
+							FileController fileController = FileController.GetInstance(1);
+							AbstractFileReadWriter afr = fileController.GetConfigFileInstance(FileController.ConfigKind.KMInf);
+							afr.WriteAppoint(SystemConfig.KMINF_COMMUNICATION_NEED, (i + 1).ToString("00"), SystemConfig.KMINF_COMMUNICATION_NEED_OFF);
 						}
 					}
 				}
@@ -264,12 +263,12 @@ namespace Omron.EasyKM.Forms
 			ctrlVal = string.Empty;
 			// The cast expects a string cell. A DBNull here would throw instead of falling into
 			// the empty-value branch.
-			ctrlVal = (string)ds.Tables[Constants.FILE_SECTION_USER_FILE].Rows[0][Constants.FILE_SECTION_OUTPUT];
+			ctrlVal = (string)ds.Tables[SystemConfig.KMINF_USER_FILE].Rows[0][SystemConfig.KMINF_USER_FILE_OUTPUT];
 			// An empty value is treated like "no output", so the timing, folder and browse
 			// controls stay disabled.
 			if (ctrlVal.Length != 0)
 			{
-				if (ctrlVal == Constants.REG_FILE_OUTPUT_NO)
+				if (ctrlVal == DEF_OUTPUT_N)
 				{
 					this.chkFileOutput.Checked = false;
 					this.cmbTiming.Enabled = false;
@@ -293,7 +292,7 @@ namespace Omron.EasyKM.Forms
 			}
 			// ﾀｲﾐﾝｸﾞ
 			ctrlVal = string.Empty;
-			ctrlVal = (string)ds.Tables[Constants.FILE_SECTION_USER_FILE].Rows[0][Constants.FILE_SECTION_OUTPUT_CYCLE];
+			ctrlVal = (string)ds.Tables[SystemConfig.KMINF_USER_FILE].Rows[0][SystemConfig.KMINF_USER_FILE_OUTPUT_CYCLE];
 			if (ctrlVal.Length != 0)
 			{
 				this.cmbTiming.KMSelectedValue = ctrlVal;
@@ -306,7 +305,7 @@ namespace Omron.EasyKM.Forms
 
 			// ファイル出力先ディレクトリ
 			ctrlVal = string.Empty;
-			ctrlVal = (string)ds.Tables[Constants.FILE_SECTION_USER_FILE].Rows[0][Constants.FILE_SECTION_DIRECTORY];
+			ctrlVal = (string)ds.Tables[SystemConfig.KMINF_USER_FILE].Rows[0][SystemConfig.KMINF_USER_FILE_DIRECTORY];
 			if (ctrlVal.Length != 0)
 			{
 				// When no directory is stored, the textbox keeps its current text.
@@ -329,7 +328,7 @@ namespace Omron.EasyKM.Forms
 				if (cmbTiming.SelectedIndex == -1)
 				{
 					// MEB40005=ファイル出力のタイミングが未入力です。
-					DispMsg(Constants.EC_MEB40005);
+					DispMsg("MEB40005");
 					cmbTiming.Focus();
 					return rtn;
 				}
@@ -338,7 +337,7 @@ namespace Omron.EasyKM.Forms
 				if (txtOutput.Text.Length == 0)
 				{
 					// MEB40001=出力先が未入力です。
-					DispMsg(Constants.EC_MEB40001);
+					DispMsg("MEB40001");
 					txtOutput.Focus();
 					return rtn;
 				}
@@ -347,7 +346,7 @@ namespace Omron.EasyKM.Forms
 				if (!System.IO.Directory.Exists(txtOutput.Text))
 				{
 					// MEB40003=指定された出力先が存在しません。
-					DispMsg(Constants.EC_MEB40003);
+					DispMsg("MEB40003");
 					txtOutput.Focus();
 					return rtn;
 				}
@@ -364,7 +363,7 @@ namespace Omron.EasyKM.Forms
 				}
 
 				// 入力されたフォルダがドライブ直下である場合はチェック対象
-				if (Environment.GetEnvironmentVariable(Constants.ENV_SYSTEM_DRIVE).ToUpper() == selectDir.ToUpper())
+				if (Environment.GetEnvironmentVariable(ENV_SYSTEM_DRIVE).ToUpper() == selectDir.ToUpper())
 				{
 					blInvalidDir = true;
 				}
@@ -385,7 +384,7 @@ namespace Omron.EasyKM.Forms
 						}
 
 						// Windowsフォルダが入力されているかチェック
-						if (Environment.GetEnvironmentVariable(Constants.ENV_SYSTEM_ROOT).ToUpper() == selectDir.ToUpper())
+						if (Environment.GetEnvironmentVariable(ENV_SYSTEM_ROOT).ToUpper() == selectDir.ToUpper())
 						{
 							blInvalidDir = true;
 							break;
@@ -407,7 +406,7 @@ namespace Omron.EasyKM.Forms
 				if (blInvalidDir == true)
 				{
 					// MEB40004=選択できないフォルダが指定されています。
-					DispMsg(Constants.EC_MEB40004);
+					DispMsg("MEB40004");
 					txtOutput.Focus();
 					return rtn;
 				}
@@ -422,39 +421,39 @@ namespace Omron.EasyKM.Forms
 		/// <summary>ファイル出力変更反映</summary>		
 		private void WriteFileOutput()
 		{
-			FileController fileController = FileController.GetInstance(FileController.ConfigCsvFileNo);
-			AbstractFileReadWriter sysCsv = fileController.GetConfigFileInstance(FileController.ConfigKind.Setting);
+			FileController fileController = FileController.GetInstance(1);
+			AbstractFileReadWriter sysCsv = fileController.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 
 			try
 			{
 				if (chkFileOutput.Checked)
 				{
-					sysCsv.WriteAppoint(Constants.FILE_SECTION_USER_FILE, Constants.FILE_SECTION_OUTPUT, Constants.REG_FILE_OUTPUT_YES);
-					Program.SettingData.KMInf.Tables[Constants.FILE_SECTION_USER_FILE].Rows[0][Constants.FILE_SECTION_OUTPUT] = Constants.REG_FILE_OUTPUT_YES;
+					sysCsv.WriteAppoint(SystemConfig.KMINF_USER_FILE, SystemConfig.KMINF_USER_FILE_OUTPUT, DEF_OUTPUT_U);
+					Program.SettingData.KMInf.Tables[SystemConfig.KMINF_USER_FILE].Rows[0][SystemConfig.KMINF_USER_FILE_OUTPUT] = DEF_OUTPUT_U;
 				}
 				else
 				{
-					sysCsv.WriteAppoint(Constants.FILE_SECTION_USER_FILE, Constants.FILE_SECTION_OUTPUT, Constants.REG_FILE_OUTPUT_NO);
-					Program.SettingData.KMInf.Tables[Constants.FILE_SECTION_USER_FILE].Rows[0][Constants.FILE_SECTION_OUTPUT] = Constants.REG_FILE_OUTPUT_NO;
+					sysCsv.WriteAppoint(SystemConfig.KMINF_USER_FILE, SystemConfig.KMINF_USER_FILE_OUTPUT, DEF_OUTPUT_N);
+					Program.SettingData.KMInf.Tables[SystemConfig.KMINF_USER_FILE].Rows[0][SystemConfig.KMINF_USER_FILE_OUTPUT] = DEF_OUTPUT_N;
 				}
 
 				// When no timing is selected, an empty value is written. SetFileOutputInformation
 				// later reads that back as "0".
 				if (cmbTiming.SelectedIndex == -1)
 				{
-					sysCsv.WriteAppoint(Constants.FILE_SECTION_USER_FILE, Constants.FILE_SECTION_OUTPUT_CYCLE, string.Empty);
-					Program.SettingData.KMInf.Tables[Constants.FILE_SECTION_USER_FILE].Rows[0][Constants.FILE_SECTION_OUTPUT_CYCLE] = string.Empty;
+					sysCsv.WriteAppoint(SystemConfig.KMINF_USER_FILE, SystemConfig.KMINF_USER_FILE_OUTPUT_CYCLE, string.Empty);
+					Program.SettingData.KMInf.Tables[SystemConfig.KMINF_USER_FILE].Rows[0][SystemConfig.KMINF_USER_FILE_OUTPUT_CYCLE] = string.Empty;
 				}
 				else
 				{
-					sysCsv.WriteAppoint(Constants.FILE_SECTION_USER_FILE, Constants.FILE_SECTION_OUTPUT_CYCLE, this.cmbTiming.KMSelectedValue.ToString());
-					Program.SettingData.KMInf.Tables[Constants.FILE_SECTION_USER_FILE].Rows[0][Constants.FILE_SECTION_OUTPUT_CYCLE] = this.cmbTiming.KMSelectedValue.ToString();
+					sysCsv.WriteAppoint(SystemConfig.KMINF_USER_FILE, SystemConfig.KMINF_USER_FILE_OUTPUT_CYCLE, this.cmbTiming.KMSelectedValue.ToString());
+					Program.SettingData.KMInf.Tables[SystemConfig.KMINF_USER_FILE].Rows[0][SystemConfig.KMINF_USER_FILE_OUTPUT_CYCLE] = this.cmbTiming.KMSelectedValue.ToString();
 				}
 
 				// The directory is saved even when output is off, so the path survives toggling
 				// the checkbox.
-				sysCsv.WriteAppoint(Constants.FILE_SECTION_USER_FILE, Constants.FILE_SECTION_DIRECTORY, this.txtOutput.Text);
-				Program.SettingData.KMInf.Tables[Constants.FILE_SECTION_USER_FILE].Rows[0][Constants.FILE_SECTION_DIRECTORY] = this.txtOutput.Text;
+				sysCsv.WriteAppoint(SystemConfig.KMINF_USER_FILE, SystemConfig.KMINF_USER_FILE_DIRECTORY, this.txtOutput.Text);
+				Program.SettingData.KMInf.Tables[SystemConfig.KMINF_USER_FILE].Rows[0][SystemConfig.KMINF_USER_FILE_DIRECTORY] = this.txtOutput.Text;
 			}
 			catch
 			{
@@ -513,31 +512,31 @@ namespace Omron.EasyKM.Forms
 		/// <summary>言語コードリソース表示</summary>
 		private void InitLanguage()
 		{
-			FileController fileController = FileController.GetInstance(FileController.ConfigCsvFileNo);
-			AbstractFileReadWriter sysCsv = fileController.GetConfigFileInstance(FileController.ConfigKind.Setting);
+			FileController fileController = FileController.GetInstance(1);
+			AbstractFileReadWriter sysCsv = fileController.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 			DataSet ds = sysCsv.ReadAll();
-			DataTable dt = ds.Tables[Constants.FILE_SECTION_APP_SETTINGS];
+			DataTable dt = ds.Tables[SystemConfig.KMINF_APP_SETTINGS];
 			// The language code is taken from the first column of APP_SETTINGS, read fresh from
 			// the file and not from the cached settings.
 			string sysLanguage = dt.Rows[0][0].ToString();
 			int index = 0;
 			switch (sysLanguage)
 			{
-				case Constants.LANGUAGE_CODE_EN:
+				case LANGUAGE_CODE_EN:
 					// These indexes must follow the item order of cmbLanguage. Index 0 is the
 					// fallback for unknown codes.
 					index = 1;
 					break;
-				case Constants.LANGUAGE_CODE_JA:
+				case LANGUAGE_CODE_JA:
 					index = 2;
 					break;
-				case Constants.LANGUAGE_CODE_KO:
+				case LANGUAGE_CODE_KO:
 					index = 3;
 					break;
-				case Constants.LANGUAGE_CODE_ZH_CH:
+				case LANGUAGE_CODE_ZH_CH:
 					index = 4;
 					break;
-				case Constants.LANGUAGE_CODE_ZH_TW:
+				case LANGUAGE_CODE_ZH_TW:
 					index = 5;
 					break;
 				default:
@@ -592,10 +591,10 @@ namespace Omron.EasyKM.Forms
 					// This assumes the unit kind exists in the line-up. An empty Select result
 					// would throw here.
 					string type = dtlineup[0]["Type"].ToString();
-					if (type == Constants.DFILE_KM_LINEUP_TYPE_KM || type==Constants.DFILE_KM_LINEUP_TYPE_KM_SOLO)
+					if (type == "1" || type=="2")
 					{
 						//OBJECTが１=対象
-						if (dSet.Tables["OBJECT"].Rows[0][temp].ToString() == Constants.CONNECTION_CONNECT)
+						if (dSet.Tables["OBJECT"].Rows[0][temp].ToString() == SystemConfig.KMINF_OBJECT_ON)
 						{
 							string kmGuiName = dtlineup[0]["GUIName"].ToString();
 							string measureBlockSynSelect = dtlineup[0]["MeasureBlockSynSelect"].ToString();
@@ -684,8 +683,8 @@ namespace Omron.EasyKM.Forms
 		/// </summary>
 		private void WriteTerminalName()
 		{
-			FileController fileController = FileController.GetInstance(FileController.ConfigCsvFileNo);
-			AbstractFileReadWriter sysCsv = fileController.GetConfigFileInstance(FileController.ConfigKind.Setting);
+			FileController fileController = FileController.GetInstance(1);
+			AbstractFileReadWriter sysCsv = fileController.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 
 			try
 			{
@@ -699,20 +698,20 @@ namespace Omron.EasyKM.Forms
 				{
 					if (kmTerminalInfoList[i].EditFlg)
 					{
-						sysCsv.WriteAppoint(Constants.FILE_SECTION_TERMINAL_USE, kmTerminalInfoList[i].UnitNo.ToString("00"), this.kmTerminalInfoList[i].TerminalUse);
+						sysCsv.WriteAppoint(SystemConfig.KMINF_TERMINAL_USE, kmTerminalInfoList[i].UnitNo.ToString("00"), this.kmTerminalInfoList[i].TerminalUse);
 
-						sysCsv.WriteAppoint(Constants.TERMINAL_NAME_SECTION, kmTerminalInfoList[i].UnitNo.ToString("00"), kmTerminalInfoList[i].TerminalName);
+						sysCsv.WriteAppoint(SystemConfig.KMINF_TERMINAL_NAME, kmTerminalInfoList[i].UnitNo.ToString("00"), kmTerminalInfoList[i].TerminalName);
 
 						// Any edited terminal marks the unit for file re-creation.
-						sysCsv.WriteAppoint(Constants.REG_FILE_RECREATE_NEED_SECTION, kmTerminalInfoList[i].UnitNo.ToString("00"), Constants.CONNECTION_CONNECT);
+						sysCsv.WriteAppoint(SystemConfig.KMINF_REG_FILE_RECREATE_NEED, kmTerminalInfoList[i].UnitNo.ToString("00"), SystemConfig.KMINF_REG_FILE_RECREATE_NEED_ON);
 
 						// The communication-need flag is set only when the wiring actually differs
 						// from the stored value. Name or use edits alone do not trigger it.
 						if (ds.Tables["APPLICABLE_PHASE_WIRE"].Rows[0][kmTerminalInfoList[i].UnitNo.ToString("00")].ToString() != kmTerminalInfoList[i].AppPhaseWire)
 						{
 							// 結線条件が変わったので、通信情報を書き込む
-							sysCsv.WriteAppoint(Constants.APPLICABLE_PHASE_WIRE_SECTION, kmTerminalInfoList[i].UnitNo.ToString("00"), kmTerminalInfoList[i].AppPhaseWire);
-							sysCsv.WriteAppoint(Constants.COMMUNICATION_NEED_SECTION, kmTerminalInfoList[i].UnitNo.ToString("00"), Constants.CONNECTION_CONNECT);
+							sysCsv.WriteAppoint(SystemConfig.KMINF_APPLICABLE_PHASE_WIRE, kmTerminalInfoList[i].UnitNo.ToString("00"), kmTerminalInfoList[i].AppPhaseWire);
+							sysCsv.WriteAppoint(SystemConfig.KMINF_COMMUNICATION_NEED, kmTerminalInfoList[i].UnitNo.ToString("00"), SystemConfig.KMINF_COMMUNICATION_NEED_ON);
 						}
 
 						//端末グループの削除
@@ -737,7 +736,7 @@ namespace Omron.EasyKM.Forms
 		{
 			// Wheel deltas smaller than POINTDISTANCE are ignored entirely, including the base
 			// handling.
-			if (Math.Abs(e.Delta) < Constants.POINTDISTANCE)
+			if (Math.Abs(e.Delta) < AppCommon.MOUSE_WHEEL_MOVING_AMOUNT_DEFAULT_VALUE)
 			{
 				return;
 			}
@@ -896,7 +895,7 @@ namespace Omron.EasyKM.Forms
 					if (base.EditFlg == true)
 					{
 						//初期化の必要を確認するメッセージ表示（はい／いいえ）
-						if (base.DispMsg(Constants.EC_MQZ00003) == DialogResult.No)
+						if (base.DispMsg("MQZ00003") == DialogResult.No)
 						{
 							//いいえが押された時はタブ移動を中止する
 							e.Cancel = true;
@@ -909,10 +908,10 @@ namespace Omron.EasyKM.Forms
 					}
 
 					//中断実施中であるかどうかを判別する。中断中であればメッセージを表示して、タブ移動を中止する
-					if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.Interrupt_Start)
+					if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.Processing)
 					{
 						//「先端装置計量値の取得処理が実施中です。」
-						base.DispMsg(Constants.EC_MEB50002);
+						base.DispMsg("MEB50002");
 
 						//タブ移動を中止する
 						e.Cancel = true;
@@ -982,25 +981,25 @@ namespace Omron.EasyKM.Forms
 					return;
 				}
 
-				if ((string)this.cmbProtocol.KMSelectedValue != Constants.PROTOCOL_MITSUBISHI)
+				if ((string)this.cmbProtocol.KMSelectedValue != COMPOWAY_F)
 				{
-					// Any protocol other than the Mitsubishi one is refused while any station from
+					// Any protocol other than CompoWay/F is refused while any station from
 					// getModbusCorrespondingModel is listed.
 					List<string> stationList = getModbusCorrespondingModel();
 					if (stationList.Count != 0)
 					{
-						this.DispMsg(Constants.EC_MEB10015, cmbProtocol.Text);
+						this.DispMsg("MEB10015", cmbProtocol.Text);
 						return;
 					}
 				}
 
 				// 記録計と現在通信中（通信状態が"1"）となっているかをチェック
-				if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Ready ||
-					Program.CommManager.SummaryState != CommunicationConfig.ProcessState.Ready ||
-					 Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Ready )
+				if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.UnProcessing ||
+					Program.CommManager.SummaryState != CommunicationConfig.ProcessState.UnProcessing ||
+					 Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing )
 				{
 					//「実施中です。」※メッセージなし
-					if (this.DispMsg(Constants.EC_MQZ00002) == DialogResult.No)
+					if (this.DispMsg("MQZ00002") == DialogResult.No)
 					{
 						//このイベントを中断
 						return;
@@ -1013,7 +1012,7 @@ namespace Omron.EasyKM.Forms
 				else
 				{
 					//「先端装置と通信を行います。よろしいですか?」
-					if (this.DispMsg(Constants.EC_MQZ00001) == DialogResult.No)
+					if (this.DispMsg("MQZ00001") == DialogResult.No)
 					{
 						//このイベントを中断
 						return;
@@ -1040,7 +1039,7 @@ namespace Omron.EasyKM.Forms
 
 
 				// 「She changing of the setting was completed.」
-				this.DispMsg(Constants.EC_MIZ00001);
+				this.DispMsg("MIZ00001");
 			}
 			catch (Exception ex)
 			{

@@ -243,9 +243,9 @@ namespace Omron.EasyKM.Forms
                     }
                 }
                 // 再設定を促す確認メッセージ
-                if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Stop ||
-                    Program.CommManager.SummaryState != CommunicationConfig.ProcessState.Stop ||
-                    Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Stop)
+                if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.UnProcessing ||
+                    Program.CommManager.SummaryState != CommunicationConfig.ProcessState.UnProcessing ||
+                    Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
                 {
                     if (DispMsg("MQZ00006") == DialogResult.No)
                     {
@@ -462,9 +462,9 @@ namespace Omron.EasyKM.Forms
                 tctrlEnvSetup.Enabled = false;
 
                 // 再設定を促す確認メッセージ
-                if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Stop ||
-                    Program.CommManager.SummaryState != CommunicationConfig.ProcessState.Stop ||
-                    Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Stop)
+                if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.UnProcessing ||
+                    Program.CommManager.SummaryState != CommunicationConfig.ProcessState.UnProcessing ||
+                    Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
                 {
                     if (DispMsg("MQZ00002") == DialogResult.No)
                     {
@@ -842,7 +842,7 @@ namespace Omron.EasyKM.Forms
             try
             {
                 // While interrupt reading is running, double-clicking does not switch tabs.
-                if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.Execute)
+                if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.Processing)
                 {
                     DispMsg("MEB50001");
                     return;
@@ -895,7 +895,7 @@ namespace Omron.EasyKM.Forms
 
                 // The test starts only from the Stop state. Any other state shows the "already
                 // running" message.
-                if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.Stop)
+                if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.UnProcessing)
                 {
                     ((MainForm)(this.MdiParent)).InterruptMsgId = "MEB50003";
 
@@ -945,7 +945,7 @@ namespace Omron.EasyKM.Forms
             // The stop button is disabled even when nothing is running. The cancel request is sent
             // only during execution.
             btnTestStop.Enabled = false;
-            if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.Execute)
+            if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.Processing)
             {
                 Program.CommManager.ExecCancel = true;
                 commTestMsgId = COMM_TEST_MSG_ID_CANCEL;
@@ -964,7 +964,7 @@ namespace Omron.EasyKM.Forms
                 // Ticks during execution do nothing. When not executing, the first tick starts the
                 // test and the next one shows the result, using blnInterruptCommunicationFlg to
                 // tell the two apart.
-                if (Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Execute)
+                if (Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Processing)
                 {
 
                     // 割込み読出し未実施
@@ -1075,9 +1075,9 @@ namespace Omron.EasyKM.Forms
                 //定周期測定を停止するための確認メッセージ
                 if (CheckRegMeasureStopForAppSetting())
                 {
-                    if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Stop ||
-                        Program.CommManager.SummaryState != CommunicationConfig.ProcessState.Stop ||
-                        Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Stop)
+                    if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.UnProcessing ||
+                        Program.CommManager.SummaryState != CommunicationConfig.ProcessState.UnProcessing ||
+                        Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
                     {
                         if (DispMsg("MQZ00005") == DialogResult.No)
                         {
@@ -1222,14 +1222,14 @@ namespace Omron.EasyKM.Forms
             // 書き込みのため、言語をちゃんと設定できているか判定する
 
             // 設定ファイル管理クラスを取得
-            FileController fileController = FileController.GetInstance(FileController.FileKind.INI);
+            FileController fileController = FileController.GetInstance(1);
 
             // 変更前の言語取得
             string mbeforLocale = fileController.Locale;
 
             // 選択した言語の設定
             fileController.Locale = langString;
-            string filepath = fileController.GetConfigFileInstance(FileController.ConfigKind.Language)
+            string filepath = fileController.GetConfigFileInstance(FileController.ConfigKind.Lang)
                                                 .FilePath;
 
             // 選択した言語が設定できない、または、ファイルが存在しなければ、変更を行わない
@@ -1256,7 +1256,7 @@ namespace Omron.EasyKM.Forms
             // 共通ini「APP_SETTINGS」の「LANGUAGE」に書出し
             // 設定ファイル管理クラスから書込用クラスを取得
             AbstractFileReadWriter writer = fileController.GetConfigFileInstance(
-                                                    FileController.ConfigKind.AppSetting);
+                                                    FileController.ConfigKind.KMInf);
 
             // iniファイルへの書込み
             writer.WriteAppoint("APP_SETTINGS", "LANGUAGE", langString);
@@ -1294,9 +1294,9 @@ namespace Omron.EasyKM.Forms
             sMonth = GetReplaceDate(sMonth);
 
             // 設定ファイルの書込み用のクラスを取得
-            FileController fileController = FileController.GetInstance(FileController.FileKind.INI); ;
+            FileController fileController = FileController.GetInstance(1); ;
             AbstractFileReadWriter writer = fileController.GetConfigFileInstance(
-                    FileController.ConfigKind.AppSetting);
+                    FileController.ConfigKind.KMInf);
 
             // iniファイルに日付フォーマットを書込み
             writer.WriteAppoint(
@@ -1330,9 +1330,9 @@ namespace Omron.EasyKM.Forms
         private void SetPermissibleTime()
         {
             // 設定ファイルの書込み用のクラスを取得
-            FileController fileController = FileController.GetInstance(FileController.FileKind.INI);
+            FileController fileController = FileController.GetInstance(1);
             AbstractFileReadWriter writer = fileController.GetConfigFileInstance(
-                    FileController.ConfigKind.AppSetting);
+                    FileController.ConfigKind.KMInf);
 
             // ファイルに書込み
             writer.WriteAppoint(
@@ -1470,9 +1470,9 @@ namespace Omron.EasyKM.Forms
                     }
                 }
                 // 再設定を促す確認メッセージ
-                if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Stop ||
-                    Program.CommManager.SummaryState != CommunicationConfig.ProcessState.Stop ||
-                    Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Stop)
+                if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.UnProcessing ||
+                    Program.CommManager.SummaryState != CommunicationConfig.ProcessState.UnProcessing ||
+                    Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
                 {
                     if (DispMsg("MQZ00006") == DialogResult.No)
                     {

@@ -13,7 +13,6 @@ using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Forms.Properties;
 
 #endregion Using
 
@@ -732,7 +731,7 @@ namespace Omron.EasyKM.Forms
         /// <returns>描画有無</returns>
         private bool SetChartMonthly()
         {
-            FileController fileIn = FileController.GetInstance((int)FileController.OperateKind.READ);
+            FileController fileIn = FileController.GetInstance(1);
             DataTable semiUnitDayInfo = Program.SettingData.KMInf.Tables["UNIT_DAY"];
             // グラフ描画フラグ(true:描画あり、false:描画なし)
             bool blnDrawFlg = false;
@@ -770,7 +769,7 @@ namespace Omron.EasyKM.Forms
                     if (SetChartMonthlySub(km, row, ref blnDrawFlg))
                     {
                         // 問題がある場合のフラグ
-                        km.AbnormalityFlgData = SystemConfig.ErrFlg.DATA_NORMAL;
+                        km.AbnormalityFlgData = SystemConfig.ErrFlg.None;
 
                         km.ReDisplay();
                         // The gray-bar explanation is shown when any single-bar chart has the
@@ -812,7 +811,7 @@ namespace Omron.EasyKM.Forms
         /// <returns>描画有無</returns>
         private bool SetChartMonthlySub(KMChart km, DataRow row, ref bool blnRow)
         {
-            FileController fileIn = FileController.GetInstance((int)FileController.OperateKind.READ);
+            FileController fileIn = FileController.GetInstance(1);
             DataTable semiUnitDayInfo = Program.SettingData.KMInf.Tables["UNIT_DAY"];
             KMChart.UnitTimeType unitTimeType = KMChart.UnitTimeType.MINUTE;
 
@@ -832,12 +831,12 @@ namespace Omron.EasyKM.Forms
                 km.MainDataUnitType = KMChart.UnitType.Channel;
 
                 int terminalNo = int.Parse(row[CHART_LIST_COL_TERMINAL_NO].ToString());
-                afileIn = fileIn.GetSumFileInstance(UnitNo, terminalNo, FileController.CycleKind.MONTH, targetTime);
+                afileIn = fileIn.GetSumFileInstance(UnitNo, terminalNo, FileController.CycleKind.Day1, targetTime);
             }
             else
             {
                 km.MainDataUnitType = KMChart.UnitType.Unit;
-                afileIn = fileIn.GetSumFileInstance(FileController.UnitKind.MAIN_UNIT, FileController.CycleKind.MONTH, UnitNo, targetTime);
+                afileIn = fileIn.GetSumFileInstance(FileController.UnitKind.Unit, FileController.CycleKind.Day1, UnitNo, targetTime);
             }
 
             DataSet dsIn = null;
@@ -971,7 +970,7 @@ namespace Omron.EasyKM.Forms
                         // Both flags are reset before ReDisplay, so what is read afterwards
                         // reflects this redraw only.
                         km.TargetOver = false;
-                        km.AbnormalityFlgData = SystemConfig.ErrFlg.DATA_NORMAL;
+                        km.AbnormalityFlgData = SystemConfig.ErrFlg.None;
 
                         km.ReDisplay();
 
@@ -1013,7 +1012,7 @@ namespace Omron.EasyKM.Forms
                 if ((km.Tag != null) && (dtMLineUp.Rows[0][int.Parse(km.Tag.ToString()) - 1].ToString() == "1"))
                 {
                     // Program.KMUnit is indexed by the unit number itself, not by Tag - 1.
-                    if (Program.KMUnit[int.Parse(km.Tag.ToString())].AbnormalState.errState != CommunicationConfig.ErrState.NO_ERROR)
+                    if (Program.KMUnit[int.Parse(km.Tag.ToString())].AbnormalState.errState != CommunicationConfig.ErrState.None)
                     {
                         km.CommunicationFault = true;
                     }

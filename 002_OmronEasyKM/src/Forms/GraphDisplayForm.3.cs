@@ -8,7 +8,6 @@ using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Communications;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Library.Common.Exceptions;
 
 using Omron.EasyKM.Alert;
 
@@ -29,7 +28,7 @@ namespace Omron.EasyKM.Forms
         {
             // The whole check runs only while measurement is stopped; while it is running, neither
             // the alert state nor the alarm manager is touched here.
-            if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Running)
+            if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Processing)
             {
                 // MAXの日付
                 DateTime maxDate = this.dtpDailyDate.MaxDate.Date;
@@ -103,7 +102,7 @@ namespace Omron.EasyKM.Forms
                         // The file cycle and the target column both follow the same radio button,
                         // so hourly targets are always compared with hourly sums and 30-minute
                         // targets with minute sums.
-                        FileController.CycleKind fileKind = rdoHour.Checked ? FileController.CycleKind.Hour : FileController.CycleKind.Minute;
+                        FileController.CycleKind fileKind = rdoHour.Checked ? FileController.CycleKind.Hour1 : FileController.CycleKind.Min30;
                         String CHART_LIST_COL_TARGET_CYCLE = rdoHour.Checked ? CHART_LIST_COL_TARGET_HOUR : CHART_LIST_COL_TARGET_MINUTE;
 
                         DateTime changeTime = dtpDailyDate.Value.Date;
@@ -162,7 +161,7 @@ namespace Omron.EasyKM.Forms
                                         if (!unitFullData.Contains(unitNoStr))
                                         {
                                             unitFullData.Add(unitNoStr);
-                                            if (Program.KMUnit[int.Parse(unitNoStr)].AbnormalState.errState != CommunicationConfig.ErrState.none)
+                                            if (Program.KMUnit[int.Parse(unitNoStr)].AbnormalState.errState != CommunicationConfig.ErrState.None)
                                             {
                                                 comErrPageNo = true;
                                             }
@@ -192,7 +191,7 @@ namespace Omron.EasyKM.Forms
                                             else
                                             {
                                                 // 単相
-                                                readWriter = fileController.GetSumFileInstance(FileController.UnitKind.KM1, fileKind, unitNo, changeTime);
+                                                readWriter = fileController.GetSumFileInstance(FileController.UnitKind.Unit, fileKind, unitNo, changeTime);
                                                 colIndexIntegralPower = SUM_SINGLE_COL_INDEX_INTEGRAL_POWER;
                                             }
 
@@ -273,7 +272,7 @@ namespace Omron.EasyKM.Forms
                                             if (!unitFullData.Contains(unitNoStr))
                                             {
                                                 unitFullData.Add(unitNoStr);
-                                                if (Program.KMUnit[int.Parse(unitNoStr)].AbnormalState.errState != CommunicationConfig.ErrState.none)
+                                                if (Program.KMUnit[int.Parse(unitNoStr)].AbnormalState.errState != CommunicationConfig.ErrState.None)
                                                 {
                                                     comErrPageNo = true;
                                                 }
@@ -340,7 +339,7 @@ namespace Omron.EasyKM.Forms
                                 if (!otherUnitNo.Contains(unitNoStr))
                                 {
                                     otherUnitNo.Add(unitNoStr);
-                                    if (Program.KMUnit[int.Parse(unitNoStr)].AbnormalState.errState != CommunicationConfig.ErrState.none)
+                                    if (Program.KMUnit[int.Parse(unitNoStr)].AbnormalState.errState != CommunicationConfig.ErrState.None)
                                     {
                                         // A communication error here sets the overall flag
                                         // directly, since there is no page to mark.
@@ -365,7 +364,7 @@ namespace Omron.EasyKM.Forms
                                     else
                                     {
                                         // 単相
-                                        readWriter = fileController.GetSumFileInstance(FileController.UnitKind.KM1, fileKind, unitNo, changeTime);
+                                        readWriter = fileController.GetSumFileInstance(FileController.UnitKind.Unit, fileKind, unitNo, changeTime);
                                         colIndexIntegralPower = SUM_SINGLE_COL_INDEX_INTEGRAL_POWER;
                                     }
 
@@ -473,7 +472,7 @@ namespace Omron.EasyKM.Forms
                     // The alarm thread is started only when measurement is stopped and the thread
                     // is not already running. Its flags are reset first, so it does not act on
                     // stale values from an earlier run.
-                    if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Running && Program.AlertManager.AlertThreadProcessing != true)
+                    if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Processing && Program.AlertManager.AlertThreadProcessing != true)
                     {
                         //計測中でない時に、スレッドが処理中でなければ、初期化してスレッド起動
                         Program.AlertManager.Alarm = true;
@@ -557,12 +556,12 @@ namespace Omron.EasyKM.Forms
                     unitTimeType = KMChart.UnitTimeType.Hour;
                     // The file date is parsed from the picker's display text. It therefore depends
                     // on that text format being parseable in the current culture.
-                    readWriter = fileController.GetSumFileInstance(iUnitNo, iTerminalNo, FileController.CycleKind.Hour, DateTime.Parse(this.dtpDailyDate.Text));
+                    readWriter = fileController.GetSumFileInstance(iUnitNo, iTerminalNo, FileController.CycleKind.Hour1, DateTime.Parse(this.dtpDailyDate.Text));
                 }
                 else
                 {
                     unitTimeType = KMChart.UnitTimeType.Minute;
-                    readWriter = fileController.GetSumFileInstance(iUnitNo, iTerminalNo, FileController.CycleKind.Minute, DateTime.Parse(this.dtpDailyDate.Text));
+                    readWriter = fileController.GetSumFileInstance(iUnitNo, iTerminalNo, FileController.CycleKind.Min30, DateTime.Parse(this.dtpDailyDate.Text));
                 }
             }
             else
@@ -573,12 +572,12 @@ namespace Omron.EasyKM.Forms
                 if (this.rdoHour.Checked == true)
                 {
                     unitTimeType = KMChart.UnitTimeType.Hour;
-                    readWriter = fileController.GetSumFileInstance(FileController.UnitKind.KM1, FileController.CycleKind.Hour, iUnitNo, DateTime.Parse(this.dtpDailyDate.Text));
+                    readWriter = fileController.GetSumFileInstance(FileController.UnitKind.Unit, FileController.CycleKind.Hour1, iUnitNo, DateTime.Parse(this.dtpDailyDate.Text));
                 }
                 else
                 {
                     unitTimeType = KMChart.UnitTimeType.Minute;
-                    readWriter = fileController.GetSumFileInstance(FileController.UnitKind.KM1, FileController.CycleKind.Minute, iUnitNo, DateTime.Parse(this.dtpDailyDate.Text));
+                    readWriter = fileController.GetSumFileInstance(FileController.UnitKind.Unit, FileController.CycleKind.Min30, iUnitNo, DateTime.Parse(this.dtpDailyDate.Text));
                 }
             }
             // SUM集積ファイル読込

@@ -6,7 +6,7 @@ namespace Omron.EasyKM.Forms
     using Omron.EasyKM.Library.Common.Controls;
     using Omron.EasyKM.Library.Common.FileIO;
     using Omron.EasyKM.Library.Common.Forms;
-    using Omron.EasyKM.Library.Common.SystemConfig;
+    using static Omron.EasyKM.Library.Common.SystemConfig;
     using Omron.EasyKM.Library.Common.Utility;
     using System;
     using System.Collections.Generic;
@@ -27,7 +27,7 @@ namespace Omron.EasyKM.Forms
         /// </summary>
         private bool SetChartIndividual()
         {
-            FileController instance = FileController.GetInstance(EnergyDataSourceType.TBL);
+            FileController instance = FileController.GetInstance(1);
             DataSet kMInf = Program.SettingData.KMInf;
             this.lblExplanationGrayBarIndividual.Visible = false;
             // The chart control is created only once, on the first visit to the individual tab.
@@ -77,11 +77,11 @@ namespace Omron.EasyKM.Forms
                     {
                         if (this.rdoHourIndividual.Checked)
                         {
-                            day = FileController.CycleKind.Hour;
+                            day = FileController.CycleKind.Hour1;
                         }
                         else if (this.rdoMinuteIndividual.Checked)
                         {
-                            day = FileController.CycleKind.Minute;
+                            day = FileController.CycleKind.Min30;
                         }
                         else
                         {
@@ -96,7 +96,7 @@ namespace Omron.EasyKM.Forms
                     else
                     {
                         chart2.Scale = KMChart.ScaleType.Monthly;
-                        day = FileController.CycleKind.Day;
+                        day = FileController.CycleKind.Day1;
                         // A monthly chart always uses the Day cycle, whatever the hour or minute
                         // radio buttons say. The UnitTime chosen below still follows those radio
                         // buttons.
@@ -457,7 +457,7 @@ namespace Omron.EasyKM.Forms
                         if (this.cmbBarCircuit.Visible)
                         {
                             DataView view = new DataView(this.dtGraphListInfo);
-                            view.RowFilter = string.Format("{0} = '{1}' AND {2} = '{3}'", new object[] { this.CHART_LIST_COL_UNIT_NO, this.cmbPlaceUnit.Text, this.CHART_LIST_COL_TERMINAL_NO, this.cmbBarCircuit.Text });
+                            view.RowFilter = string.Format("{0} = '{1}' AND {2} = '{3}'", new object[] { CHART_LIST_COL_UNIT_NO, this.cmbPlaceUnit.Text, CHART_LIST_COL_TERMINAL_NO, this.cmbBarCircuit.Text });
                             // When no chart list row matches, str6 stays empty and the chart is
                             // flagged as having no target.
                             if (view.Count != 0)
@@ -467,20 +467,20 @@ namespace Omron.EasyKM.Forms
                                 {
                                     if (this.rdoHourIndividual.Checked)
                                     {
-                                        str6 = row[this.CHART_LIST_COL_TARGET_HOUR].ToString();
+                                        str6 = row[CHART_LIST_COL_TARGET_HOUR].ToString();
                                     }
                                     else if (this.rdoMinuteIndividual.Checked)
                                     {
-                                        str6 = row[this.CHART_LIST_COL_TARGET_MINUTE].ToString();
+                                        str6 = row[CHART_LIST_COL_TARGET_MINUTE].ToString();
                                     }
                                     else
                                     {
-                                        str6 = row[this.CHART_LIST_COL_TARGET_REGULAR].ToString();
+                                        str6 = row[CHART_LIST_COL_TARGET_REGULAR].ToString();
                                     }
                                 }
                                 else
                                 {
-                                    str6 = row[this.CHART_LIST_COL_TARGET_DAY].ToString();
+                                    str6 = row[CHART_LIST_COL_TARGET_DAY].ToString();
                                 }
                             }
                         }
@@ -538,7 +538,7 @@ namespace Omron.EasyKM.Forms
                     chart2.Anchor = AnchorStyles.Bottom | AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                     // The abnormality flags are reset to Normal before ReDisplay. The checks below
                     // therefore only see the flags that ReDisplay raises for this data.
-                    chart2.AbnormalityFlgData = ErrFlg.Normal;
+                    chart2.AbnormalityFlgData = ErrFlg.None;
                     chart2.ReDisplay();
                     // The gray-bar explanation is shown only for power bar types. It appears when
                     // any period is flagged as a stopped machine or an unconnected meter.
@@ -622,15 +622,15 @@ namespace Omron.EasyKM.Forms
             DataTable table5 = Program.SettingData.KMInf.Tables["UNIT_MINUTE"];
             DataTable table6 = Program.SettingData.KMInf.Tables["UNIT_DAY"];
             DataTable table = new DataTable();
-            table.Columns.Add(this.CHART_LIST_COL_UNIT_NO);
-            table.Columns.Add(this.CHART_LIST_COL_UNIT_NAME);
-            table.Columns.Add(this.CHART_LIST_COL_TERMINAL_NO);
-            table.Columns.Add(this.CHART_LIST_COL_TERMINAL_NAME);
-            table.Columns.Add(this.CHART_LIST_COL_GROUP_NO);
-            table.Columns.Add(this.CHART_LIST_COL_TARGET_REGULAR);
-            table.Columns.Add(this.CHART_LIST_COL_TARGET_MINUTE);
-            table.Columns.Add(this.CHART_LIST_COL_TARGET_HOUR);
-            table.Columns.Add(this.CHART_LIST_COL_TARGET_DAY);
+            table.Columns.Add(CHART_LIST_COL_UNIT_NO);
+            table.Columns.Add(CHART_LIST_COL_UNIT_NAME);
+            table.Columns.Add(CHART_LIST_COL_TERMINAL_NO);
+            table.Columns.Add(CHART_LIST_COL_TERMINAL_NAME);
+            table.Columns.Add(CHART_LIST_COL_GROUP_NO);
+            table.Columns.Add(CHART_LIST_COL_TARGET_REGULAR);
+            table.Columns.Add(CHART_LIST_COL_TARGET_MINUTE);
+            table.Columns.Add(CHART_LIST_COL_TARGET_HOUR);
+            table.Columns.Add(CHART_LIST_COL_TARGET_DAY);
             // Index 0 of the unit combo is skipped, so the real units start at index 1. Column 1
             // of each item is the unit number and column 0 is the unit name.
             for (int i = 1; i < this.cmbUnitNoDaily.Items.Count; i++)
@@ -653,30 +653,30 @@ namespace Omron.EasyKM.Forms
                         foreach (DataRow row in view.ToTable().Rows)
                         {
                             row2 = table.NewRow();
-                            row2[this.CHART_LIST_COL_UNIT_NO] = ((DataRowView)this.cmbUnitNoDaily.Items[i])[1].ToString();
-                            row2[this.CHART_LIST_COL_UNIT_NAME] = ((DataRowView)this.cmbUnitNoDaily.Items[i])[0].ToString();
-                            row2[this.CHART_LIST_COL_TERMINAL_NO] = row["No"];
+                            row2[CHART_LIST_COL_UNIT_NO] = ((DataRowView)this.cmbUnitNoDaily.Items[i])[1].ToString();
+                            row2[CHART_LIST_COL_UNIT_NAME] = ((DataRowView)this.cmbUnitNoDaily.Items[i])[0].ToString();
+                            row2[CHART_LIST_COL_TERMINAL_NO] = row["No"];
                             if (row["Name"].ToString().Length == 0)
                             {
                                 // A terminal with no user name falls back to the localized default
                                 // name for its NoId.
-                                row2[this.CHART_LIST_COL_TERMINAL_NAME] = instance.GetResource(row["NoId"].ToString()).Value;
+                                row2[CHART_LIST_COL_TERMINAL_NAME] = instance.GetResource(row["NoId"].ToString()).Value;
                             }
                             else
                             {
-                                row2[this.CHART_LIST_COL_TERMINAL_NAME] = row["Name"];
+                                row2[CHART_LIST_COL_TERMINAL_NAME] = row["Name"];
                             }
                             // For a circuit unit, each target table cell holds a comma list with
                             // one value per terminal. The terminal's Order picks its entry. For
                             // example, with "10,20,30" and Order 1 the target is 20.
-                            strArray = table3.Rows[0][row2[this.CHART_LIST_COL_UNIT_NO].ToString()].ToString().Split(new char[] { ',' });
-                            strArray2 = table5.Rows[0][row2[this.CHART_LIST_COL_UNIT_NO].ToString()].ToString().Split(new char[] { ',' });
-                            strArray3 = table4.Rows[0][row2[this.CHART_LIST_COL_UNIT_NO].ToString()].ToString().Split(new char[] { ',' });
-                            strArray4 = table6.Rows[0][row2[this.CHART_LIST_COL_UNIT_NO].ToString()].ToString().Split(new char[] { ',' });
-                            row2[this.CHART_LIST_COL_TARGET_REGULAR] = strArray[int.Parse(row["Order"].ToString())];
-                            row2[this.CHART_LIST_COL_TARGET_MINUTE] = strArray2[int.Parse(row["Order"].ToString())];
-                            row2[this.CHART_LIST_COL_TARGET_HOUR] = strArray3[int.Parse(row["Order"].ToString())];
-                            row2[this.CHART_LIST_COL_TARGET_DAY] = strArray4[int.Parse(row["Order"].ToString())];
+                            strArray = table3.Rows[0][row2[CHART_LIST_COL_UNIT_NO].ToString()].ToString().Split(new char[] { ',' });
+                            strArray2 = table5.Rows[0][row2[CHART_LIST_COL_UNIT_NO].ToString()].ToString().Split(new char[] { ',' });
+                            strArray3 = table4.Rows[0][row2[CHART_LIST_COL_UNIT_NO].ToString()].ToString().Split(new char[] { ',' });
+                            strArray4 = table6.Rows[0][row2[CHART_LIST_COL_UNIT_NO].ToString()].ToString().Split(new char[] { ',' });
+                            row2[CHART_LIST_COL_TARGET_REGULAR] = strArray[int.Parse(row["Order"].ToString())];
+                            row2[CHART_LIST_COL_TARGET_MINUTE] = strArray2[int.Parse(row["Order"].ToString())];
+                            row2[CHART_LIST_COL_TARGET_HOUR] = strArray3[int.Parse(row["Order"].ToString())];
+                            row2[CHART_LIST_COL_TARGET_DAY] = strArray4[int.Parse(row["Order"].ToString())];
                             table.Rows.Add(row2);
                         }
                     }
@@ -684,15 +684,15 @@ namespace Omron.EasyKM.Forms
                 else
                 {
                     row3 = table.NewRow();
-                    row3[this.CHART_LIST_COL_UNIT_NO] = ((DataRowView)this.cmbUnitNoDaily.Items[i])[1].ToString();
-                    row3[this.CHART_LIST_COL_UNIT_NAME] = ((DataRowView)this.cmbUnitNoDaily.Items[i])[0].ToString();
-                    row3[this.CHART_LIST_COL_TERMINAL_NO] = string.Empty;
-                    row3[this.CHART_LIST_COL_TERMINAL_NAME] = string.Empty;
+                    row3[CHART_LIST_COL_UNIT_NO] = ((DataRowView)this.cmbUnitNoDaily.Items[i])[1].ToString();
+                    row3[CHART_LIST_COL_UNIT_NAME] = ((DataRowView)this.cmbUnitNoDaily.Items[i])[0].ToString();
+                    row3[CHART_LIST_COL_TERMINAL_NO] = string.Empty;
+                    row3[CHART_LIST_COL_TERMINAL_NAME] = string.Empty;
                     // A unit without circuits takes each whole cell as its target. The
                     // regular-interval target is left unset here.
-                    row3[this.CHART_LIST_COL_TARGET_MINUTE] = table5.Rows[0][row3[this.CHART_LIST_COL_UNIT_NO].ToString()].ToString();
-                    row3[this.CHART_LIST_COL_TARGET_HOUR] = table4.Rows[0][row3[this.CHART_LIST_COL_UNIT_NO].ToString()].ToString();
-                    row3[this.CHART_LIST_COL_TARGET_DAY] = table6.Rows[0][row3[this.CHART_LIST_COL_UNIT_NO].ToString()].ToString();
+                    row3[CHART_LIST_COL_TARGET_MINUTE] = table5.Rows[0][row3[CHART_LIST_COL_UNIT_NO].ToString()].ToString();
+                    row3[CHART_LIST_COL_TARGET_HOUR] = table4.Rows[0][row3[CHART_LIST_COL_UNIT_NO].ToString()].ToString();
+                    row3[CHART_LIST_COL_TARGET_DAY] = table6.Rows[0][row3[CHART_LIST_COL_UNIT_NO].ToString()].ToString();
                     table.Rows.Add(row3);
                 }
             }
@@ -711,17 +711,17 @@ namespace Omron.EasyKM.Forms
                         if (str3.Contains("-"))
                         {
                             string[] strArray6 = str3.Split(new char[] { '-' });
-                            view2.RowFilter = string.Format("{0} = '{1}' AND {2} = '{3}'", new object[] { this.CHART_LIST_COL_UNIT_NO, strArray6[0], this.CHART_LIST_COL_TERMINAL_NO, strArray6[1] });
+                            view2.RowFilter = string.Format("{0} = '{1}' AND {2} = '{3}'", new object[] { CHART_LIST_COL_UNIT_NO, strArray6[0], CHART_LIST_COL_TERMINAL_NO, strArray6[1] });
                         }
                         else
                         {
-                            view2.RowFilter = string.Format("{0} = '{1}'", this.CHART_LIST_COL_UNIT_NO, str3);
+                            view2.RowFilter = string.Format("{0} = '{1}'", CHART_LIST_COL_UNIT_NO, str3);
                         }
                         if (view2.Count != 0)
                         {
                             // A member that belongs to more than one group keeps the name of the
                             // last group processed.
-                            view2[0].Row[this.CHART_LIST_COL_GROUP_NO] = column.ColumnName;
+                            view2[0].Row[CHART_LIST_COL_GROUP_NO] = column.ColumnName;
                         }
                     }
                 }
@@ -729,7 +729,7 @@ namespace Omron.EasyKM.Forms
             // The filter is cleared before sorting so that ToTable returns every row, not just the
             // last member that matched. The sort is on text columns, so "10" comes before "2".
             view2.RowFilter = "";
-            view2.Sort = string.Format("{0}, {1}", this.CHART_LIST_COL_UNIT_NO, this.CHART_LIST_COL_TERMINAL_NO);
+            view2.Sort = string.Format("{0}, {1}", CHART_LIST_COL_UNIT_NO, CHART_LIST_COL_TERMINAL_NO);
             return view2.ToTable();
         }
     }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
 using Omron.EasyKM.Library.Common.Controls;
-using Omron.EasyKM.Library.Common.Data.MDB;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Utility;
 

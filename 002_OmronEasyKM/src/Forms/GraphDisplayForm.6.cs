@@ -3,14 +3,11 @@ using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Omron.EasyKM.Dac.KMOP;
-using Omron.EasyKM.Dac.KMOP.Common;
 using Omron.EasyKM.Library;
 using Omron.EasyKM.Library.Common.Controls;
 using static Omron.EasyKM.Library.Common.Controls.KMChart;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Forms.History;
 
 namespace Omron.EasyKM.Forms
 {
@@ -152,7 +149,7 @@ namespace Omron.EasyKM.Forms
             }
 
             // Draw display Judgment area for the graph.
-            if (selCondition.IndividualGraph.Scale == SelectCondition.Scalekind.Hour)
+            if (selCondition.IndividualGraph.Scale == SelectCondition.Scalekind.Hour1)
             {
                 rdoHourIndividual.Checked = true;
             }

@@ -6,7 +6,6 @@ using Omron.EasyKM.Library.Common.Controls;
 using System.Data;
 using System.Text;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Library.Common.Collections;
 using Omron.EasyKM.Library.Common;
 using System.Collections.Generic;
 using Omron.EasyKM.Library.Common.Forms;
@@ -90,7 +89,7 @@ namespace Omron.EasyKM.Forms
             // carries the previous row's time forward as an "hh:mm:ss" string.
             string currentTime = "";
             
-            DataTable dtbase = Program.SettingData.KMNet.Tables[Def.TableName.BASE];
+            DataTable dtbase = Program.SettingData.KMNet.Tables[SystemConfig.KMNET_BASE];
             foreach (KMChart chart in pnlChartIndividual.Controls)
             {
                 CSVTable = new DataTable();
@@ -207,7 +206,7 @@ namespace Omron.EasyKM.Forms
                                     }
                                     else
                                     {
-                                        newRow[0] = DateTime.Parse(rowMainData[0].ToString()).ToString(Program.SettingData.KMInf.Tables[Def.TableName.APP_SETTINGS].Rows[0][Def.ColumnName.AppSettings.DAY_FORMAT].ToString());
+                                        newRow[0] = DateTime.Parse(rowMainData[0].ToString()).ToString(Program.SettingData.KMInf.Tables[SystemConfig.KMINF_APP_SETTINGS].Rows[0][SystemConfig.KMINF_APP_SETTINGS_DAY_FORMAT].ToString());
                                     }
                                     break;
                                 case 1:
@@ -413,7 +412,7 @@ namespace Omron.EasyKM.Forms
                                     }
                                     else
                                     {
-                                        newRow[0] = DateTime.Parse(rowMainData[0].ToString()).ToString(Program.SettingData.KMInf.Tables[Def.TableName.APP_SETTINGS].Rows[0][Def.ColumnName.AppSettings.DAY_FORMAT].ToString());
+                                        newRow[0] = DateTime.Parse(rowMainData[0].ToString()).ToString(Program.SettingData.KMInf.Tables[SystemConfig.KMINF_APP_SETTINGS].Rows[0][SystemConfig.KMINF_APP_SETTINGS_DAY_FORMAT].ToString());
                                     }
                                     break;
                                 case 1:
@@ -865,7 +864,7 @@ namespace Omron.EasyKM.Forms
         {
             // Looks for the grouping column named after the group and splits its first-row cell on
             // commas. If no column matches, strGroupUnitNo keeps its old value.
-            DataTable dtGroup = Program.SettingData.KMInf.Tables[Def.TableName.GROUPING];
+            DataTable dtGroup = Program.SettingData.KMInf.Tables[SystemConfig.KMINF_GROUPING];
 
             foreach (DataColumn dc in dtGroup.Columns)
             {
@@ -888,8 +887,8 @@ namespace Omron.EasyKM.Forms
             // A group with no units gives false.
             bool checkResult = true;
 
-            DataTable dtGroup = Program.SettingData.KMInf.Tables[Def.TableName.GROUPING];
-            DataTable dtKind = Program.SettingData.KMInf.Tables[Def.TableName.UNIT_KIND];
+            DataTable dtGroup = Program.SettingData.KMInf.Tables[SystemConfig.KMINF_GROUPING];
+            DataTable dtKind = Program.SettingData.KMInf.Tables[SystemConfig.KMINF_UNIT_KIND];
             DataTable dtLineupData = Program.SettingData.KMSeries.KMLineUp.Tables["Data"];
 
             if (dtGroup.Rows[0][groupNo].ToString().Length != 0)
@@ -949,8 +948,8 @@ namespace Omron.EasyKM.Forms
             // true with no mismatch possible.
             bool checkResult = true;
 
-            DataTable dtChargeUnit = Program.SettingData.KMInf.Tables[Def.TableName.CHARGEVAL_UNIT];
-            DataTable dtGroup = Program.SettingData.KMInf.Tables[Def.TableName.GROUPING];
+            DataTable dtChargeUnit = Program.SettingData.KMInf.Tables[SystemConfig.KMINF_CHARGEVAL_UNIT];
+            DataTable dtGroup = Program.SettingData.KMInf.Tables[SystemConfig.KMINF_GROUPING];
 
             //指定グループの
             string[] units = dtGroup.Rows[0][groupNo].ToString().Split(',');
@@ -997,9 +996,9 @@ namespace Omron.EasyKM.Forms
         /// <returns></returns>
         private string GetUnitListString(string groupNo)
         {
-            DataTable dtChargeUnit = Program.SettingData.KMInf.Tables[Def.TableName.CHARGEVAL_UNIT];
-            DataTable dtTempretureUnit = Program.SettingData.KMInf.Tables[Def.TableName.TEMPERATURE_UNIT];
-            DataTable dtGroup = Program.SettingData.KMInf.Tables[Def.TableName.GROUPING];
+            DataTable dtChargeUnit = Program.SettingData.KMInf.Tables[SystemConfig.KMINF_CHARGEVAL_UNIT];
+            DataTable dtTempretureUnit = Program.SettingData.KMInf.Tables[SystemConfig.KMINF_TEMPERATURE_UNIT];
+            DataTable dtGroup = Program.SettingData.KMInf.Tables[SystemConfig.KMINF_GROUPING];
 
             //指定グループの
             string[] units = dtGroup.Rows[0][groupNo].ToString().Split(',');

@@ -5,12 +5,8 @@ using System.Threading;
 
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Library.Common.TargetValue;
-using Omron.EasyKM.Library.Common.ComLibrary;
 using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.Communications;
-using Omron.EasyKM.Library.Common.Config;
-using Omron.EasyKM.Library.Common.Device;
 using Omron.EasyKM.Library.Common;
 using Omron.EasyKM.Alert;
 

@@ -4,8 +4,6 @@ using System.Resources;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;
 
-using DGV = Omron.EasyKM.Library.Common.Forms.KMDataGridView;
-using DGVCS = Omron.EasyKM.Library.Common.Forms.KMDataGridViewColumnStyle;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Communications;
 using Omron.EasyKM.Library.Common.Utility;

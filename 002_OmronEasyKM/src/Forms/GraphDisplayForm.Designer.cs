@@ -2,18 +2,13 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
-using Omron.EasyKM.Library.Common.Log;
 using Omron.EasyKM.Library.Common.Controls;
-using Omron.EasyKM.Library.Common.Controls.KMChart;
-using Omron.EasyKM.Library.Common.Controls.KMChart.Analysis;
-using Omron.EasyKM.Library.Common.Controls.KMChart.Item;
-using Omron.EasyKM.Library.Common.KMChart;
+using static Omron.EasyKM.Library.Common.Controls.KMChart;
 using Omron.EasyKM.Library.Common.Utility;
 using System.Data;
 using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Forms;
 using System.IO;
-using Omron.EasyKM.Library.Common.SeriesDB;
 
 namespace Omron.EasyKM.Forms
 {
@@ -452,23 +447,23 @@ namespace Omron.EasyKM.Forms
 				if (this.rdoHourIndividual.Checked)
 				{
 					// 時間単位
-					aggregateCycle = FileController.CycleKind.Hour;
+					aggregateCycle = FileController.CycleKind.Hour1;
 				}
 				else if (this.rdoMinuteIndividual.Checked)
 				{
 					// 分単位
-					aggregateCycle = FileController.CycleKind.Minute;
+					aggregateCycle = FileController.CycleKind.Min30;
 				}
 				else
 				{
-					aggregateCycle = FileController.CycleKind.Day;
+					aggregateCycle = FileController.CycleKind.Regular;
 				}
 			}
 			else
 			{
 				// 月指定がチェックされている場合
 				target = System.DateTime.Parse(cmbTarget.Text);
-					aggregateCycle = FileController.CycleKind.Month;
+					aggregateCycle = FileController.CycleKind.Day1;
 				}
 				// ユニットかグループか
 				if (this.rdoUnit.Checked)
@@ -514,7 +509,7 @@ namespace Omron.EasyKM.Forms
 				DataTable dt = this.ChartProcessing();
 				((CsvFileReadWriter)fileIO).TitleList = this.CSVHeader;
 				ds.Tables.Add(dt);
-				((CsvFileReadWriter)fileIO).WriteAll(ds, CsvFileReadWriter.WriteMode.AllDataMixed);
+				((CsvFileReadWriter)fileIO).WriteAll(ds, CsvFileReadWriter.WriteMode.OverWrite);
 				}
 			}
 			catch (Exception ex)

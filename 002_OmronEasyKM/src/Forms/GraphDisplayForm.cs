@@ -10,14 +10,10 @@ using System.Threading;
 
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Controls;
-using Omron.EasyKM.Library.Common.Constants;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Library.Business;
-using Omron.EasyKM.Library.Common.Contract;
-using Omron.EasyKM.Library.Common.Controls.KMChart;
+using static Omron.EasyKM.Library.Common.Controls.KMChart;
 using Omron.EasyKM.Library.Common;
 using System.IO;
-using Omron.EasyKM.Library.Version;
 
 namespace Omron.EasyKM.Forms
 {
@@ -211,17 +207,6 @@ namespace Omron.EasyKM.Forms
 
         #region Private member
 
-        /// <summary>
-        /// The values 0, 1 and 2 are used as plain tab indexes; they are not combined as flags
-        /// anywhere in this code.
-        /// </summary>
-        [Flags]
-        private enum CurrentTabIndex
-        {
-            Daily = 0,
-            Monthly = 1,
-            Individual = 2
-        }
         /// <summary>Tells display the graph immediately after date specified.</summary>
         /// <remarks>If date get changed via pressing "<" or ">", also display the graph immediately.</remarks>
         private DateTime DateDtpDailyDate;
@@ -304,16 +289,6 @@ namespace Omron.EasyKM.Forms
         private bool TargetOver = false;
 
         private SelectCondition.LineUnitUnSelectUnitDispKind _unSelectUnitDispKind;
-
-        /// <summary>
-        /// Enumerator of Chart Alert Status
-        /// </summary>
-        private enum AlertState
-        {
-            Red,
-            Yellow,
-            Gray
-        };
 
         /// <summary>
         /// For alert status of chart
@@ -577,9 +552,9 @@ namespace Omron.EasyKM.Forms
                     //Page No To Combobox
                     SetPageNoCombo();
 
-                    // Only the Day and Min30 scales change the radio buttons; any other scale
+                    // Only the Hour1 and Min30 scales change the radio buttons; any other scale
                     // leaves the previous choice.
-                    if ((int)tempInf.DailyGraph.Scale == (int)SelectCondition.Scalekind.Day)
+                    if ((int)tempInf.DailyGraph.Scale == (int)SelectCondition.Scalekind.Hour1)
                     {
                         //default
                         this.rdoHour.Checked = true;

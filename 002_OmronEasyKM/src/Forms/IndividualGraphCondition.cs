@@ -1,4 +1,4 @@
-using Omron.EasyKM.Library.Common.Controls.KMChart;
+using Omron.EasyKM.Library.Common.Controls;
 
 namespace Omron.EasyKM.Forms
 {

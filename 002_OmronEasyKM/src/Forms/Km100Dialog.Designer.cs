@@ -617,7 +617,7 @@ namespace Omron.EasyKM.Forms
 
                 //ファイル操作クラスを生成
                 Library.Common.FileIO.AbstractFileReadWriter afrw =
-                    fc.GetOccasionFileInstance(Library.Common.FileIO.FileController.OccasionKind.LogOutput,
+                    fc.GetOccasionFileInstance(Library.Common.FileIO.FileController.OccasionKind.KM100,
                         System.DateTime.Now, int.Parse(UnitNo), filePath);
 
                 System.Data.DataSet condition = this.GetSeaechCondition();   //検索条件
@@ -702,7 +702,7 @@ namespace Omron.EasyKM.Forms
 
 
             //ログデータ抽出を行う
-            Program.CommManager.ExecInterruptExtract(unitNo, Library.Common.Communications.CommunicationConfig.ProcessNo.LogExtract);
+            Program.CommManager.ExecInterruptExtract(unitNo, Library.Common.Communications.CommunicationConfig.ProcessNo.Interrupt11);
             if(Program.KMUnit[unitNo].AbnormalState.errState !=
                             default(Library.Common.Communications.CommunicationConfig.ErrState))
             {

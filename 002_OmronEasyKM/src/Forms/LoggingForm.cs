@@ -9,7 +9,7 @@ using Omron.EasyKM.Library.Common.Communications;
 using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.FileIO;
-using Omron.EasyKM.Library.Common.SystemConfig;
+using static Omron.EasyKM.Library.Common.SystemConfig;
 using Omron.EasyKM.Library.Common.Utility;
 
 namespace Omron.EasyKM.Forms
@@ -945,7 +945,7 @@ namespace Omron.EasyKM.Forms
 					this.btnMeasureStart.Visible = true;
 					this.btnMeasureStop.Visible = false;
 
-					this.dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.NoMeasure);
+					this.dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Initialization);
 
 					break;
 				#endregion
@@ -976,7 +976,7 @@ namespace Omron.EasyKM.Forms
 					this.btnMeasureStart.Visible = false;
 					this.btnMeasureStop.Visible = false;
 
-					this.dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Measuring);
+					this.dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Executing);
 
 					break;
 				#endregion
@@ -1007,7 +1007,7 @@ namespace Omron.EasyKM.Forms
 					this.btnMeasureStart.Visible = false;
 					this.btnMeasureStop.Visible = true;
 
-					this.dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Measuring);
+					this.dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Executing);
 
 					break;
 				#endregion
@@ -1095,7 +1095,7 @@ namespace Omron.EasyKM.Forms
 					this.btnMeasureStart.Visible = true;
 					this.btnMeasureStop.Visible = false;
 
-					this.dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Measured);
+					this.dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.ExecuteEnd);
 					break;
 				#endregion
 			}
@@ -1127,7 +1127,7 @@ namespace Omron.EasyKM.Forms
 			switch (kind)
 			{
 				// エンジンタスクからの処理要求(ロギング)
-				case LoggingExecKind.UpdateLogging:
+				case LoggingExecKind.ExecutionCompletion:
 					// Exceptions from a grid update are handled here so that one failed update
 					// does not propagate out of the engine callback.
 					try
@@ -1142,7 +1142,7 @@ namespace Omron.EasyKM.Forms
 					break;
 				// All three stop cases use the same order: show the message, re-enable the
 				// controls, close the data file, then clear the navigation lock.
-				case LoggingExecKind.MeasureStop:
+				case LoggingExecKind.ExecuteEnd:
 					// データ収集を停止しました。（MIH10003）
 					this.DispMsg(LOGGING_MESSAGE_STOP_MEASURE_INFO);
 					// コントロールの状態を切り替え(計測停止)
@@ -1152,7 +1152,7 @@ namespace Omron.EasyKM.Forms
 					// MessageID:クリア
 					((MainForm)this.MdiParent).InterruptMsgId = "";
 					break;
-				case LoggingExecKind.MeasureStopByComError:
+				case LoggingExecKind.ExecuteFailedEnd:
 					// 通信エラーが発生したため，データ収集を停止しました。（MEH10008）
 					this.DispMsg(LOGGING_MESSAGE_STOP_MEASURE_BY_COMERROR);
 					// コントロールの状態を切り替え(計測停止)
@@ -1162,7 +1162,7 @@ namespace Omron.EasyKM.Forms
 					// MessageID:クリア
 					((MainForm)this.MdiParent).InterruptMsgId = "";
 					break;
-				case LoggingExecKind.MeasureStopByTimeOver:
+				case LoggingExecKind.ExecuteMeasurementPassageEnd:
 					// 設定した時間が経過したため，データ収集を停止しました。（MIH10002）
 					this.DispMsg(LOGGING_MESSAGE_STOP_MEASURE_BY_TIMEOVER, Program.SettingData.KMInf.Tables["MEASURE_TIME"].Rows[0]["LOGGING"].ToString());
 					// コントロールの状態を切り替え(計測停止)
@@ -1884,7 +1884,7 @@ namespace Omron.EasyKM.Forms
 				// stops the start sequence before the grid or files are touched.
 				foreach (int unitNo in applicationCircuitRead)
 				{
-					if (Program.KMUnit[unitNo].AbnormalState.errState != CommunicationConfig.ErrState.Normal)
+					if (Program.KMUnit[unitNo].AbnormalState.errState != CommunicationConfig.ErrState.None)
 					{
 						// 基板情報の取得に失敗しました。（MEH10007）
 						this.DispMsg(LOGGING_MESSAGE_APPLICATION_CIRCUIT_ERR);
@@ -1919,12 +1919,12 @@ namespace Omron.EasyKM.Forms
 				// 標準計測モード取得
 				if (this.rdoStandardMode.Checked)
 				{
-					this.dgvLoggingData.LoggingMeasureMode = KMLoggingDataGridView.MeasureMode.MeasureMode1;
+					this.dgvLoggingData.LoggingMeasureMode = KMLoggingDataGridView.MeasureMode.All;
 				}
 				// データ限定計測モード取得
 				else if (this.rdoLightMode.Checked)
 				{
-					this.dgvLoggingData.LoggingMeasureMode = KMLoggingDataGridView.MeasureMode.MeasureMode2;
+					this.dgvLoggingData.LoggingMeasureMode = KMLoggingDataGridView.MeasureMode.Limited;
 				}
 
 				// 計測対象基盤とCSV出力場所を特殊基盤に適向
@@ -1991,7 +1991,7 @@ namespace Omron.EasyKM.Forms
 					this.btnMeasureStop.Visible = false;
 
 					// ロギング実行中は、ロギング停止を実行する
-					if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.Busy)
+					if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.Processing)
 					{
 						Program.CommManager.ExecInterruptLoggingEnd();
 					}
@@ -2099,7 +2099,7 @@ namespace Omron.EasyKM.Forms
 
 				// 計測モードを設定ファイルに書き込む
 				FileController fileController = FileController.GetInstance(1);
-				AbstractFileReadWriter reader = fileController.GetConfigFileInstance(FileController.ConfigKind.Measure);
+				AbstractFileReadWriter reader = fileController.GetConfigFileInstance(FileController.ConfigKind.KMNet);
 				// The mode is written on every close. A write failure only shows a message and
 				// does not cancel the close.
 				reader.WriteAppoint("MEASURE_KIND", "LOGGING", condition);

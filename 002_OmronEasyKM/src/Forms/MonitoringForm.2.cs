@@ -9,12 +9,9 @@ using Omron.EasyKM.Library.Common.Utility;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common;
-using Omron.EasyKM.Library.Base;
 using Omron.EasyKM.Library.Common.Communications;
-using Omron.EasyKM.Data.History;
 using System.Threading;
 using System.Drawing.Printing;
-using Omron.EasyKM.Data;
 using System.Globalization;
 
 

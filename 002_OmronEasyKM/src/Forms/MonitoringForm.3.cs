@@ -10,14 +10,10 @@ using System.Windows.Forms.DataVisualization.Charting;
 using Omron.EasyKM.Alert;
 using Omron.EasyKM.Library.Common;
 using Omron.EasyKM.Library.Common.Communications;
-using Omron.EasyKM.Library.Common.Communications.CommandHandling;
 using Omron.EasyKM.Library.Common.Communications.Unit;
 using Omron.EasyKM.Library.Common.Controls;
-using Omron.EasyKM.Library.Common.Database;
-using Omron.EasyKM.Library.Common.Drawing;
 using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Forms;
-using Omron.EasyKM.Library.Common.Printing;
 using Omron.EasyKM.Library.Common.Utility;
 
 namespace Omron.EasyKM.Forms
@@ -127,7 +123,7 @@ namespace Omron.EasyKM.Forms
                 CommunicationConfig.ErrState nStatus = Program.KMUnit[mm.UnitNo].AbnormalState.errState;
                 unit[MONITORING_DATASOURCE_COLUMN_NAME_STATUS] = nStatus;
 
-                if (nStatus == CommunicationConfig.ErrState.NONE)
+                if (nStatus == CommunicationConfig.ErrState.None)
                 {
                     DataView dvMonitoring = new DataView(Program.KMUnit[mm.UnitNo].UnitMemory.Tables["CurrentTable"]);
 
@@ -234,7 +230,7 @@ namespace Omron.EasyKM.Forms
             {
                 KMMomentValueDisplay mm = (KMMomentValueDisplay)unit[MONITORING_DATASOURCE_COLUMN_NAME_CONTROL];
 
-                if ((CommunicationConfig.ErrState)unit[MONITORING_DATASOURCE_COLUMN_NAME_STATUS] == CommunicationConfig.ErrState.NONE)
+                if ((CommunicationConfig.ErrState)unit[MONITORING_DATASOURCE_COLUMN_NAME_STATUS] == CommunicationConfig.ErrState.None)
                 {
                     mm.Error = false;
                     // This cast expects the moment value column to hold a decimal. A row that was
@@ -439,14 +435,14 @@ namespace Omron.EasyKM.Forms
                 {
                     // 個別ユニットのファイル
                     csv = (AbstractFileReadWriter)fc.GetSumFileInstance(
-                        FileController.UnitKind.UNIT, FileController.CycleKind.MINUTE,
+                        FileController.UnitKind.Unit, FileController.CycleKind.Min30,
                         nChartUnitNo, dtCharDate);
                 }
                 else
                 {
                     // グループ全体のファイル
                     csv = (AbstractFileReadWriter)fc.GetSumFileInstance(
-                        FileController.UnitKind.GROUP, FileController.CycleKind.MINUTE,
+                        FileController.UnitKind.Group, FileController.CycleKind.Min30,
                         nChartGroupNo, dtCharDate);
                 }
             }
@@ -455,7 +451,7 @@ namespace Omron.EasyKM.Forms
                 // 個別回路のファイル
                 csv = (AbstractFileReadWriter)fc.GetSumFileInstance(
                     nChartUnitNo, nChartCircuitNo,
-                    FileController.CycleKind.MINUTE, dtCharDate);
+                    FileController.CycleKind.Min30, dtCharDate);
             }
 
             try

@@ -781,7 +781,7 @@ namespace Omron.EasyKM.Forms {
 					}
 					break;
 				case TimerUpdateState.WaitRegComm:
-					if (Program.CommManager.MeasureState == CommunicationConfig.ProcessState.DoProcess) {
+					if (Program.CommManager.MeasureState == CommunicationConfig.ProcessState.Processing) {
 						timFlashInterval.Interval = 100;
 					} else {
 						flashState = TimerUpdateState.Execute;

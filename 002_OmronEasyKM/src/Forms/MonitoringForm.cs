@@ -400,6 +400,41 @@ namespace Omron.EasyKM.Forms
 
         #endregion
 
+        #region 列挙型
+
+        /// <summary>
+        /// 測定項目（値は履歴トレンドの項目コンボの行番号）
+        /// </summary>
+        private enum MeasItem
+        {
+            NotSelect = -1,     //未選択
+            Flash = 0,          //瞬時電力
+            MomentPower = 0,    //瞬時電力
+            Voltage = 1,        //電圧
+            Electricity = 2,    //電流
+            InvalidPower = 3,   //無効電力
+            PowerFactor = 4     //力率
+        }
+
+        /// <summary>
+        /// 自動更新タイマーの状態
+        /// </summary>
+        private enum TimerUpdateState
+        {
+            CheckNextInterval,  //次回更新時刻待ち
+            WaitRegComm,        //定期通信終了待ち
+            Execute             //更新実行
+        }
+
+        /// <summary>
+        /// 波形グラフ対象ユニット情報
+        /// </summary>
+        private class ShortUnitInfo
+        {
+        }
+
+        #endregion
+
         #region デストラクタ
         /// <summary>
         /// 使用しているリソースをすべてクリーンアップします。

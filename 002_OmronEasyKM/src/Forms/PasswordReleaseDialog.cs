@@ -1,5 +1,4 @@
 using Omron.EasyKM.Library.Common.Communications;
-using Omron.EasyKM.Library.Common.Communications.Command;
 using Omron.EasyKM.Library.Common.Communications.Unit;
 using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.FileIO;

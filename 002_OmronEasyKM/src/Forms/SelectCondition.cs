@@ -1,5 +1,4 @@
-using Omron.EasyKM.Library.Common.Controls.KMChart;
-using Omron.EasyKM.Library.Common.Controls.KMShortChart;
+using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.Communications;
 
 namespace Omron.EasyKM.Forms

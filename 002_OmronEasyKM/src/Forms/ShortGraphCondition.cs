@@ -1,4 +1,4 @@
-using Omron.EasyKM.Library.Common.Controls.KMShortChart;
+using Omron.EasyKM.Library.Common.Controls;
 
 namespace Omron.EasyKM.Forms
 {

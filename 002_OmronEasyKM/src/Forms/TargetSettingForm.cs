@@ -73,6 +73,9 @@ namespace Omron.EasyKM.Forms
     /// <summary> 換算値名称エラーメッセージID（マスタ） </summary>
     private const string CONVVALNAME_INPUTERR_MASTER_MSG = "MED40002";
 
+    /// <summary> 積算値エラーメッセージID（グループ） </summary>
+    private const string GROUP_ERRMSG_ID = "MED20001";
+
     /// <summary> 積算値定期計測ラベルメッセージ用リソースID </summary>
     private const string TARGETSETTING_TARGET_REGULAR_LABEL_MSG_ID = "IDD20006";
 
@@ -2702,7 +2705,7 @@ namespace Omron.EasyKM.Forms
     private void WriteMomentValues()
     {
       FileController fileCtrl = FileController.GetInstance(1);
-      AbstractFileReadWriter iniFile = fileCtrl.GetConfigFileInstance(TARGETSETTING_DEF.KMINFO_FILECONFIG_KIND);
+      AbstractFileReadWriter iniFile = fileCtrl.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 
       foreach (var momentVal in this.momentValList)
       {
@@ -2731,7 +2734,7 @@ namespace Omron.EasyKM.Forms
     {
       // ファイル出力
       FileController fileCtrl = FileController.GetInstance(1);
-      AbstractFileReadWriter iniFile = fileCtrl.GetConfigFileInstance(TARGETSETTING_DEF.KMINFO_FILECONFIG_KIND);
+      AbstractFileReadWriter iniFile = fileCtrl.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 
       foreach (var TargetValues in this.accUnitList)
       {
@@ -2773,7 +2776,7 @@ namespace Omron.EasyKM.Forms
       FileController fileCtrl = FileController.GetInstance(1);
       IniFileReadWriter iniFile = null;
 
-      iniFile = (IniFileReadWriter)fileCtrl.GetConfigFileInstance(TARGETSETTING_DEF.KMINFO_FILECONFIG_KIND);
+      iniFile = (IniFileReadWriter)fileCtrl.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 
       for (int i = iMIN_GROUP_NUM; i <= iMAX_GROUP_NUM; i++)
       {
@@ -2806,22 +2809,22 @@ namespace Omron.EasyKM.Forms
         key = string.Format(AppCommon.FORMAT_NUMCHAR2, i);
         if (!FormatCheckerIntegral(kmtGroupTarget_List[key].RegularTarget))
         {
-          this.DispMsg(TARGETSETTING_DEF.GROUP_ERRMSG_ID, key);
+          this.DispMsg(GROUP_ERRMSG_ID, key);
           return false;
         }
         if (!FormatCheckerIntegral(kmtGroupTarget_List[key].MinutesTarget))
         {
-          this.DispMsg(TARGETSETTING_DEF.GROUP_ERRMSG_ID, key);
+          this.DispMsg(GROUP_ERRMSG_ID, key);
           return false;
         }
         if (!FormatCheckerIntegral(kmtGroupTarget_List[key].HourTarget))
         {
-          this.DispMsg(TARGETSETTING_DEF.GROUP_ERRMSG_ID, key);
+          this.DispMsg(GROUP_ERRMSG_ID, key);
           return false;
         }
         if (!FormatCheckerIntegral(kmtGroupTarget_List[key].DayTarget))
         {
-          this.DispMsg(TARGETSETTING_DEF.GROUP_ERRMSG_ID, key);
+          this.DispMsg(GROUP_ERRMSG_ID, key);
           return false;
         }
       }
@@ -3029,7 +3032,7 @@ namespace Omron.EasyKM.Forms
     {
       // ファイル出力
       FileController fileCtrl = FileController.GetInstance(1);
-      AbstractFileReadWriter iniFile = fileCtrl.GetConfigFileInstance(TARGETSETTING_DEF.KMINFO_FILECONFIG_KIND);
+      AbstractFileReadWriter iniFile = fileCtrl.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 
       try
       {
@@ -3859,9 +3862,9 @@ namespace Omron.EasyKM.Forms
 
           // If measurement, summary or interrupt processing is running, the operator must agree to
           // stop it and the form waits for it to stop before writing.
-          if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Stop
-              || Program.CommManager.SummaryState != CommunicationConfig.ProcessState.Stop
-              || Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Stop)
+          if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.UnProcessing
+              || Program.CommManager.SummaryState != CommunicationConfig.ProcessState.UnProcessing
+              || Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
           {
             if (this.DispMsg(CONVVAL_MEASURE_STOP_INF_MSG_ID) == DialogResult.No)
             {

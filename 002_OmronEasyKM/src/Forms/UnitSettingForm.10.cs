@@ -8,9 +8,6 @@ using System.Drawing;
 using System.Linq;
 using Omron.EasyKM.Library.Common.Utility;
 using System.Windows.Forms.DataVisualization.Charting;
-using Omron.EasyKM.Library.Common.Log;
-using Omron.EasyKM.Library.Common.Models;
-using Omron.EasyKM.Library.Common.Config;
 
 namespace Omron.EasyKM.Forms
 {
@@ -202,7 +199,7 @@ namespace Omron.EasyKM.Forms
 
                 // The attribute read reports failure through the unit's error state rather than by
                 // throwing, so the state is checked right after the call.
-                if (Program.KMUnit[iTargetUnit[0]].AbnormalState.errState != CommunicationConfig.ErrState.Normal)
+                if (Program.KMUnit[iTargetUnit[0]].AbnormalState.errState != CommunicationConfig.ErrState.None)
                 {
                     DispMsg(MSG_MAIN_BODY_ATTRIBUTE_FAILURE);
                     SetGraphDispControlState(GraphDispState.DispProcessingEnd);
@@ -296,7 +293,7 @@ namespace Omron.EasyKM.Forms
                 Program.CommManager.ExecInterruptThresholdWrite(iTargetUnit[0]);
 
                 // As with the attribute read, a failed write shows up only in the error state.
-                if (Program.KMUnit[iTargetUnit[0]].AbnormalState.errState != CommunicationConfig.ErrState.Normal)
+                if (Program.KMUnit[iTargetUnit[0]].AbnormalState.errState != CommunicationConfig.ErrState.None)
                 {
                     DispMsg("MEC10043");
                     SetGraphDispControlState(GraphDispState.DispProcessingEnd);

@@ -8,10 +8,8 @@ namespace Omron.EasyKM.Forms
     using Omron.EasyKM.Library.Common;
     using Omron.EasyKM.Library.Common.Communications;
     using Omron.EasyKM.Library.Common.Controls;
-    using Omron.EasyKM.Library.Common.Exceptions;
     using Omron.EasyKM.Library.Common.FileIO;
     using Omron.EasyKM.Library.Common.Forms;
-    using Omron.EasyKM.Library.Common.Recipe;
     using Omron.EasyKM.Library.Common.Utility;
 
     /// <summary>
@@ -70,7 +68,7 @@ namespace Omron.EasyKM.Forms
             }
             else if (this.rdoAllUnit.Checked)
             {
-                int[] unitNums = this.GetEquipmentAllUnits();
+                string[] unitNums = this.GetEquipmentAllUnits();
                 // All-units mode fails when no unit of the selected model is configured, since
                 // there would be no target.
                 if (unitNums.Length <= 0)
@@ -115,19 +113,19 @@ namespace Omron.EasyKM.Forms
                             resetKind = SystemConfig.MeasureValResetKind.Integral;
                             break;
                         case ARBITRARY_RESET_CHK_ID:
-                            resetKind = SystemConfig.MeasureValResetKind.ArbitraryIntegral;
+                            resetKind = SystemConfig.MeasureValResetKind.Arbitrary;
                             break;
                         case HISTORY_RESET_CHK_ID:
-                            resetKind = SystemConfig.MeasureValResetKind.MeasureHistory;
+                            resetKind = SystemConfig.MeasureValResetKind.History;
                             break;
                         case LOG_RESET_CHK_ID:
                             resetKind = SystemConfig.MeasureValResetKind.Log;
                             break;
                         case MAX_MEASURE_RESET_CHK_ID:
-                            resetKind = SystemConfig.MeasureValResetKind.MaxMeasureValue;
+                            resetKind = SystemConfig.MeasureValResetKind.Max;
                             break;
                         case MIN_MEASURE_RESET_CHK_ID:
-                            resetKind = SystemConfig.MeasureValResetKind.MinMeasureValue;
+                            resetKind = SystemConfig.MeasureValResetKind.Min;
                             break;
                     }
                     // One reset command is sent per checked item, covering all remaining units at
@@ -138,7 +136,7 @@ namespace Omron.EasyKM.Forms
                     {
                         // A unit whose state is abnormal after this command is recorded under the
                         // current item only, so the same unit can appear in several item lists.
-                        if (Program.KMUnit[unitNum].AbnormalState.errState != CommunicationConfig.ErrState.Normal)
+                        if (Program.KMUnit[unitNum].AbnormalState.errState != CommunicationConfig.ErrState.None)
                         {
                             switch (chk.Tag.ToString())
                             {
@@ -426,9 +424,9 @@ namespace Omron.EasyKM.Forms
                 LogOutput.Ope(string.Format("Unit: {0}", unitString.ToString()));
 
                 // 測定中、 積算中だったら確認メッセージを表示し、 「はい」なら測定停止処理を実施
-                if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.Ordinary 
-                    || Program.CommManager.SummaryState != CommunicationConfig.ProcessState.Ordinary 
-                    || Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Ordinary)
+                if (Program.CommManager.MeasureState != CommunicationConfig.ProcessState.UnProcessing 
+                    || Program.CommManager.SummaryState != CommunicationConfig.ProcessState.UnProcessing 
+                    || Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
                 {
                     // Measurement, summary or interrupt processing must be stopped before
                     // resetting; answering No leaves the running processing untouched and
@@ -502,7 +500,7 @@ namespace Omron.EasyKM.Forms
                 int errCnt = 0;
                 foreach (int unitNum in unitNums)
                 {
-                    if (Program.KMUnit[unitNum].AbnormalState.errState == CommunicationConfig.ErrState.Normal)
+                    if (Program.KMUnit[unitNum].AbnormalState.errState == CommunicationConfig.ErrState.None)
                     {
                         // The view is sorted by "No" so FindRows can look up the unit's kind; if
                         // no row matches, index 0 throws and the catch below restores the form.

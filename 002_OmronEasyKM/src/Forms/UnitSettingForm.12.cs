@@ -202,5 +202,24 @@ namespace Omron.EasyKM.Forms
             /// <summary>V6600</summary>
             V6600 = 4,
         }
+
+        /// <summary>閾値グラフの計測値系列</summary>
+        private enum SeriesIndex
+        {
+            /// <summary>有効電力</summary>
+            Series0 = 0,
+            /// <summary>電流1</summary>
+            SerieseCurrent1,
+            /// <summary>電流2</summary>
+            SerieseCurrent2,
+            /// <summary>電流3</summary>
+            SerieseCurrent3,
+            /// <summary>電圧1</summary>
+            SerieseCurrent4,
+            /// <summary>電圧2</summary>
+            SerieseCurrent5,
+            /// <summary>電圧3</summary>
+            SerieseCurrent6,
+        }
     }
 }

@@ -1,12 +1,7 @@
 namespace Omron.EasyKM.Forms
 {
     using Omron.EasyKM.Library.Common;
-    using Omron.EasyKM.Library.Common.Definition;
-    using Omron.EasyKM.Library.Common.Exceptions;
     using Omron.EasyKM.Library.Common.Utility;
-    using Omron.EasyKM.Library.Router.Definition;
-    using Omron.EasyKM.Library.Router.Domain;
-    using Omron.EasyKM.Library.Router.Model;
     using Omron.EasyKM.Library.Common.Forms;
     using Omron.EasyKM.Library.Common.Controls;
     using System;

@@ -8,11 +8,9 @@ using System.Xml.XPath;
 
 using Omron.EasyKM.Library;
 using Omron.EasyKM.Library.Common.FileIO;
-using Omron.EasyKM.Library.Common.SystemConfig;
+using static Omron.EasyKM.Library.Common.SystemConfig;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Controls;
-using Omron.EasyKM.Library.Common.Tabs;
-using Omron.EasyKM.Library.Common.Threshold;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace Omron.EasyKM.Forms
@@ -32,7 +30,7 @@ namespace Omron.EasyKM.Forms
                 {
                     #region 計測成功
 
-                    case LoggingExecKind.ExecSuccess:
+                    case LoggingExecKind.ExecutionCompletion:
 
                         // A failed grid update is only logged, so one bad update does not stop the
                         // logging run.
@@ -54,11 +52,11 @@ namespace Omron.EasyKM.Forms
                     // The user asked to stop. The message is shown, the output file is closed and
                     // the grid is put into the finished state. After that the form returns to the
                     // not-measuring state and the pending interrupt message id is cleared.
-                    case LoggingExecKind.ExecFinish :
+                    case LoggingExecKind.ExecuteEnd :
                      DispMsg(MSG_MESSAGE_STOP_MEASURE_INFO);
                             dgvLoggingData.FileClose();
                         // 監視状態の設定
-                        dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Finish);
+                        dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.ExecuteEnd);
 
                         SetMeasurementConrolState(MeasureState.Unmeasurement);
                         ((MainForm)MdiParent).InterruptMsgId = "";
@@ -68,13 +66,13 @@ namespace Omron.EasyKM.Forms
                     #endregion
                     #region 計測エラー
 
-                    case LoggingExecKind.ExecComError:
+                    case LoggingExecKind.ExecuteFailedEnd:
 
                     // A communication error ends the run with the same cleanup as a user stop, but
                     // with its own message.
                     DispMsg(MSG_LOGGING_MESSAGE_STOP_MEASURE_BY_COMERROR);                
                         // 監視状態の設定
-                        dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Finish);
+                        dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.ExecuteEnd);
 
                         dgvLoggingData.FileClose();
                         
@@ -88,13 +86,13 @@ namespace Omron.EasyKM.Forms
                     
                     #region 監視終了確認後、通過終了
 
-                    case LoggingExecKind.ExecTimepassFinish:
+                    case LoggingExecKind.ExecuteMeasurementPassageEnd:
                         // The message takes the "3STATE" value from the first row of the
                         // MEASURE_TIME table, so that table must have at least one row.
                         DispMsg(MSG_MEASUREMENT_PASSAGE, new string[]{ Program.SettingData.KMInf.Tables["MEASURE_TIME"].Rows[0]["3STATE"].ToString() });
                        
                        // 監視状態の設定
-                       dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Finish);
+                       dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.ExecuteEnd);
 
 
                        dgvLoggingData.FileClose();

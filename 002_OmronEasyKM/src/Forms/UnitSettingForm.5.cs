@@ -3,11 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using Omron.EasyKM.Library.Common.Database;
-using Omron.EasyKM.Library.Common.DataAccess;
-using Omron.EasyKM.Library.Common.Definitions;
 using Omron.EasyKM.Library.Common.Forms;
-using Omron.EasyKM.Library.Common.ObjectModel;
 using Omron.EasyKM.Library.Common.Utility;
 using System.Drawing;
 using System.Drawing.Drawing2D;

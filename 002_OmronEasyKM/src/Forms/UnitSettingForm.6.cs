@@ -8,45 +8,8 @@ namespace Omron.EasyKM.Forms
     using System.IO;
     using System.Windows.Forms;
 
-    public class UnitSettingForm : KMFormBase
+    public partial class UnitSettingForm : KMFormBase
     {
-        private const string EXTENSION_CSV = ".CSV";
-
-        private const string EXCLUSIVEUSE_CT_TYPE_ID = "IDC30017";
-        private const string EXCLUSIVEUSE_CT_TYPE_ID_V2 = "IDC60017";
-        private const string SIMPLE_MEASUREMENT_ID = "IDC30009";
-        private const string SIMPLE_MEASUREMENT_ID_V2 = "IDC60009";
-        private const string SIMPLICITY_VOLTAGE_ID = "IDC30013";
-        private const string SIMPLICITY_VOLTAGE_ID_V2 = "IDC60013";
-        private const string VT_VOLTAGE_VALUE_ID = "IDC30002";
-        private const string VT_VOLTAGE_VALUE_ID_V2 = "IDC60002";
-        private const string HYSTERESIS_VALUE_ID = "IDC30044";
-        private const string HYSTERESIS_VALUE_ID_V2 = "IDC60044";
-        private const string RATINGS_CURRENT_VALUE_ID = "IDC30003";
-        private const string RATINGS_CURRENT_VALUE_ID_V2 = "IDC60003";
-        private const string THRESHOLD_CIRCUIT_TARGET_ID = "IDC30001";
-        private const string THRESHOLD_CIRCUIT_TARGET_ID_V2 = "IDC60001";
-
-        private const string MSG_READ_CSV_EMPTY = "MEC10027";
-        private const string MSG_READ_CSV_EXIST_FILE = "MEC10028";
-        private const string MSG_READ_CSV_NOT_FILENAME = "MEC10029";
-        private const string MSG_READ_CSV_EXTENSION_NOT_CSV = "MEC10030";
-        private const string MSG_NOT_MEASUREMENT_FILE = "MEC10031";
-        private const string MSG_NOT_3STATE_OR_NOT_MEASUREMENT_OBJECT = "MEC10034";
-        private const string MSG_EMPTY_DATA = "MEE20003";
-
-        double ThresholdValueLow;
-        int subIdExclusiveuseCTType;
-        int subIdSimpleMeasurement;
-        int subIdVtVoltageValue;
-        double hysteresisValue;
-        int ratingsCurrentValue;
-        double simplicityVoltage;
-        ComboBox cmbThresholdUnitNo;
-        TextBox txtThresholdCsvOutput;
-        Label lblThresholdCircuitTarget;
-        double ThresholdValueHigh;
-        string unitNoCsv;
 
         /// <summary>
         /// This checks the chosen CSV path, its layout, and that all rows belong to one unit listed

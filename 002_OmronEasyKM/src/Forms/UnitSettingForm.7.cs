@@ -4,12 +4,6 @@ using System;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using Omron.EasyKM.Library.Common.Controls;
-using Omron.EasyKM.Library.Common.Constants;
-using Omron.EasyKM.Library.Common.Utility.DBModel;
-using System.Data.SQLite;
-using Selrolin.Utility.Debug;
-using Omron.EasyKM.Library.Common.Field;
-using Omron.IO.Errors;
 using System.Windows.Forms.DataVisualization.Charting;
 namespace Omron.EasyKM.Forms
 {

@@ -10,11 +10,9 @@ using Omron.EasyKM.Library.Common.Communications;
 using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.FileIO;
-using Omron.EasyKM.Library.Common.SystemConfig;
-using Omron.EasyKM.Library.Common.UnitMemory;
+using static Omron.EasyKM.Library.Common.SystemConfig;
 using Omron.EasyKM.Library.Common.Utility;
 using Omron.EasyKM.Controls;
-using Omron.EasyKM.BackGroundMonitor;
 
 namespace Omron.EasyKM.Forms
 {
@@ -196,7 +194,7 @@ namespace Omron.EasyKM.Forms
                 if (this.blnInit)
                 {
                     // 通信処理中
-                    if (Program.CommManager.InterruptState != CommunicationConfig.ProcessState.Wait)
+                    if (Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
                     {
                         // メッセージ表示
                         this.DispMsg("MEC10013");
@@ -353,7 +351,7 @@ namespace Omron.EasyKM.Forms
                     Program.CommManager.ExecInterruptAttributeRead(iIndex);
                     // Each interrupt read reports failure through AbnormalState, so it is checked
                     // right after the call.
-                    if (Program.KMUnit[iIndex[0]].AbnormalState.errState != CommunicationConfig.ErrState.Normal)        //異常があった
+                    if (Program.KMUnit[iIndex[0]].AbnormalState.errState != CommunicationConfig.ErrState.None)        //異常があった
                     {
                         this.DispMsg(MSG_MAIN_BODY_ATTRIBUTE_FAILURE);
                         this.SetMeasurementConrolState(MeasureState.Unmeasurement);
@@ -377,7 +375,7 @@ namespace Omron.EasyKM.Forms
                     
                     // 接続回路属性の取得
                     Program.CommManager.ExecInterruptApplicationCircuitRead(iIndex);
-                    if (Program.KMUnit[iIndex[0]].AbnormalState.errState != CommunicationConfig.ErrState.Normal)
+                    if (Program.KMUnit[iIndex[0]].AbnormalState.errState != CommunicationConfig.ErrState.None)
                     {
                         this.DispMsg(MSG_APPLICATION_CIRCUIT_ACQUISITION_FAILED);
                         this.SetMeasurementConrolState(MeasureState.Unmeasurement);
@@ -414,9 +412,9 @@ namespace Omron.EasyKM.Forms
                 this.dgvLoggingData.UnitNo = iIndex;
                 this.dgvLoggingData.KMUnit = Program.KMUnit;
                 this.dgvLoggingData.KMLineUp = Program.SettingData.KMSeries.KMLineUp;
-                this.dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.View);
+                this.dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Initialization);
                 this.dgvLoggingData.CsvFilePath = this.txtThresholdCsvOutput.Text;
-                this.dgvLoggingData.DispKind = LoggingDataGridViewDispKind.THRESHOLD;
+                this.dgvLoggingData.DispKind = LoggingDataGridViewDispKind.ThresholdSetting;
                 this.dgvLoggingData.InitializationGrid();
                 this.dgvLoggingData.FilteringUnitNoToGrid(this.cmbThresholdUnitNo.Text);
                 //割り込みが終わるまでは他画面へ画面移動できない
@@ -456,7 +454,7 @@ namespace Omron.EasyKM.Forms
                     return;
                 }
                 //ロギング実行中なら終了の割り込み要求をだす
-                if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.LoggingRUN)
+                if (Program.CommManager.InterruptState == CommunicationConfig.ProcessState.Processing)
                 {
                     Program.CommManager.ExecInterruptLoggingEnd();
                 }
@@ -665,7 +663,7 @@ namespace Omron.EasyKM.Forms
 
                 // 稼働状態チェック
                 Program.CommManager.ExecInterruptAttributeRead(iIndex);
-                if (Program.KMUnit[iIndex[0]].AbnormalState.errState != CommunicationConfig.ErrState.Normal)        //異常があった
+                if (Program.KMUnit[iIndex[0]].AbnormalState.errState != CommunicationConfig.ErrState.None)        //異常があった
                 {
                     this.DispMsg(MSG_MAIN_BODY_ATTRIBUTE_FAILURE);
                     this.SetGraphDispControlState(GraphDispState.DispProcessingEnd);
@@ -690,7 +688,7 @@ namespace Omron.EasyKM.Forms
                 }
                 //割り込みを発生させる
                 Program.CommManager.ExecInterruptThreeStateCalcRead(iIndex[0]);
-                if (Program.KMUnit[iIndex[0]].AbnormalState.errState != CommunicationConfig.ErrState.Normal)        //異常があった
+                if (Program.KMUnit[iIndex[0]].AbnormalState.errState != CommunicationConfig.ErrState.None)        //異常があった
                 {
                     this.DispMsg(MSG_PARAM_ACQUISITION_FAILED);
                     this.SetGraphDispControlState(GraphDispState.DispProcessingEnd);
@@ -702,7 +700,7 @@ namespace Omron.EasyKM.Forms
                 // The three-state calculation is read before the thresholds, and the error state
                 // is checked after each read.
                 Program.CommManager.ExecInterruptThresholdRead(iIndex[0]);
-                if (Program.KMUnit[iIndex[0]].AbnormalState.errState != CommunicationConfig.ErrState.Normal)        //異常があった
+                if (Program.KMUnit[iIndex[0]].AbnormalState.errState != CommunicationConfig.ErrState.None)        //異常があった
                 {
                     this.DispMsg(MSG_PARAM_ACQUISITION_FAILED);
                     this.SetGraphDispControlState(GraphDispState.DispProcessingEnd);

@@ -296,7 +296,7 @@ namespace Omron.EasyKM.Forms
             // 
             // crtThreshold4
             // 
-            this.crtThreshold4.AbnormalityFlgData = Omron.EasyKM.Library.Common.SystemConfig.ErrFlg.Normal_Operation;
+            this.crtThreshold4.AbnormalityFlgData = Omron.EasyKM.Library.Common.SystemConfig.ErrFlg.None;
             this.crtThreshold4.AccumulationIntegralPowerConsumptionBorderWidth = 1;
             this.crtThreshold4.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
@@ -349,7 +349,7 @@ namespace Omron.EasyKM.Forms
             // 
             // crtThreshold3
             // 
-            this.crtThreshold3.AbnormalityFlgData = Omron.EasyKM.Library.Common.SystemConfig.ErrFlg.Normal_Operation;
+            this.crtThreshold3.AbnormalityFlgData = Omron.EasyKM.Library.Common.SystemConfig.ErrFlg.None;
             this.crtThreshold3.AccumulationIntegralPowerConsumptionBorderWidth = 1;
             this.crtThreshold3.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
@@ -401,7 +401,7 @@ namespace Omron.EasyKM.Forms
             // 
             // crtThreshold2
             // 
-            this.crtThreshold2.AbnormalityFlgData = Omron.EasyKM.Library.Common.SystemConfig.ErrFlg.Normal_Operation;
+            this.crtThreshold2.AbnormalityFlgData = Omron.EasyKM.Library.Common.SystemConfig.ErrFlg.None;
             this.crtThreshold2.AccumulationIntegralPowerConsumptionBorderWidth = 1;
             this.crtThreshold2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
@@ -453,7 +453,7 @@ namespace Omron.EasyKM.Forms
             // 
             // crtThreshold1
             // 
-            this.crtThreshold1.AbnormalityFlgData = Omron.EasyKM.Library.Common.SystemConfig.ErrFlg.Normal_Operation;
+            this.crtThreshold1.AbnormalityFlgData = Omron.EasyKM.Library.Common.SystemConfig.ErrFlg.None;
             this.crtThreshold1.AccumulationIntegralPowerConsumptionBorderWidth = 1;
             this.crtThreshold1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));

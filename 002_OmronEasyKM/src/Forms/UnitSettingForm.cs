@@ -9,17 +9,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using Omron.EasyKM.Controls;
 using Omron.EasyKM.Library.Common.Controls;
-using Omron.EasyKM.Library.Common.Encoding;
 using Omron.EasyKM.Library.Common.Forms;
-using Omron.EasyKM.Library.Common.Network;
-using Omron.EasyKM.Library.Common.Network.Nodes;
-using Omron.EasyKM.Library.Common.Network.Remoting;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Library.Log;
-using Omron.EasyKM.Library.Common.Extensions;
 using System.Globalization;
-using Omron.EasyKM.Library.Util;
-using Omron.EasyKM.LibSystemD;
 
 #endregion
 
@@ -510,7 +502,7 @@ namespace Omron.EasyKM.Forms
                 SetComboBoxItem();
 
                 //グリッドの初期化
-                dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.NotStart);
+                dgvLoggingData.SetControlState(KMLoggingDataGridView.LoggingGridState.Initialization);
                 ClearChart();
 
                 // 表示切替の初期化

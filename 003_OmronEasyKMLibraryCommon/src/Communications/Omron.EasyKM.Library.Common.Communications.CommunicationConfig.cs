@@ -44,7 +44,12 @@ namespace Omron.EasyKM.Library.Common.Communications
             /// <summary>
             /// Modbus
             /// </summary>
-            Modbus = 1
+            Modbus = 1,
+
+            /// <summary>
+            /// 省エネナビ（MCプロトコル）
+            /// </summary>
+            SmartEnergyNaviEtherNetMC = 2
         }
 
         /// <summary>
@@ -200,6 +205,26 @@ namespace Omron.EasyKM.Library.Common.Communications
             /// OtherError
             /// </summary>
             OtherError,
+            /// <summary>
+            /// ファイル書き込み異常
+            /// </summary>
+            Writing,
+            /// <summary>
+            /// 未完了（未取得）
+            /// </summary>
+            NotComplete,
+            /// <summary>
+            /// 機種違い推定
+            /// </summary>
+            DiffTypeAssumable,
+            /// <summary>
+            /// トランザクションIDエラー
+            /// </summary>
+            TransactionId,
+            /// <summary>
+            /// 業務エラー（パラメータ番号）
+            /// </summary>
+            BusinessERR_ParamNo,
         }
         #endregion
 
@@ -345,7 +370,11 @@ namespace Omron.EasyKM.Library.Common.Communications
             /// <summary>
             /// 動作中（待機中）
             /// </summary>
-            Standby
+            Standby,
+            /// <summary>
+            /// 異常
+            /// </summary>
+            NG
         }
         #endregion
 
