@@ -68,7 +68,7 @@ namespace Omron.EasyKM.Communications
                         this.CommBase.CommunicationParameter = setup;
                     }
 
-                    CommBase.InterruptCommunicationStart(i, CommunicationConfig.ProcessNo.Interrupt33);
+                    CommBase.InterruptCommunicationStart(i, CommunicationConfig.ProcessNo.Interrupt27);
                     // Only a failure is stored. Success does not clear an earlier error on the
                     // unit.
                     if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)

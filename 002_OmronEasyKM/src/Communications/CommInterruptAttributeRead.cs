@@ -76,7 +76,7 @@ namespace Omron.EasyKM.Communications
                     }
 
                     //割り込み属性読み取りシーケンスを実行
-                    CommBase.InterruptCommunicationStart(unitNumber, CommunicationConfig.ProcessNo.Interrupt06);
+                    CommBase.InterruptCommunicationStart(unitNumber, CommunicationConfig.ProcessNo.Interrupt28);
 
                     //トランザクションIDエラー発生時
                     if ((CommBase.CommunicationParameter.TransferProtocol == CommunicationConfig.TransferProtocol.Modbus)
@@ -96,7 +96,7 @@ namespace Omron.EasyKM.Communications
                         }
 
                         //エラー発生ユニット単体の割り込み属性読み取りシーケンスを実行
-                        CommBase.InterruptCommunicationStart(unitNumber, CommunicationConfig.ProcessNo.Interrupt06);
+                        CommBase.InterruptCommunicationStart(unitNumber, CommunicationConfig.ProcessNo.Interrupt28);
 
                         //割り込み属性読み取り後、通常監視用の優先データIDに戻しておく
                         CommBase.SetPriorityDataId(Equipment.PriorityDataIdKind.Nothing);

@@ -48,7 +48,7 @@ namespace Omron.EasyKM.Communications {
                 }
                 
                 // 通信開始
-                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt21);
+                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt19);
 
                 // A normal result leaves the unit's previous state untouched; only a non-normal
                 // state is copied over.

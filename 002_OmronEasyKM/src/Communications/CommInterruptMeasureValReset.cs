@@ -40,28 +40,28 @@ namespace Omron.EasyKM.Communications
         {
             // Starts as the integral reset number, so a kind not handled by the switch sends an
             // integral reset.
-            CommunicationConfig.ProcessNo processNo = CommunicationConfig.ProcessNo.Interrupt26;
+            CommunicationConfig.ProcessNo processNo = CommunicationConfig.ProcessNo.Interrupt29;
 
             //計測値リセット区分毎の中断番号を設定
             switch (kind)
             {
                 case MeasureValResetKind.Integral:
-                    processNo = CommunicationConfig.ProcessNo.Interrupt26;
-                    break;
-                case MeasureValResetKind.Arbitrary:
-                    processNo = CommunicationConfig.ProcessNo.Interrupt27;
-                    break;
-                case MeasureValResetKind.History:
-                    processNo = CommunicationConfig.ProcessNo.Interrupt28;
-                    break;
-                case MeasureValResetKind.Log:
                     processNo = CommunicationConfig.ProcessNo.Interrupt29;
                     break;
-                case MeasureValResetKind.Max:
+                case MeasureValResetKind.Arbitrary:
                     processNo = CommunicationConfig.ProcessNo.Interrupt30;
                     break;
-                case MeasureValResetKind.Min:
+                case MeasureValResetKind.History:
                     processNo = CommunicationConfig.ProcessNo.Interrupt31;
+                    break;
+                case MeasureValResetKind.Log:
+                    processNo = CommunicationConfig.ProcessNo.Interrupt32;
+                    break;
+                case MeasureValResetKind.Max:
+                    processNo = CommunicationConfig.ProcessNo.Interrupt33;
+                    break;
+                case MeasureValResetKind.Min:
+                    processNo = CommunicationConfig.ProcessNo.Interrupt33;
                     break;
             }
 

@@ -68,7 +68,7 @@ namespace Omron.EasyKM.Communications
                         CommBase.CommunicationParameter = param;
                     }
                     
-                    CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt20);
+                    CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt22);
                     // Only failures are written to the unit. A successful switch leaves any
                     // previous AbnormalState untouched.
                     if (CommBase.AbnormalState.errState != 0)

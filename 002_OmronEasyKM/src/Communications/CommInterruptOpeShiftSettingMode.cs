@@ -67,7 +67,7 @@ namespace Omron.EasyKM.Communications
                         this.CommBase.CommunicationParameter = setup;
                     }
 
-                    CommBase.InterruptCommunicationStart(i, CommunicationConfig.ProcessNo.Interrupt19);
+                    CommBase.InterruptCommunicationStart(i, CommunicationConfig.ProcessNo.Interrupt21);
                     // Only a failure is stored. Success does not clear an earlier error on the
                     // unit.
                     if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)

@@ -67,7 +67,7 @@ namespace Omron.EasyKM.Communications
                     this.CommBase.CommunicationParameter = setup;
                 }
 
-                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt32);
+                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt26);
                 // Only a non-normal result is stored. A normal result leaves an earlier error on
                 // the unit in place.
                 if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)

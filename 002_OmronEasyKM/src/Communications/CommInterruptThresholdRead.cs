@@ -65,7 +65,7 @@ namespace Omron.EasyKM.Communications
                     CommBase.CommunicationParameter = param;
                 }
                 //判定指標用の閾値を取得
-                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt22);
+                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt25);
 
                 // Only a nonzero errState is copied. A successful read leaves any older failure on
                 // the unit.

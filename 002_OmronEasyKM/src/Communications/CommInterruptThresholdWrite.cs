@@ -66,7 +66,7 @@ namespace Omron.EasyKM.Communications
                     CommBase.CommunicationParameter = commSetup;
                 }
 
-                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt25);
+                CommBase.InterruptCommunicationStart(unitNo, CommunicationConfig.ProcessNo.Interrupt20);
                 // Only a failed run is copied into the unit; a successful run leaves the unit's
                 // earlier abnormal state unchanged.
                 if (CommBase.AbnormalState.errState != CommunicationConfig.ErrState.None)

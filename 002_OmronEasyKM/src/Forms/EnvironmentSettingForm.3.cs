@@ -4,7 +4,6 @@ using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Utility;
-using Omron.EasyKM.Properties;
 using System;
 using System.Collections.Generic;
 using System.Data;
