@@ -7,6 +7,8 @@ using System.Windows.Forms.DataVisualization.Charting;
 using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.Forms;
 using Omron.EasyKM.Library.Common.Utility;
+using BarConvType = Omron.EasyKM.Library.Common.Controls.KMChart.BarChartType;
+using LineConvType = Omron.EasyKM.Library.Common.Controls.KMChart.LineChartType;
 
 namespace Omron.EasyKM.Forms
 {

@@ -435,14 +435,14 @@ namespace Omron.EasyKM.Forms
                 {
                     // 個別ユニットのファイル
                     csv = (AbstractFileReadWriter)fc.GetSumFileInstance(
-                        FileController.UnitKind.Unit, FileController.CycleKind.Min30,
+                        FileController.UnitKind.Unit, FileController.CycleKind.Regular,
                         nChartUnitNo, dtCharDate);
                 }
                 else
                 {
                     // グループ全体のファイル
                     csv = (AbstractFileReadWriter)fc.GetSumFileInstance(
-                        FileController.UnitKind.Group, FileController.CycleKind.Min30,
+                        FileController.UnitKind.Group, FileController.CycleKind.Regular,
                         nChartGroupNo, dtCharDate);
                 }
             }
@@ -451,7 +451,7 @@ namespace Omron.EasyKM.Forms
                 // 個別回路のファイル
                 csv = (AbstractFileReadWriter)fc.GetSumFileInstance(
                     nChartUnitNo, nChartCircuitNo,
-                    FileController.CycleKind.Min30, dtCharDate);
+                    FileController.CycleKind.Regular, dtCharDate);
             }
 
             try

@@ -431,6 +431,39 @@ namespace Omron.EasyKM.Forms
         /// </summary>
         private class ShortUnitInfo
         {
+            /// <summary>ユニットNO(2桁)</summary>
+            private string _unitNo;
+            /// <summary>ユニット名称</summary>
+            private string _unitName;
+            /// <summary>漏電測定(ZCT)端子情報</summary>
+            private DataTable _zctInfo;
+
+            /// <summary>
+            /// ユニットNO(2桁)
+            /// </summary>
+            public string UnitNo
+            {
+                get { return _unitNo; }
+                set { _unitNo = value; }
+            }
+
+            /// <summary>
+            /// ユニット名称
+            /// </summary>
+            public string UnitName
+            {
+                get { return _unitName; }
+                set { _unitName = value; }
+            }
+
+            /// <summary>
+            /// 漏電測定(ZCT)端子情報
+            /// </summary>
+            public DataTable ZctInfo
+            {
+                get { return _zctInfo; }
+                set { _zctInfo = value; }
+            }
         }
 
         #endregion
