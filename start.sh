@@ -2,8 +2,9 @@
 # Starts the program under Mono with the device stand-in:
 # builds when an output is missing or older than its sources, installs the shipped settings
 # (002_OmronEasyKM/Settings) where the program reads them, but only the files that are missing,
-# starts the device stand-in in the background, runs the program on $DISPLAY (or under
-# xvfb-run when there is none) and stops the stand-in when the program exits.
+# starts the device stand-in in the background with the models of those settings, runs the
+# program on $DISPLAY (or under xvfb-run when there is none) and stops the stand-in when the
+# program exits.
 # Arguments are passed to the program.
 set -e
 cd "$(dirname "$0")"
@@ -37,7 +38,8 @@ for f in "$SETTINGS"/*.wav "$SETTINGS"/*.jpg; do install_missing "$f" "$APP_DIR"
 
 export MONO_IOMAP=all LANG=en_US.UTF-8
 
-mono "$DEVICE" 9600 &
+# The units of the shipped settings: 01 a single-circuit meter, 02 a two-circuit meter.
+mono "$DEVICE" 9600 --model 1=EKMS1 --model 2=EKMM2 &
 DEVICE_PID=$!
 trap 'kill $DEVICE_PID 2>/dev/null || true' EXIT
 

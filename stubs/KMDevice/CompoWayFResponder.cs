@@ -13,6 +13,9 @@ namespace KMDevice
     /// a command that cannot run gets end code 0F and its reason as response code, no data
     /// BCC = XOR of every byte after STX up to and including ETX. Node "XX" = broadcast: every
     /// unit runs the command, none answers.
+    /// Commands: 0101 variable read (C0 live, C1-C6 record areas, C8 0000 version), 0201/0202
+    /// parameter read/write, 0503 attribute, 0711/0712 clock read/write, 0721 log read, 3005
+    /// operation command (mode shift, measured-value reset).
     /// </summary>
     internal static class CompoWayFResponder
     {
@@ -40,13 +43,9 @@ namespace KMDevice
         private const string RES_RESPONSE_TOO_LONG = "110B";
         private const string RES_OPERATION_ERR = "2203";
 
-        /// <summary>Variable areas: C0 live values, C1 records, C2 unit information</summary>
-        private const int AREA_LIVE = 0;
-        private const int AREA_RECORD = 1;
-        private const int AREA_INFO = 2;
-
-        /// <summary>Unit information addresses in area C2: version, operation status, unit number, buffer size</summary>
-        private const int INFO_SIZE = 4;
+        /// <summary>Variable areas: C0 live values, C1 to C6 record areas 1 to 6, C8 version</summary>
+        private const int AREA_LIVE = 0xC0;
+        private const int AREA_VERSION = 0xC8;
 
         #endregion
 
@@ -73,7 +72,7 @@ namespace KMDevice
 
         /// <summary>
         /// Computes the response to one frame (STX ... ETX BCC); null when nothing is sent back
-        /// (broadcast, a unit not on the line, a node field that is not a number, software reset).
+        /// (broadcast, a unit not on the line, a node field that is not a number).
         /// </summary>
         public static byte[] Respond(KMDeviceServer server, byte[] frame)
         {
@@ -136,10 +135,6 @@ namespace KMDevice
 
             string command = text.Substring(6, 4);
             Answer answer = Execute(unit, command, text.Substring(10));
-            if (answer == null)
-            {
-                return null;
-            }
             return Frame(node + sub + answer.EndCode + command + answer.ResponseCode + answer.Data);
         }
 
@@ -163,8 +158,6 @@ namespace KMDevice
             {
                 case "0101":
                     return VariableRead(unit, data);
-                case "0102":
-                    return VariableWrite(unit, data);
                 case "0201":
                     return ParameterRead(unit, data);
                 case "0202":
@@ -177,57 +170,41 @@ namespace KMDevice
                     }
                     string model = (unit.Model + new string(' ', 10)).Substring(0, 10);
                     return Ok(model + DeviceNode.BUFFER_SIZE.ToString("X4"));
-                case "0601":
-                    // Controller status: operation status (00 running, 01 stopped) + related information
-                    if (data.Length != 0)
-                    {
-                        return Error(RES_TOO_LONG);
-                    }
-                    return Ok((unit.Stopped ? "01" : "00") + "00");
-                case "0701":
+                case "0711":
                     // Clock read: YYMMDDhhmm
                     if (data.Length != 0)
                     {
                         return Error(RES_TOO_LONG);
                     }
                     return Ok(unit.Clock.ToString("yyMMddHHmm", CultureInfo.InvariantCulture));
-                case "0702":
+                case "0712":
                     return TimeWrite(unit, data);
-                case "0801":
-                    // Echo-back test
-                    if (data.Length > DeviceNode.BUFFER_SIZE - 17)
+                case "0721":
+                    // Log read: instruction code "00" + next record, or the code alone once all were read
+                    if (data.Length != 0)
                     {
                         return Error(RES_TOO_LONG);
                     }
-                    return Ok(data);
-                case "2101":
-                    // Log read: instruction code (2) + next record, or the code alone once all were read
-                    string code = (data.Length >= 2) ? data.Substring(0, 2) : "00";
                     uint[] record = unit.NextLogRecord();
-                    return Ok(code + ((record == null) ? string.Empty : Values(record)));
-                case "2102":
-                    unit.ClearLog();
+                    return Ok("00" + ((record == null) ? string.Empty : Values(record)));
+                case "3005":
+                    // Operation command: instruction code (2) + related information (2)
+                    if (data.Length < 4)
+                    {
+                        return Error(RES_TOO_SHORT);
+                    }
+                    if (data.Length > 4)
+                    {
+                        return Error(RES_TOO_LONG);
+                    }
+                    int instruction;
+                    int related;
+                    if (!Hex(data.Substring(0, 2), out instruction) || !Hex(data.Substring(2, 2), out related) ||
+                        !unit.Operate(instruction, related))
+                    {
+                        return Error(RES_PARAMETER_ERR);
+                    }
                     return Ok(string.Empty);
-            }
-
-            if (command.StartsWith("30", StringComparison.Ordinal))
-            {
-                // Operation command: instruction code (2) + related information (2)
-                if (data.Length < 4)
-                {
-                    return Error(RES_TOO_SHORT);
-                }
-                if (data.Length > 4)
-                {
-                    return Error(RES_TOO_LONG);
-                }
-                int instruction;
-                int related;
-                if (!Hex(data.Substring(0, 2), out instruction) || !Hex(data.Substring(2, 2), out related))
-                {
-                    return Error(RES_PARAMETER_ERR);
-                }
-                return unit.Operate(instruction, related) ? Ok(string.Empty) : null;
             }
             return Error(RES_UNSUPPORTED);
         }
@@ -235,129 +212,68 @@ namespace KMDevice
         /// <summary>0101: area(2) address(4) bit position "00" count(4) -> count values of 8 hex digits</summary>
         private static Answer VariableRead(DeviceNode unit, string data)
         {
-            int area;
-            int addr;
-            int count;
-            Answer error = VariableHeader(unit, data, out area, out addr, out count);
-            if (error != null)
+            if (data.Length < 12)
             {
-                return error;
+                return Error(RES_TOO_SHORT);
             }
             if (data.Length > 12)
             {
                 return Error(RES_TOO_LONG);
             }
-            if (count > (DeviceNode.BUFFER_SIZE - 17) / 8)
-            {
-                return Error(RES_RESPONSE_TOO_LONG);
-            }
-            uint[] values = new uint[count];
-            for (int i = 0; i < count; i++)
-            {
-                switch (area)
-                {
-                    case AREA_LIVE:
-                        values[i] = unit.ReadLive(addr + i);
-                        break;
-                    case AREA_RECORD:
-                        values[i] = unit.ReadRecord(1, addr + i);
-                        break;
-                    default:
-                        values[i] = Info(unit, addr + i);
-                        break;
-                }
-            }
-            return Ok(Values(values));
-        }
-
-        /// <summary>0102: area(2) address(4) bit position "00" count(4) values(count x 8)</summary>
-        private static Answer VariableWrite(DeviceNode unit, string data)
-        {
             int area;
             int addr;
             int count;
-            Answer error = VariableHeader(unit, data, out area, out addr, out count);
-            if (error != null)
-            {
-                return error;
-            }
-            if (area == AREA_INFO)
-            {
-                return Error(RES_AREA_ERR);
-            }
-            uint[] values;
-            if (!ParseValues(data.Substring(12), count, out values))
-            {
-                return Error(RES_COUNT_MISMATCH);
-            }
-            for (int i = 0; i < count; i++)
-            {
-                if (area == AREA_LIVE)
-                {
-                    unit.WriteLive(addr + i, values[i]);
-                }
-                else
-                {
-                    unit.WriteRecord(1, addr + i, values[i]);
-                }
-            }
-            return Ok(string.Empty);
-        }
-
-        /// <summary>Checks the 12-character head of a variable area command</summary>
-        private static Answer VariableHeader(DeviceNode unit, string data, out int area, out int addr, out int count)
-        {
-            area = -1;
-            addr = 0;
-            count = 0;
-            if (data.Length < 12)
-            {
-                return Error(RES_TOO_SHORT);
-            }
-            switch (data.Substring(0, 2))
-            {
-                case "C0":
-                    area = AREA_LIVE;
-                    break;
-                case "C1":
-                    area = AREA_RECORD;
-                    break;
-                case "C2":
-                    area = AREA_INFO;
-                    break;
-                default:
-                    return Error(RES_AREA_ERR);
-            }
-            if (!Hex(data.Substring(2, 4), out addr) || data.Substring(6, 2) != "00" ||
+            if (!Hex(data.Substring(0, 2), out area) || !Hex(data.Substring(2, 4), out addr) || data.Substring(6, 2) != "00" ||
                 !Hex(data.Substring(8, 4), out count) || count == 0)
             {
                 return Error(RES_PARAMETER_ERR);
             }
-            if (addr + count > ((area == AREA_INFO) ? INFO_SIZE : 0x10000))
+            int size;
+            if (area == AREA_LIVE)
+            {
+                size = DeviceNode.LIVE_SIZE;
+            }
+            else if (area > AREA_LIVE && area <= AREA_LIVE + DeviceNode.RECORD_AREAS)
+            {
+                size = DeviceNode.RecordSize(area - AREA_LIVE);
+            }
+            else if (area == AREA_VERSION)
+            {
+                size = 1;
+            }
+            else
+            {
+                return Error(RES_AREA_ERR);
+            }
+            if (addr + count > size)
             {
                 return Error(RES_ADDRESS_ERR);
             }
-            if (area == AREA_LIVE && unit.Stopped)
+            if (count > (DeviceNode.BUFFER_SIZE - 17) / 8)
+            {
+                return Error(RES_RESPONSE_TOO_LONG);
+            }
+            if (area == AREA_LIVE && unit.SettingMode)
             {
                 return Error(RES_OPERATION_ERR);
             }
-            return null;
-        }
-
-        /// <summary>Area C2: version, operation status, unit number, buffer size</summary>
-        private static uint Info(DeviceNode unit, int addr)
-        {
-            switch (addr)
+            uint[] values = new uint[count];
+            for (int i = 0; i < count; i++)
             {
-                case 0:
-                    return DeviceNode.VERSION;
-                case 1:
-                    return unit.Stopped ? 1u : 0u;
-                case 2:
-                    return (uint)unit.NodeNo;
-                default:
-                    return DeviceNode.BUFFER_SIZE;
+                if (area == AREA_LIVE)
+                {
+                    values[i] = unit.ReadLive(addr + i);
+                }
+                else if (area == AREA_VERSION)
+                {
+                    values[i] = DeviceNode.VERSION;
+                }
+                else
+                {
+                    values[i] = unit.ReadRecord(area - AREA_LIVE, addr + i);
+                }
             }
+            return Ok(Values(values));
         }
 
         /// <summary>0201: kind(4) address(4) count(4, bit 15 set) -> the same 12 characters + values</summary>
@@ -387,7 +303,7 @@ namespace KMDevice
             return Ok(data.Substring(0, 12) + Values(values));
         }
 
-        /// <summary>0202: kind(4) address(4) count(4, bit 15 set) values(count x 8)</summary>
+        /// <summary>0202: kind(4) address(4) count(4, bit 15 set) values(up to count x 8)</summary>
         private static Answer ParameterWrite(DeviceNode unit, string data)
         {
             int kind;
@@ -398,12 +314,21 @@ namespace KMDevice
             {
                 return error;
             }
+            // The program appends only the values it holds, so fewer values than the count may come
+            string text = data.Substring(12);
             uint[] values;
-            if (!ParseValues(data.Substring(12), count, out values))
+            if (text.Length > count * 8 || !ParseValues(text, text.Length / 8, out values))
             {
                 return Error(RES_COUNT_MISMATCH);
             }
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < values.Length; i++)
+            {
+                if (!unit.ParamAllowed(kind, addr + i, values[i]))
+                {
+                    return Error(RES_PARAMETER_ERR);
+                }
+            }
+            for (int i = 0; i < values.Length; i++)
             {
                 unit.WriteParam(kind, addr + i, values[i]);
             }
@@ -426,19 +351,22 @@ namespace KMDevice
                 return Error(RES_PARAMETER_ERR);
             }
             count &= 0x7FFF;
-            if (addr + count > 0x10000)
+            if (kind < DeviceNode.PARAM_KIND_FIRST)
+            {
+                return Error(RES_AREA_ERR);
+            }
+            if (addr + count > DeviceNode.LIVE_SIZE)
             {
                 return Error(RES_ADDRESS_ERR);
             }
             return null;
         }
 
-        /// <summary>0702: yyMMddHHmm (or yyMMddHHmmss); the clock runs on from there</summary>
+        /// <summary>0712: yyMMddHHmm; the clock runs on from there</summary>
         private static Answer TimeWrite(DeviceNode unit, string data)
         {
             DateTime time;
-            string format = (data.Length == 12) ? "yyMMddHHmmss" : "yyMMddHHmm";
-            if (!DateTime.TryParseExact(data, format, CultureInfo.InvariantCulture, DateTimeStyles.None, out time))
+            if (!DateTime.TryParseExact(data, "yyMMddHHmm", CultureInfo.InvariantCulture, DateTimeStyles.None, out time))
             {
                 return Error(RES_PARAMETER_ERR);
             }

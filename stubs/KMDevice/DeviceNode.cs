@@ -7,14 +7,19 @@ using System.Collections.Generic;
 namespace KMDevice
 {
     /// <summary>
-    /// One unit's memory.
-    /// Live area: value(a) = base(a) + rate(a) * tenths of a second since since(a), where
-    /// base(a) = (a * 1009 + node * 97) % 10000, rate(a) = a % 5 + 1 and since(a) = start or
-    /// last reset, until a write sets base(a) to the written value and since(a) to that moment.
-    /// Record area n: value = ((n * 65536 + a) * 131 + days of the clock date since 2000-01-01 * 7)
-    /// % 100000, unless written. Parameters: (a * 7 + kind) % 100 unless written.
-    /// Log: one record per minute since start (oldest dropped past 32), each holding the live
-    /// values of addresses 0 to 23 at its minute.
+    /// One unit's memory, one 32-bit value per address.
+    /// Live area (0000-0FFF): value(a) = base(a) + rate(a) * tenths of a second since since(a),
+    /// where base(a) = (a * 1009 + node * 97) % 10000, rate(a) = a % 5 + 1 and since(a) = midnight
+    /// of the day the stand-in started, until a measured-value reset sets base(a) to 0 and
+    /// since(a) to that moment.
+    /// Record areas, on the unit's clock: areas 1-5 hold one record per hour of the clock's day,
+    /// two items each (address = hour * 2 + item): the live values of EXTRACT_SOURCES at the
+    /// end of that hour, 0 for an hour still to come. Area 6 holds the last ten hours, newest
+    /// first, three items each (address = row * 3 + item): date 00yyMMdd, time 0000HHmm and
+    /// live address 0000 at the start of that hour. A history reset empties both (0).
+    /// Parameters: kind 1000 and up, address 0000-0FFF; addr % 2 until written.
+    /// Log: one record per minute since that midnight or the last log reset (oldest dropped past 32):
+    /// date, time and live addresses 0000 and 000D at that minute.
     /// </summary>
     public class DeviceNode
     {
@@ -23,11 +28,65 @@ namespace KMDevice
         /// <summary>Receive buffer size given by the attribute read: header 15 + 25 values + ETX + BCC</summary>
         public const int BUFFER_SIZE = 217;
 
-        /// <summary>Version 2.00, kept so that its hex digits read as the decimal 200</summary>
-        public const uint VERSION = 0x00000200;
+        /// <summary>Version 2.01, kept so that its hex digits read as the decimal 201 (a version 2 unit)</summary>
+        public const uint VERSION = 0x00000201;
 
-        /// <summary>Values in one log record</summary>
-        public const int LOG_WIDTH = 24;
+        /// <summary>Live addresses 0000 to 0FFF</summary>
+        public const int LIVE_SIZE = 0x1000;
+
+        /// <summary>Lowest parameter kind; each kind has addresses 0000 to 0FFF</summary>
+        public const int PARAM_KIND_FIRST = 0x1000;
+
+        /// <summary>Record areas 1 to 5 (hour by hour over the day) and 6 (the last ten hours)</summary>
+        public const int RECORD_AREAS = 6;
+
+        /// <summary>Operation commands: instruction code (related information)</summary>
+        private const int INSTRUCTION_SETTING = 0x01;
+        private const int INSTRUCTION_MEASURING = 0x02;
+        private const int INSTRUCTION_RESET = 0x10;
+
+        /// <summary>Measured-value reset kinds (related information of INSTRUCTION_RESET)</summary>
+        private const int RESET_INTEGRAL = 0x00;
+        private const int RESET_ARBITRARY = 0x01;
+        private const int RESET_HISTORY = 0x02;
+        private const int RESET_LOG = 0x03;
+        private const int RESET_MAXMIN = 0x04;
+
+        /// <summary>Model names whose live layout the resets know</summary>
+        private const string SINGLE_MODEL = "EKMS1";
+        private const string TWO_CIRCUIT_MODEL = "EKMM2";
+
+        /// <summary>Second circuit of the two-circuit model starts here</summary>
+        private const int CIRCUIT2 = 0x40;
+
+        /// <summary>Decimal-point parameter of the single model (kind 1000): 0 to 3</summary>
+        private const int DECIMAL_POINT_ADDR = 0x0002;
+        private const uint DECIMAL_POINT_MAX = 3;
+
+        /// <summary>
+        /// Live addresses each reset clears, from KMSetup_AddrMap.XML. Single model: integral =
+        /// IGZ00016/19/22/26/30/39/47/50/53/55/56/57/61-72 (the counters the program takes
+        /// differences of), arbitrary = IGZ00017, max/min = IGZ00011/13/15. Two-circuit model, each
+        /// circuit: integral = IGZ00037/39/80/82/84/87/89/90/91/92, max/min = IGZ00041/43/45, no
+        /// arbitrary integral. The program names no max or min item: those are this stand-in's choice.
+        /// </summary>
+        private static readonly int[] SINGLE_INTEGRAL = { 0x0D, 0x10, 0x13, 0x17, 0x1B, 0x23, 0x2B, 0x2E, 0x31, 0x33, 0x34, 0x35,
+            0x39, 0x3A, 0x3B, 0x3C, 0x3D, 0x3E, 0x3F, 0x40, 0x41, 0x42, 0x43, 0x44 };
+        private static readonly int[] SINGLE_ARBITRARY = { 0x0E };
+        private static readonly int[] SINGLE_MAXMIN = { 0x08, 0x0A, 0x0C };
+        private static readonly int[] TWO_CIRCUIT_INTEGRAL = { 0x0F, 0x10, 0x14, 0x16, 0x18, 0x1B, 0x1D, 0x1E, 0x1F, 0x20 };
+        private static readonly int[] TWO_CIRCUIT_MAXMIN = { 0x11, 0x12, 0x13 };
+
+        /// <summary>Live addresses recorded by areas 1 to 5, two items each</summary>
+        private static readonly int[,] EXTRACT_SOURCES = { { 0x03, 0x0D }, { 0x09, 0x0B }, { 0x0D, 0x0E }, { 0x13, 0x17 }, { 0x00, 0x03 } };
+
+        private const int DAY_HOURS = 24;
+        private const int DAY_ITEMS = 2;
+        private const int ALARM_ROWS = 10;
+        private const int ALARM_ITEMS = 3;
+
+        /// <summary>Live addresses a log record holds after its date and time</summary>
+        private static readonly int[] LOG_SOURCES = { 0x00, 0x0D };
 
         /// <summary>Records the log keeps</summary>
         private const int LOG_RECORDS = 32;
@@ -42,26 +101,18 @@ namespace KMDevice
         private readonly int _nodeNo;
         private string _model;
         private TimeSpan _clockOffset;
-        private bool _stopped;
-        private int _lastInstruction;
-        private int _lastRelated;
-        private DateTime _liveStart;
+        private bool _settingMode;
+        private readonly DateTime _liveStart;
         private DateTime _logStart;
+        private DateTime _historyCleared;
         private int _logCursor;
         private readonly Dictionary<int, uint> _liveBase = new Dictionary<int, uint>();
         private readonly Dictionary<int, DateTime> _liveSince = new Dictionary<int, DateTime>();
-        private readonly Dictionary<long, uint> _records = new Dictionary<long, uint>();
         private readonly Dictionary<long, uint> _params = new Dictionary<long, uint>();
 
         #endregion
 
         #region プロパティ
-
-        /// <summary>Unit number (CompoWay/F node, Modbus slave address)</summary>
-        public int NodeNo
-        {
-            get { return _nodeNo; }
-        }
 
         /// <summary>Model name given by the attribute read</summary>
         public string Model
@@ -70,22 +121,10 @@ namespace KMDevice
             set { _model = value; }
         }
 
-        /// <summary>True after a stop command: the live area then answers with an operation error</summary>
-        public bool Stopped
+        /// <summary>True in setting mode: the live area then answers with an operation error</summary>
+        public bool SettingMode
         {
-            get { return _stopped; }
-        }
-
-        /// <summary>Last operation command (instruction code, related information)</summary>
-        public int LastInstruction
-        {
-            get { return _lastInstruction; }
-        }
-
-        /// <summary>Related information of the last operation command</summary>
-        public int LastRelated
-        {
-            get { return _lastRelated; }
+            get { return _settingMode; }
         }
 
         /// <summary>The unit's clock: runs with the PC clock from wherever a time write set it</summary>
@@ -93,6 +132,12 @@ namespace KMDevice
         {
             get { return DateTime.Now + _clockOffset; }
             set { _clockOffset = value - DateTime.Now; }
+        }
+
+        /// <summary>Records the log holds now</summary>
+        public int LogRecords
+        {
+            get { return Math.Min(LOG_RECORDS, (int)((DateTime.Now - _logStart).Ticks / TimeSpan.TicksPerMinute) + 1); }
         }
 
         #endregion
@@ -104,8 +149,9 @@ namespace KMDevice
             _nodeNo = nodeNo;
             _model = model;
             _clockOffset = TimeSpan.Zero;
-            _liveStart = DateTime.Now;
+            _liveStart = DateTime.Today;
             _logStart = _liveStart;
+            _historyCleared = DateTime.MinValue;
         }
 
         #endregion
@@ -136,32 +182,49 @@ namespace KMDevice
             return unchecked(value + (uint)((addr % 5 + 1) * steps));
         }
 
-        /// <summary>A live value restarts from the written value</summary>
-        public void WriteLive(int addr, uint value)
+        /// <summary>Items an area holds (area 1 to 6)</summary>
+        public static int RecordSize(int area)
         {
-            _liveBase[addr] = value;
-            _liveSince[addr] = DateTime.Now;
+            return (area < RECORD_AREAS) ? DAY_HOURS * DAY_ITEMS : ALARM_ROWS * ALARM_ITEMS;
         }
 
-        /// <summary>Record area n (1 = the first record area)</summary>
+        /// <summary>Item of a record area (1 to 6) at an address below RecordSize(area)</summary>
         public uint ReadRecord(int area, int addr)
         {
-            long key = ((long)area << 16) | (uint)addr;
-            uint value;
-            if (_records.TryGetValue(key, out value))
+            DateTime clock = Clock;
+            DateTime time;
+            int item;
+            if (area < RECORD_AREAS)
             {
-                return value;
+                time = clock.Date.AddHours(addr / DAY_ITEMS + 1);
+                item = addr % DAY_ITEMS;
             }
-            long day = (Clock.Date - new DateTime(2000, 1, 1)).Days;
-            return (uint)(((key * 131) + day * 7) % 100000);
+            else
+            {
+                time = clock.Date.AddHours(clock.Hour - addr / ALARM_ITEMS);
+                item = addr % ALARM_ITEMS;
+            }
+            DateTime real = time - _clockOffset;
+            if (real > DateTime.Now || real <= _historyCleared)
+            {
+                return 0;
+            }
+            if (area < RECORD_AREAS)
+            {
+                return LiveAt(EXTRACT_SOURCES[area - 1, item], real);
+            }
+            switch (item)
+            {
+                case 0:
+                    return DateValue(time);
+                case 1:
+                    return TimeValue(time);
+                default:
+                    return LiveAt(0, real);
+            }
         }
 
-        public void WriteRecord(int area, int addr, uint value)
-        {
-            _records[((long)area << 16) | (uint)addr] = value;
-        }
-
-        /// <summary>Parameter of a kind (0x0000 to 0xFFFF) at an address</summary>
+        /// <summary>Parameter of a kind (1000 and up) at an address</summary>
         public uint ReadParam(int kind, int addr)
         {
             uint value;
@@ -169,7 +232,13 @@ namespace KMDevice
             {
                 return value;
             }
-            return (uint)((addr * 7 + kind) % 100);
+            return (uint)(addr % 2);
+        }
+
+        /// <summary>False for a value the parameter can't take (the single model's decimal point above 3)</summary>
+        public bool ParamAllowed(int kind, int addr, uint value)
+        {
+            return !(_model == SINGLE_MODEL && kind == PARAM_KIND_FIRST && addr == DECIMAL_POINT_ADDR && value > DECIMAL_POINT_MAX);
         }
 
         public void WriteParam(int kind, int addr, uint value)
@@ -177,31 +246,82 @@ namespace KMDevice
             _params[((long)kind << 16) | (uint)addr] = value;
         }
 
+        /// <summary>Clock date 00yyMMdd (word 0) or time 0000HHmm (word 1)</summary>
+        public uint ReadClock(int word)
+        {
+            return (word == 0) ? DateValue(Clock) : TimeValue(Clock);
+        }
+
+        /// <summary>Sets the clock from a date 00yyMMdd and a time 0000HHmm; false when they are no time</summary>
+        public bool SetClock(uint date, uint time)
+        {
+            try
+            {
+                Clock = new DateTime(2000 + (int)((date >> 16) & 0xFF), (int)((date >> 8) & 0xFF), (int)(date & 0xFF),
+                    (int)((time >> 8) & 0xFF), (int)(time & 0xFF), 0);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return false;
+            }
+            return true;
+        }
+
         /// <summary>
-        /// Operation command. 01 = run (related 00) / stop (related 01), 06 = software reset
-        /// (live values and log restart), 0B = parameters back to their initial values; other
-        /// codes are accepted with no effect. Returns false when the unit does not answer (reset).
+        /// Operation command: 01 setting mode, 02 measuring mode, 10 measured-value reset of the
+        /// kind in the related information (00 integral, 01 arbitrary integral, 02 history,
+        /// 03 log, 04 max/min). False for any other command.
         /// </summary>
         public bool Operate(int instruction, int related)
         {
-            _lastInstruction = instruction;
-            _lastRelated = related;
             switch (instruction)
             {
-                case 0x01:
-                    _stopped = (related == 0x01);
-                    break;
-                case 0x06:
-                    _liveBase.Clear();
-                    _liveSince.Clear();
-                    _liveStart = DateTime.Now;
-                    _logStart = _liveStart;
+                case INSTRUCTION_SETTING:
+                    _settingMode = true;
+                    return true;
+                case INSTRUCTION_MEASURING:
+                    _settingMode = false;
+                    return true;
+                case INSTRUCTION_RESET:
+                    return Reset(related);
+            }
+            return false;
+        }
+
+        /// <summary>Clears the values of a reset kind: counters and holds restart from 0</summary>
+        private bool Reset(int kind)
+        {
+            int[] addresses;
+            switch (kind)
+            {
+                case RESET_HISTORY:
+                    _historyCleared = DateTime.Now;
+                    return true;
+                case RESET_LOG:
+                    _logStart = DateTime.Now;
                     _logCursor = 0;
-                    _stopped = false;
-                    return false;
-                case 0x0B:
-                    _params.Clear();
+                    return true;
+                case RESET_INTEGRAL:
+                    addresses = (_model == SINGLE_MODEL) ? SINGLE_INTEGRAL : TWO_CIRCUIT_INTEGRAL;
                     break;
+                case RESET_ARBITRARY:
+                    addresses = (_model == SINGLE_MODEL) ? SINGLE_ARBITRARY : new int[0];
+                    break;
+                case RESET_MAXMIN:
+                    addresses = (_model == SINGLE_MODEL) ? SINGLE_MAXMIN : TWO_CIRCUIT_MAXMIN;
+                    break;
+                default:
+                    return false;
+            }
+            int circuits = (_model == SINGLE_MODEL) ? 1 : (_model == TWO_CIRCUIT_MODEL) ? 2 : 0;
+            DateTime now = DateTime.Now;
+            for (int circuit = 0; circuit < circuits; circuit++)
+            {
+                foreach (int addr in addresses)
+                {
+                    _liveBase[circuit * CIRCUIT2 + addr] = 0;
+                    _liveSince[circuit * CIRCUIT2 + addr] = now;
+                }
             }
             return true;
         }
@@ -212,8 +332,7 @@ namespace KMDevice
         /// </summary>
         public uint[] NextLogRecord()
         {
-            DateTime now = DateTime.Now;
-            int total = (int)((now - _logStart).Ticks / TimeSpan.TicksPerMinute) + 1;
+            int total = (int)((DateTime.Now - _logStart).Ticks / TimeSpan.TicksPerMinute) + 1;
             int first = Math.Max(0, total - LOG_RECORDS);
             if (_logCursor >= total - first)
             {
@@ -222,19 +341,18 @@ namespace KMDevice
             }
             DateTime time = _logStart.AddMinutes(first + _logCursor);
             _logCursor++;
-            uint[] record = new uint[LOG_WIDTH];
-            for (int i = 0; i < LOG_WIDTH; i++)
-            {
-                record[i] = LiveAt(i, time);
-            }
-            return record;
+            DateTime clock = time + _clockOffset;
+            return new uint[] { DateValue(clock), TimeValue(clock), LiveAt(LOG_SOURCES[0], time), LiveAt(LOG_SOURCES[1], time) };
         }
 
-        /// <summary>Log clear: the log starts again with a record of now</summary>
-        public void ClearLog()
+        private static uint DateValue(DateTime time)
         {
-            _logStart = DateTime.Now;
-            _logCursor = 0;
+            return (uint)(((time.Year % 100) << 16) | (time.Month << 8) | time.Day);
+        }
+
+        private static uint TimeValue(DateTime time)
+        {
+            return (uint)((time.Hour << 8) | time.Minute);
         }
 
         #endregion

@@ -1,38 +1,36 @@
 // Stand-in for a power meter's Modbus RTU side: reads a request frame and computes the
 // response frame from the unit's memory (DeviceNode).
 using System;
-using System.Collections.Generic;
 using System.Text;
 
 namespace KMDevice
 {
     /// <summary>
-    /// Modbus RTU of the meter: slave, function, body, CRC-16 (low byte first), 16-bit
-    /// registers, a 32-bit value in two registers (high word at the even address).
-    /// Registers: 0000-1FFF live values (value a at 2a), 2000-3FFF records (2000 + 2a),
-    /// 4000-7FFF parameters (4000 + 2a), F000-F003 clock (00 yy MM dd 00 00 HH mm),
-    /// F010-F017 model name (ASCII, NUL padded, read only), F020-F021 version (read only),
-    /// F022 operation status / F023 related information (read only), FF00 instruction code /
-    /// FF01 related information of an operation command. Slave 0 = broadcast: no reply.
-    /// Functions 03/04 read, 06 write one, 16 write several, 08 sub-function 0000 echo.
-    /// Exceptions: 01 function, 02 address, 03 quantity or value, 04 live area while stopped.
+    /// Modbus RTU of the meter: slave, function, body, CRC-16 (low byte first). One address per
+    /// 32-bit value: a read of n registers at a gives 2n bytes, the values of a, a+1, ... four
+    /// big-endian bytes each; a write carries four bytes per value the same way.
+    /// Addresses: 0000-0FFF live values, 1000-1FFF parameters (kind 1000, address - 1000),
+    /// 2000-2BFF record areas 1 to 6 (area n at 2000 + (n-1) * 200), 3000-3002 model name (ASCII,
+    /// four characters per address, read only), 3010 version (read only), 3020 clock date
+    /// 00yyMMdd, 3021 clock time 0000HHmm, 3030 log records held (read only), 3040 operation
+    /// command (06 only: instruction code high byte, related information low byte).
+    /// Functions 03 read, 06 write one register, 16 write several. Slave 0 = broadcast: no reply.
+    /// Exceptions: 01 function, 02 address, 03 quantity or value, 04 live area in setting mode.
     /// </summary>
     internal static class ModbusResponder
     {
         #region 定数
 
+        private const int PARAM_START = 0x1000;
         private const int RECORD_START = 0x2000;
-        private const int PARAM_START = 0x4000;
-        private const int PARAM_END = 0x8000;
-        private const int CLOCK_START = 0xF000;
-        private const int CLOCK_END = 0xF004;
-        private const int MODEL_START = 0xF010;
-        private const int MODEL_END = 0xF018;
-        private const int VERSION_START = 0xF020;
-        private const int STATUS_START = 0xF022;
-        private const int STATUS_END = 0xF024;
-        private const int OPERATION_START = 0xFF00;
-        private const int OPERATION_END = 0xFF02;
+        private const int RECORD_STEP = 0x200;
+        private const int MODEL_START = 0x3000;
+        private const int MODEL_END = 0x3003;
+        private const int VERSION_ADDR = 0x3010;
+        private const int CLOCK_DATE = 0x3020;
+        private const int CLOCK_TIME = 0x3021;
+        private const int LOG_STATUS = 0x3030;
+        private const int OPERATION_ADDR = 0x3040;
 
         private const byte EX_FUNCTION = 0x01;
         private const byte EX_ADDRESS = 0x02;
@@ -62,10 +60,6 @@ namespace KMDevice
                 return null;
             }
             byte[] body = Execute(unit, request);
-            if (body == null)
-            {
-                return null;
-            }
             ushort crc = Crc(body);
             byte[] reply = new byte[body.Length + 2];
             Array.Copy(body, reply, body.Length);
@@ -92,209 +86,162 @@ namespace KMDevice
         /// <summary>Runs one request (without CRC) on a unit</summary>
         private static byte[] Execute(DeviceNode unit, byte[] request)
         {
-            byte function = request[1];
-            switch (function)
+            switch (request[1])
             {
                 case 0x03:
-                case 0x04:
                     if (request.Length != 6)
                     {
                         return ExceptionReply(request, EX_VALUE);
                     }
                     return Read(unit, request, Word(request, 2), Word(request, 4));
                 case 0x06:
+                    // Operation command: instruction code and related information in one register
                     if (request.Length != 6)
                     {
                         return ExceptionReply(request, EX_VALUE);
                     }
-                    return Write(unit, request, Word(request, 2), new int[] { Word(request, 4) }, request);
-                case 0x10:
-                    int quantity = (request.Length >= 7) ? Word(request, 4) : 0;
-                    if (quantity < 1 || quantity > 123 || request[6] != quantity * 2 || request.Length != 7 + quantity * 2)
+                    if (Word(request, 2) != OPERATION_ADDR)
+                    {
+                        return ExceptionReply(request, EX_ADDRESS);
+                    }
+                    if (!unit.Operate(request[4], request[5]))
                     {
                         return ExceptionReply(request, EX_VALUE);
                     }
-                    int[] values = new int[quantity];
-                    for (int i = 0; i < quantity; i++)
-                    {
-                        values[i] = Word(request, 7 + i * 2);
-                    }
-                    byte[] head = new byte[6];
-                    Array.Copy(request, head, 6);
-                    return Write(unit, request, Word(request, 2), values, head);
-                case 0x08:
-                    // Diagnostics, sub-function 0000: the request comes back as it is
-                    if (request.Length < 4 || Word(request, 2) != 0)
-                    {
-                        return ExceptionReply(request, EX_FUNCTION);
-                    }
                     return request;
+                case 0x10:
+                    return Write(unit, request);
             }
             return ExceptionReply(request, EX_FUNCTION);
         }
 
-        /// <summary>03/04: byte count + 2 bytes per register</summary>
+        /// <summary>03: byte count + 2 bytes per register, taken from the values of start, start+1, ...</summary>
         private static byte[] Read(DeviceNode unit, byte[] request, int start, int quantity)
         {
             if (quantity < 1 || quantity > 125)
             {
                 return ExceptionReply(request, EX_VALUE);
             }
-            byte[] reply = new byte[3 + quantity * 2];
+            byte[] reply = new byte[3 + ((quantity * 2 + 3) / 4) * 4];
             reply[0] = request[0];
             reply[1] = request[1];
             reply[2] = (byte)(quantity * 2);
-            for (int i = 0; i < quantity; i++)
+            for (int i = 0; 3 + i * 4 < reply.Length; i++)
             {
-                int reg = start + i;
-                int value = ReadRegister(unit, reg);
-                if (value < 0)
+                uint value;
+                byte error = ReadValue(unit, start + i, out value);
+                if (error != 0)
                 {
-                    return ExceptionReply(request, EX_ADDRESS);
+                    return ExceptionReply(request, error);
                 }
-                if (reg < RECORD_START && unit.Stopped)
-                {
-                    return ExceptionReply(request, EX_DEVICE);
-                }
-                reply[3 + i * 2] = (byte)(value >> 8);
-                reply[4 + i * 2] = (byte)value;
+                reply[3 + i * 4] = (byte)(value >> 24);
+                reply[4 + i * 4] = (byte)(value >> 16);
+                reply[5 + i * 4] = (byte)(value >> 8);
+                reply[6 + i * 4] = (byte)value;
             }
+            Array.Resize(ref reply, 3 + quantity * 2);
             return reply;
         }
 
-        /// <summary>06/16: writes the registers, then answers with the given head</summary>
-        private static byte[] Write(DeviceNode unit, byte[] request, int start, int[] values, byte[] answer)
+        /// <summary>Value of an address, or the exception code for an address it can't read</summary>
+        private static byte ReadValue(DeviceNode unit, int addr, out uint value)
         {
-            byte[] clock = ClockImage(unit);
+            value = 0;
+            if (addr < PARAM_START)
+            {
+                if (unit.SettingMode)
+                {
+                    return EX_DEVICE;
+                }
+                value = unit.ReadLive(addr);
+            }
+            else if (addr < RECORD_START)
+            {
+                value = unit.ReadParam(DeviceNode.PARAM_KIND_FIRST, addr - PARAM_START);
+            }
+            else if (addr < RECORD_START + DeviceNode.RECORD_AREAS * RECORD_STEP)
+            {
+                int area = (addr - RECORD_START) / RECORD_STEP + 1;
+                if ((addr - RECORD_START) % RECORD_STEP >= DeviceNode.RecordSize(area))
+                {
+                    return EX_ADDRESS;
+                }
+                value = unit.ReadRecord(area, (addr - RECORD_START) % RECORD_STEP);
+            }
+            else if (addr >= MODEL_START && addr < MODEL_END)
+            {
+                byte[] name = Encoding.ASCII.GetBytes((unit.Model + new string(' ', 12)).Substring(0, 12));
+                int i = (addr - MODEL_START) * 4;
+                value = (uint)((name[i] << 24) | (name[i + 1] << 16) | (name[i + 2] << 8) | name[i + 3]);
+            }
+            else if (addr == VERSION_ADDR)
+            {
+                value = DeviceNode.VERSION;
+            }
+            else if (addr == CLOCK_DATE || addr == CLOCK_TIME)
+            {
+                value = unit.ReadClock(addr - CLOCK_DATE);
+            }
+            else if (addr == LOG_STATUS)
+            {
+                value = (uint)unit.LogRecords;
+            }
+            else
+            {
+                return EX_ADDRESS;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// 16: start, quantity, byte count, four bytes per value. The program sends only the
+        /// values it holds, so the byte count may be below twice the quantity. Writable:
+        /// parameters and the clock; nothing is written when any value is refused.
+        /// </summary>
+        private static byte[] Write(DeviceNode unit, byte[] request)
+        {
+            int quantity = (request.Length >= 7) ? Word(request, 4) : 0;
+            if (quantity < 1 || quantity > 123 || request[6] == 0 || request[6] % 4 != 0 || request[6] > quantity * 2 ||
+                request.Length != 7 + request[6])
+            {
+                return ExceptionReply(request, EX_VALUE);
+            }
+            int start = Word(request, 2);
+            uint[] values = new uint[request[6] / 4];
+            uint[] clock = { unit.ReadClock(0), unit.ReadClock(1) };
             bool clockWritten = false;
-            bool operationWritten = false;
             for (int i = 0; i < values.Length; i++)
             {
-                int reg = start + i;
-                if (reg >= PARAM_END && !(reg >= CLOCK_START && reg < CLOCK_END) && !(reg >= OPERATION_START && reg < OPERATION_END))
+                int addr = start + i;
+                values[i] = (uint)((request[7 + i * 4] << 24) | (request[8 + i * 4] << 16) | (request[9 + i * 4] << 8) | request[10 + i * 4]);
+                if (addr == CLOCK_DATE || addr == CLOCK_TIME)
+                {
+                    clock[addr - CLOCK_DATE] = values[i];
+                    clockWritten = true;
+                }
+                else if (addr < PARAM_START || addr >= RECORD_START)
                 {
                     return ExceptionReply(request, EX_ADDRESS);
                 }
-                if (reg < RECORD_START && unit.Stopped)
-                {
-                    return ExceptionReply(request, EX_DEVICE);
-                }
-                if (reg >= CLOCK_START && reg < CLOCK_END)
-                {
-                    clock[(reg - CLOCK_START) * 2] = (byte)(values[i] >> 8);
-                    clock[(reg - CLOCK_START) * 2 + 1] = (byte)values[i];
-                    clockWritten = true;
-                }
-            }
-            DateTime time = DateTime.MinValue;
-            if (clockWritten)
-            {
-                try
-                {
-                    time = new DateTime(2000 + clock[1], clock[2], clock[3], clock[6], clock[7], 0);
-                }
-                catch (ArgumentOutOfRangeException)
+                else if (!unit.ParamAllowed(DeviceNode.PARAM_KIND_FIRST, addr - PARAM_START, values[i]))
                 {
                     return ExceptionReply(request, EX_VALUE);
                 }
-                unit.Clock = time;
             }
-
-            int instruction = unit.LastInstruction;
-            int related = unit.LastRelated;
+            if (clockWritten && !unit.SetClock(clock[0], clock[1]))
+            {
+                return ExceptionReply(request, EX_VALUE);
+            }
             for (int i = 0; i < values.Length; i++)
             {
-                int reg = start + i;
-                if (reg < PARAM_END)
+                if (start + i >= PARAM_START && start + i < RECORD_START)
                 {
-                    uint item = Item(unit, reg);
-                    item = ((reg & 1) == 0) ? ((item & 0xFFFF) | ((uint)values[i] << 16)) : ((item & 0xFFFF0000) | (uint)values[i]);
-                    int index = (reg & 0x1FFF) / 2;
-                    if (reg < RECORD_START)
-                    {
-                        unit.WriteLive(index, item);
-                    }
-                    else if (reg < PARAM_START)
-                    {
-                        unit.WriteRecord(1, index, item);
-                    }
-                    else
-                    {
-                        unit.WriteParam(0, (reg - PARAM_START) / 2, item);
-                    }
-                }
-                else if (reg == OPERATION_START)
-                {
-                    instruction = values[i];
-                    operationWritten = true;
-                }
-                else if (reg == OPERATION_START + 1)
-                {
-                    related = values[i];
-                    operationWritten = true;
+                    unit.WriteParam(DeviceNode.PARAM_KIND_FIRST, start + i - PARAM_START, values[i]);
                 }
             }
-            if (operationWritten && !unit.Operate(instruction, related))
-            {
-                return null;
-            }
-            return answer;
-        }
-
-        /// <summary>Register content, or -1 for an address the unit does not have</summary>
-        private static int ReadRegister(DeviceNode unit, int reg)
-        {
-            if (reg < PARAM_END)
-            {
-                uint item = Item(unit, reg);
-                return (int)(((reg & 1) == 0) ? (item >> 16) : (item & 0xFFFF));
-            }
-            if (reg >= CLOCK_START && reg < CLOCK_END)
-            {
-                byte[] clock = ClockImage(unit);
-                return (clock[(reg - CLOCK_START) * 2] << 8) | clock[(reg - CLOCK_START) * 2 + 1];
-            }
-            if (reg >= MODEL_START && reg < MODEL_END)
-            {
-                byte[] name = new byte[(MODEL_END - MODEL_START) * 2];
-                byte[] model = Encoding.ASCII.GetBytes(unit.Model);
-                Array.Copy(model, name, Math.Min(model.Length, name.Length));
-                return (name[(reg - MODEL_START) * 2] << 8) | name[(reg - MODEL_START) * 2 + 1];
-            }
-            if (reg >= VERSION_START && reg < STATUS_START)
-            {
-                return (int)((reg == VERSION_START) ? (DeviceNode.VERSION >> 16) : (DeviceNode.VERSION & 0xFFFF));
-            }
-            if (reg >= STATUS_START && reg < STATUS_END)
-            {
-                return (reg == STATUS_START && unit.Stopped) ? 1 : 0;
-            }
-            if (reg >= OPERATION_START && reg < OPERATION_END)
-            {
-                return (reg == OPERATION_START) ? unit.LastInstruction : unit.LastRelated;
-            }
-            return -1;
-        }
-
-        /// <summary>The 32-bit value a register below 8000 belongs to</summary>
-        private static uint Item(DeviceNode unit, int reg)
-        {
-            if (reg < RECORD_START)
-            {
-                return unit.ReadLive(reg / 2);
-            }
-            if (reg < PARAM_START)
-            {
-                return unit.ReadRecord(1, (reg - RECORD_START) / 2);
-            }
-            return unit.ReadParam(0, (reg - PARAM_START) / 2);
-        }
-
-        /// <summary>Clock as 00 yy MM dd 00 00 HH mm</summary>
-        private static byte[] ClockImage(DeviceNode unit)
-        {
-            DateTime now = unit.Clock;
-            return new byte[] { 0, (byte)(now.Year % 100), (byte)now.Month, (byte)now.Day, 0, 0, (byte)now.Hour, (byte)now.Minute };
+            byte[] head = new byte[6];
+            Array.Copy(request, head, 6);
+            return head;
         }
 
         private static byte[] ExceptionReply(byte[] request, byte code)
