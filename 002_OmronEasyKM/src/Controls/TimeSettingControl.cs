@@ -794,6 +794,11 @@ namespace Omron.EasyKM.Controls
                         errShiftSettingModeUnit = null;
                     }
                 }
+                else if (timeVal.Count != 0)
+                {
+                    // Only "1" units: no mode switch, the write is still scheduled.
+                    errShiftSettingModeUnit = null;
+                }
                 else
                 {
                     this.cmbUnitNo.Enabled = true;
