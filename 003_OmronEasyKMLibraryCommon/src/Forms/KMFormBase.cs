@@ -158,7 +158,11 @@ namespace Omron.EasyKM.Library.Common.Forms
             {
                 ((ComboBox)sender).DroppedDown = false;
             }
-            ((HandledMouseEventArgs)e).Handled = true;
+            // Mono passes a plain MouseEventArgs, which has no Handled flag to set.
+            if (e is HandledMouseEventArgs)
+            {
+                ((HandledMouseEventArgs)e).Handled = true;
+            }
         }
 
         #endregion
