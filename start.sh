@@ -37,7 +37,7 @@ for f in "$SETTINGS"/*.wav "$SETTINGS"/*.jpg; do install_missing "$f" "$APP_DIR"
 
 export MONO_IOMAP=all LANG=en_US.UTF-8
 
-mono "$DEVICE" 9600 &
+mono "$DEVICE" 9600 --model 1=EKMS1 --model 2=EKMM2 &
 DEVICE_PID=$!
 trap 'kill $DEVICE_PID 2>/dev/null || true' EXIT
 
