@@ -1,8 +1,9 @@
 // Stands in for Chart of System.Windows.Forms.DataVisualization.Charting (the Chart control's library; Mono's is an
 // empty shell). A control that paints what it holds, plainly: titles at the top or left, legends on their side or
 // inside the area they are docked to, then each chart area at its Position, or sharing the room left (stacked), with
-// its series. Series with YValueMembers are bound from DataSource when the chart is next painted. Any change to what
-// it holds repaints it; DrawToBitmap and screen copies show the same picture.
+// its series. Series with YValueMembers are bound from DataSource when the chart is next painted after DataSource or
+// a series' value members were set. Any change to what it holds repaints it; DrawToBitmap and screen copies show the
+// same picture.
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -179,6 +180,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     series.Points.DataBind(rows, series.XValueMember, series.YValueMembers, null);
                 }
             }
+        }
+
+        /// <summary>
+        /// 結合のやり直し（系列の結合列が変わったとき、次の描画で結合する）
+        /// </summary>
+        internal void Rebind()
+        {
+            this._bound = false;
+            this.Invalidate();
         }
 
         /// <summary>

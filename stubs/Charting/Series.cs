@@ -361,7 +361,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>ChartのDataSourceから結合するX値の列名</summary>
         public string XValueMember
         {
-            set { this._xValueMember = value; }
+            set { this._xValueMember = value; this.MembersChanged(); }
             get { return this._xValueMember; }
         }
 
@@ -382,7 +382,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>ChartのDataSourceから結合するY値の列名（有るとき結合する）</summary>
         public string YValueMembers
         {
-            set { this._yValueMembers = value; }
+            set { this._yValueMembers = value; this.MembersChanged(); }
             get { return this._yValueMembers; }
         }
 
@@ -425,6 +425,18 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Chart chart = this._parent as Chart;
             int index = (chart == null) ? 0 : chart.Series.IndexOf(this);
             return PALETTE[index % PALETTE.Length];
+        }
+
+        /// <summary>
+        /// 結合列の変更通知（持つChartが次の描画で結合し直す）
+        /// </summary>
+        private void MembersChanged()
+        {
+            Chart chart = this._parent as Chart;
+            if (chart != null)
+            {
+                chart.Rebind();
+            }
         }
 
         /// <summary>

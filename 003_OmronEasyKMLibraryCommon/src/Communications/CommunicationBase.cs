@@ -1477,7 +1477,7 @@ namespace Omron.EasyKM.Library.Common.Communications
 
                             if (CommunicationConfig.ProcessNo.Interrupt23 != processNo)
                             {
-                                DateTime current = this.GetExtractCurrentTime(this.compoWayF.SendDataStruct.ExtractInfo.RecordDate, this.compoWayF.SendDataStruct.ExtractInfo.RecordFrequency, i, unitNo);
+                                DateTime current = this.GetExtractCurrentTime(this.compoWayF.SendDataStruct.ExtractInfo.RecordDate, this.compoWayF.SendDataStruct.ExtractInfo.RecordFrequency, rowIndex - this.compoWayF.SendDataStruct.ExtractInfo.RowIndex, unitNo);
 
                                 this.KMUnit[unitNo].DataExtractionMemory.Tables[0].Rows[rowIndex][0] = current.ToString("yyyy/MM/dd");
 
@@ -1563,7 +1563,7 @@ namespace Omron.EasyKM.Library.Common.Communications
 
                             if (CommunicationConfig.ProcessNo.Interrupt23 != processNo)
                             {
-                                DateTime current = this.GetExtractCurrentTime(this.modbus.SendDataStruct.ExtractInfo.RecordDate, this.modbus.SendDataStruct.ExtractInfo.RecordFrequency, i, unitNo);
+                                DateTime current = this.GetExtractCurrentTime(this.modbus.SendDataStruct.ExtractInfo.RecordDate, this.modbus.SendDataStruct.ExtractInfo.RecordFrequency, rowIndex - this.modbus.SendDataStruct.ExtractInfo.RowIndex, unitNo);
 
                                 this.KMUnit[unitNo].DataExtractionMemory.Tables[0].Rows[rowIndex][0] = current.ToString("yyyy/MM/dd");
                                 this.KMUnit[unitNo].DataExtractionMemory.Tables[0].Rows[rowIndex][1] = current.ToString("HH':'mm':'ss");
