@@ -475,7 +475,8 @@ namespace Omron.EasyKM.Forms
         /// </remarks>
         private void ChildForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing && !string.IsNullOrEmpty(this._interruptMsgId))
+            if (e.CloseReason == CloseReason.UserClosing && !string.IsNullOrEmpty(this._interruptMsgId)
+                && Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
             {
                 this.DispMsg(this._interruptMsgId);
                 e.Cancel = true;
@@ -701,7 +702,8 @@ namespace Omron.EasyKM.Forms
             try
             {
                 // 割込み通信中は終了しない
-                if (!string.IsNullOrEmpty(this._interruptMsgId))
+                if (!string.IsNullOrEmpty(this._interruptMsgId)
+                    && Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
                 {
                     this.DispMsg(this._interruptMsgId);
                     return false;
@@ -749,7 +751,8 @@ namespace Omron.EasyKM.Forms
         private bool ChildFormClose()
         {
             // 割込み通信中は画面を離れられない
-            if (!string.IsNullOrEmpty(this._interruptMsgId))
+            if (!string.IsNullOrEmpty(this._interruptMsgId)
+                && Program.CommManager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
             {
                 this.DispMsg(this._interruptMsgId);
                 return false;
