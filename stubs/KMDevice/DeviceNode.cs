@@ -19,7 +19,8 @@ namespace KMDevice
     /// live address 0000 at the start of that hour. A history reset empties both (0).
     /// Parameters: kind 1000 and up, address 0000-0FFF; addr % 2 until written.
     /// Log: one record per minute since that midnight or the last log reset (oldest dropped past 32):
-    /// date, time and live addresses 0000 and 000D at that minute.
+    /// date and time written in decimal digits (00yyMMdd, 0000HHmm: 13 Dec 2026 is 00261213) and live
+    /// addresses 0000 and 000D at that minute.
     /// </summary>
     public class DeviceNode
     {
@@ -342,7 +343,7 @@ namespace KMDevice
             DateTime time = _logStart.AddMinutes(first + _logCursor);
             _logCursor++;
             DateTime clock = time + _clockOffset;
-            return new uint[] { DateValue(clock), TimeValue(clock), LiveAt(LOG_SOURCES[0], time), LiveAt(LOG_SOURCES[1], time) };
+            return new uint[] { Digits(clock, "yyMMdd"), Digits(clock, "HHmm"), LiveAt(LOG_SOURCES[0], time), LiveAt(LOG_SOURCES[1], time) };
         }
 
         private static uint DateValue(DateTime time)
@@ -353,6 +354,12 @@ namespace KMDevice
         private static uint TimeValue(DateTime time)
         {
             return (uint)((time.Hour << 8) | time.Minute);
+        }
+
+        /// <summary>A date or time in decimal digits, each digit one hex digit of the value</summary>
+        private static uint Digits(DateTime time, string format)
+        {
+            return Convert.ToUInt32(time.ToString(format, System.Globalization.CultureInfo.InvariantCulture), 16);
         }
 
         #endregion
