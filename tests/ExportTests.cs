@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using KMDevice;
+using Omron.EasyKM;
+using Omron.EasyKM.Communications;
+using Omron.EasyKM.Controls;
+using Omron.EasyKM.Forms;
+using Omron.EasyKM.Library.Common.Communications;
+using Omron.EasyKM.Library.Common.FileIO;
+using Omron.EasyKM.Library.Common.Utility;
+using Xunit;
+
+namespace OmronEasyKM.Tests
+{
+    /// <summary>
+    /// The shipped settings installed in a temp XDG_CONFIG_HOME and loaded as Program does, with unit
+    /// 01 (EKMS1) on an in-process device stand-in.
+    /// </summary>
+    public class ExportFixture : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        public readonly KMDeviceServer Device = new KMDeviceServer();
+
+        public ExportFixture()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "002_OmronEasyKM")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            string settings = Path.Combine(root, "002_OmronEasyKM", "Settings");
+            string data = Path.Combine(Dir, "EasyKM Manager");
+            Directory.CreateDirectory(Path.Combine(data, "01"));
+            foreach (string file in Directory.GetFiles(Path.Combine(settings, "01"), "*.INI"))
+            {
+                File.Copy(file, Path.Combine(data, "01", Path.GetFileName(file)));
+            }
+            foreach (string file in Directory.GetFiles(settings, "*.XML"))
+            {
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+            }
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
+            typeof(FileController).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            LanguageDefineStorage.ReloadInstance();
+
+            Device.SetModel(1, "EKMS1");
+            int port = Device.Start(0);
+            AppInit.AppSettingLoad();
+            AppInit.NetSettingLoad();
+            ((DataSet)Setting("KMNet")).Tables["ETHERNET_PORT"].Rows[0]["01"] = port.ToString();
+            AppInit.KMSettingLoad();
+            AppInit.KMUnitLoad();
+            var manager = new CommunicationManager();
+            manager.SetCommParam();
+            Program().GetField("CommManager").SetValue(null, manager);
+        }
+
+        public static Type Program()
+        {
+            return typeof(CommunicationManager).Assembly.GetType("Omron.EasyKM.Program");
+        }
+
+        public static object Setting(string name)
+        {
+            object data = Program().GetField("SettingData").GetValue(null);
+            return data.GetType().GetField(name).GetValue(data);
+        }
+
+        public void Dispose()
+        {
+            Device.Stop();
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    public class ExportTests : IClassFixture<ExportFixture>
+    {
+        private readonly ExportFixture _fixture;
+
+        public ExportTests(ExportFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        [Fact]
+        public void IvExtractionWritesTheUnitsHourlyRecordsToItsFile()
+        {
+            if (DateTime.Now.Minute == 59 && DateTime.Now.Second > 54)
+            {
+                System.Threading.Thread.Sleep(6000);
+            }
+            var manager = (CommunicationManager)ExportFixture.Program().GetField("CommManager").GetValue(null);
+            manager.ExecInterruptTimeRead(new[] { 1 });
+
+            // DataExportForm as its Load leaves it for unit 01 (an alarm-capable unit), with the folder chosen.
+            string folder = Path.Combine(_fixture.Dir, "out");
+            Directory.CreateDirectory(folder);
+            var form = new DataExportForm();
+            Type infoType = typeof(DataExportForm).GetNestedType("ExtractUnitInfo", BindingFlags.NonPublic);
+            Type kindType = typeof(DataExportForm).GetNestedType("DataExtractType", BindingFlags.NonPublic);
+            object info = Activator.CreateInstance(infoType, "Meter1", Enum.Parse(kindType, "ExtractDataAlert"));
+            Type pairType = typeof(KeyValuePair<,>).MakeGenericType(typeof(string), infoType);
+            Array units = Array.CreateInstance(pairType, 1);
+            units.SetValue(Activator.CreateInstance(pairType, "01", info), 0);
+            var unitCombo = (System.Windows.Forms.ComboBox)Field(form, "cmbUnitNo");
+            unitCombo.ValueMember = "Value";
+            unitCombo.DisplayMember = "Key";
+            unitCombo.DataSource = units;
+            ((System.Windows.Forms.FolderBrowserDialog)Field(form, "fbdExtractPath")).SelectedPath = folder;
+
+            bool done = (bool)typeof(DataExportForm).GetMethod("DataExtract", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { CommunicationConfig.ProcessNo.Interrupt12 });
+
+            Assert.True(done);
+            DateTime day = DateTime.Today;
+            string[] lines = File.ReadAllLines(Path.Combine(folder, string.Format("KM50M_01{0:yyMMdd}.CSV", day)));
+            Assert.Equal("Read date and time,Response date and time,IV integrated energy (kWh),IV integrated energy (Wh)", lines[0]);
+            var unit = new DeviceNode(1, "EKMS1");
+            Assert.Equal(Enumerable.Range(0, 24).Select(hour => string.Format(CultureInfo.InvariantCulture, "{0:yyyy/MM/dd,HH:mm:ss},{1:0.000},{2}",
+                day.AddHours(hour + 1), unit.ReadRecord(1, hour * 2) / 1000m, unit.ReadRecord(1, hour * 2 + 1))), lines.Skip(1));
+        }
+
+        [Fact]
+        public void GraphReadsAnExportedHourlyFileAndRefusesOneOfAnotherKind()
+        {
+            // An hourly file as the export writes it: title row, date, time and two values.
+            string path = Path.Combine(_fixture.Dir, "hourly.csv");
+            var table = new DataTable();
+            foreach (string column in new[] { "Read date and time", "Response date and time", "Active power (kW)", "Reactive power (kvar)" })
+            {
+                table.Columns.Add(column);
+            }
+            for (int hour = 1; hour <= 24; hour++)
+            {
+                table.Rows.Add("2026/12/13", string.Format("{0:00}:00:00", hour % 24), (hour * 10).ToString(), hour.ToString());
+            }
+            var writer = new CsvFileReadWriter(path);
+            writer.ExistTitle = true;
+            writer.WriteAll(new DataSet { Tables = { table } });
+            ExportedDataGraph.DataFileInfo[] kinds = ExportedDataGraph.GetDataFileInfo();
+
+            using (var graph = new ExportedDataGraph(kinds[2]))
+            {
+                Assert.Equal(ExportedDataGraph.FileErrKind.None, graph.LoadData(path));
+                Assert.Equal(new DateTime(2026, 12, 13), graph.TargetDate);
+            }
+            using (var graph = new ExportedDataGraph(kinds[1]))
+            {
+                Assert.Equal(ExportedDataGraph.FileErrKind.FormatErr, graph.LoadData(path));
+            }
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+    }
+}
