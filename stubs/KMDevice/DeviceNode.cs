@@ -50,7 +50,8 @@ namespace KMDevice
         private const int RESET_ARBITRARY = 0x01;
         private const int RESET_HISTORY = 0x02;
         private const int RESET_LOG = 0x03;
-        private const int RESET_MAXMIN = 0x04;
+        private const int RESET_MAX = 0x04;
+        private const int RESET_MIN = 0x05;
 
         /// <summary>Model names whose live layout the resets know</summary>
         private const string SINGLE_MODEL = "EKMS1";
@@ -66,16 +67,19 @@ namespace KMDevice
         /// <summary>
         /// Live addresses each reset clears, from KMSetup_AddrMap.XML. Single model: integral =
         /// IGZ00016/19/22/26/30/39/47/50/53/55/56/57/61-72 (the counters the program takes
-        /// differences of), arbitrary = IGZ00017, max/min = IGZ00011/13/15. Two-circuit model, each
-        /// circuit: integral = IGZ00037/39/80/82/84/87/89/90/91/92, max/min = IGZ00041/43/45, no
-        /// arbitrary integral. The program names no max or min item: those are this stand-in's choice.
+        /// differences of), arbitrary = IGZ00017, max = IGZ00040/42/44, min = IGZ00046 (the items
+        /// the language file names maximum and minimum). Two-circuit model, each circuit: integral =
+        /// IGZ00037/39/80/82/84/87/89/90/91/92, max = IGZ00041/43, min = IGZ00045, no arbitrary
+        /// integral; it has no item named max or min: those are this stand-in's choice.
         /// </summary>
         private static readonly int[] SINGLE_INTEGRAL = { 0x0D, 0x10, 0x13, 0x17, 0x1B, 0x23, 0x2B, 0x2E, 0x31, 0x33, 0x34, 0x35,
             0x39, 0x3A, 0x3B, 0x3C, 0x3D, 0x3E, 0x3F, 0x40, 0x41, 0x42, 0x43, 0x44 };
         private static readonly int[] SINGLE_ARBITRARY = { 0x0E };
-        private static readonly int[] SINGLE_MAXMIN = { 0x08, 0x0A, 0x0C };
+        private static readonly int[] SINGLE_MAX = { 0x24, 0x26, 0x28 };
+        private static readonly int[] SINGLE_MIN = { 0x2A };
         private static readonly int[] TWO_CIRCUIT_INTEGRAL = { 0x0F, 0x10, 0x14, 0x16, 0x18, 0x1B, 0x1D, 0x1E, 0x1F, 0x20 };
-        private static readonly int[] TWO_CIRCUIT_MAXMIN = { 0x11, 0x12, 0x13 };
+        private static readonly int[] TWO_CIRCUIT_MAX = { 0x11, 0x12 };
+        private static readonly int[] TWO_CIRCUIT_MIN = { 0x13 };
 
         /// <summary>Live addresses recorded by areas 1 to 5, two items each</summary>
         private static readonly int[,] EXTRACT_SOURCES = { { 0x03, 0x0D }, { 0x09, 0x0B }, { 0x0D, 0x0E }, { 0x13, 0x17 }, { 0x00, 0x03 } };
@@ -270,7 +274,7 @@ namespace KMDevice
         /// <summary>
         /// Operation command: 01 setting mode, 02 measuring mode, 10 measured-value reset of the
         /// kind in the related information (00 integral, 01 arbitrary integral, 02 history,
-        /// 03 log, 04 max/min). False for any other command.
+        /// 03 log, 04 max, 05 min). False for any other command.
         /// </summary>
         public bool Operate(int instruction, int related)
         {
@@ -307,8 +311,11 @@ namespace KMDevice
                 case RESET_ARBITRARY:
                     addresses = (_model == SINGLE_MODEL) ? SINGLE_ARBITRARY : new int[0];
                     break;
-                case RESET_MAXMIN:
-                    addresses = (_model == SINGLE_MODEL) ? SINGLE_MAXMIN : TWO_CIRCUIT_MAXMIN;
+                case RESET_MAX:
+                    addresses = (_model == SINGLE_MODEL) ? SINGLE_MAX : TWO_CIRCUIT_MAX;
+                    break;
+                case RESET_MIN:
+                    addresses = (_model == SINGLE_MODEL) ? SINGLE_MIN : TWO_CIRCUIT_MIN;
                     break;
                 default:
                     return false;

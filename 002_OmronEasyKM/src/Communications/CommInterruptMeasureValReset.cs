@@ -61,7 +61,7 @@ namespace Omron.EasyKM.Communications
                     processNo = CommunicationConfig.ProcessNo.Interrupt33;
                     break;
                 case MeasureValResetKind.Min:
-                    processNo = CommunicationConfig.ProcessNo.Interrupt33;
+                    processNo = CommunicationConfig.ProcessNo.Interrupt34;
                     break;
             }
 

@@ -158,7 +158,7 @@ namespace Omron.EasyKM.Forms
             }
 
             //指定されたフォルダがドライブルートかどうか
-            if (System.Environment.GetEnvironmentVariable(ENV_SYSTEM_DRIVE).ToUpper() == strDirectory.ToUpper())
+            if ((System.Environment.GetEnvironmentVariable(ENV_SYSTEM_DRIVE) ?? string.Empty).ToUpper() == strDirectory.ToUpper())
             {
                 jdgFlg = true;
             }
@@ -187,7 +187,7 @@ namespace Omron.EasyKM.Forms
                     }
 
                     //指定されたフォルダがWindowsかどうか
-                    if (System.Environment.GetEnvironmentVariable(ENV_SYSTEM_ROOT).ToUpper() == strDirectory.ToUpper())
+                    if ((System.Environment.GetEnvironmentVariable(ENV_SYSTEM_ROOT) ?? string.Empty).ToUpper() == strDirectory.ToUpper())
                     {
                         jdgFlg = true;
                         break;

@@ -784,6 +784,7 @@ namespace Omron.EasyKM.Library.Common.Communications
                 case CommunicationConfig.ProcessNo.Interrupt31:
                 case CommunicationConfig.ProcessNo.Interrupt32:
                 case CommunicationConfig.ProcessNo.Interrupt33:
+                case CommunicationConfig.ProcessNo.Interrupt34:
                     ret = this.equipment.CommunicationBasic(unitNo, CommunicationParameter, processNo);
                     break;
                 case CommunicationConfig.ProcessNo.Interrupt12:

@@ -504,6 +504,10 @@ namespace Omron.EasyKM.Library.Common.Communications
             /// 割込み処理
             /// </summary>
             Interrupt33 = 43,//ODAC用
+            /// <summary>
+            /// 割込み処理
+            /// </summary>
+            Interrupt34 = 44,
         }
 
         /// <summary>
