@@ -5,8 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using KMDevice;
-using Omron.EasyKM;
 using Omron.EasyKM.Communications;
 using Omron.EasyKM.Forms;
 using Omron.EasyKM.Library.Common;
@@ -20,61 +18,20 @@ using Xunit;
 namespace OmronEasyKM.Tests
 {
     /// <summary>
-    /// The unit settings screen's threshold and reset tabs, with the shipped settings installed in a
-    /// folder of their own and unit 01 (EKMS1) on an in-process device stand-in.
+    /// The unit settings screen's threshold and reset tabs, with the shipped settings and unit 01
+    /// (EKMS1) on the in-process device stand-in (ExportFixture).
     /// </summary>
-    public class ThresholdTests : IDisposable
+    public class ThresholdTests : IClassFixture<ExportFixture>
     {
         private const BindingFlags ANY = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
-        private static readonly Type ProgramType = typeof(CommunicationManager).Assembly.GetType("Omron.EasyKM.Program");
-        private static readonly FieldInfo FileControllerInstance = typeof(FileController).GetField("_Instance", ANY);
-
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        private readonly string _xdgConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly object _fileController = FileControllerInstance.GetValue(null);
-        private readonly KMDeviceServer _device = new KMDeviceServer();
+        private readonly string _dir;
         private readonly CommunicationManager _manager;
 
-        public ThresholdTests()
+        public ThresholdTests(ExportFixture fixture)
         {
-            string settings = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(settings, "002_OmronEasyKM")))
-            {
-                settings = Path.GetDirectoryName(settings.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            settings = Path.Combine(settings, "002_OmronEasyKM", "Settings");
-            string data = Path.Combine(_dir, "EasyKM Manager");
-            Directory.CreateDirectory(Path.Combine(data, "01"));
-            foreach (string file in Directory.GetFiles(Path.Combine(settings, "01")))
-            {
-                File.Copy(file, Path.Combine(data, "01", Path.GetFileName(file)));
-            }
-            foreach (string file in Directory.GetFiles(settings, "*.XML"))
-            {
-                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
-            }
-            _device.SetModel(1, "EKMS1");
-            _device.SetModel(2, "EKMM2");
-            string net = Path.Combine(data, "01", "EasyKMNet.INI");
-            File.WriteAllText(net, File.ReadAllText(net).Replace("01=9600", "01=" + _device.Start(0)));
-
-            // Program.Main's start-up, reading this folder
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _dir);
-            FileControllerInstance.SetValue(null, null);
-            LanguageDefineStorage.ReloadInstance();
-            Assert.True(AppInit.AppSettingLoad() && AppInit.NetSettingLoad() && AppInit.KMSettingLoad() && AppInit.KMUnitLoad());
-            _manager = new CommunicationManager();
-            _manager.SetCommParam();
-            ProgramType.GetField("CommManager").SetValue(null, _manager);
-        }
-
-        public void Dispose()
-        {
-            _device.Stop();
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdgConfigHome);
-            FileControllerInstance.SetValue(null, _fileController);
-            Directory.Delete(_dir, true);
+            _dir = fixture.Dir;
+            _manager = (CommunicationManager)ExportFixture.Program().GetField("CommManager").GetValue(null);
         }
 
         private static object Call(object target, string method, params object[] args)
@@ -122,7 +79,7 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void ThresholdsAreTheInputPercentOfTheUnitsFullScaleDrawnOverTheLoggedSpan()
         {
-            string csv = Path.Combine(_dir, "logged.csv");
+            string csv = Path.Combine(_dir, "measured.csv");
             File.WriteAllLines(csv, Logged("2024/05/01 10:00:05", "200.5", "2024/05/01 10:00:10", "210.0", "2024/05/01 10:01:15", "190.0"));
             DataTable logged = new CsvFileReadWriter(csv) { ExistTitle = true }.ReadAll().Tables[0];
 
@@ -190,10 +147,9 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void EachResetKindSendsItsOwnOperationFrame()
         {
-            KMUnit[] units = (KMUnit[])ProgramType.GetField("KMUnit").GetValue(null);
+            KMUnit[] units = (KMUnit[])ExportFixture.Program().GetField("KMUnit").GetValue(null);
             object commBase = typeof(CommunicationManager).GetField("_commBase", ANY).GetValue(_manager);
-            object settings = ProgramType.GetField("SettingData").GetValue(null);
-            DataSet net = (DataSet)settings.GetType().GetField("KMNet").GetValue(settings);
+            DataSet net = (DataSet)ExportFixture.Setting("KMNet");
             var compoWayF = new List<string>();
             var modbus = new List<string>();
 
@@ -217,6 +173,8 @@ namespace OmronEasyKM.Tests
                     }
                 }
             }
+            net.Tables["BASE"].Rows[0]["PROTOCOL"] = "0";
+            _manager.SetCommParam();
 
             // operation command 10 (reset) with the kind: integral, arbitrary, history, log, max, min
             Assert.Equal(new[] { "30051000", "30051001", "30051002", "30051003", "30051004", "30051005" }, compoWayF);
