@@ -236,18 +236,18 @@ namespace Omron.EasyKM.Forms
             // lblGroupNoFlash
             // 
             this.lblGroupNoFlash.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblGroupNoFlash.Location = new System.Drawing.Point(6, 13);
+            this.lblGroupNoFlash.Location = new System.Drawing.Point(6, 11);
             this.lblGroupNoFlash.Name = "lblGroupNoFlash";
-            this.lblGroupNoFlash.Size = new System.Drawing.Size(70, 12);
+            this.lblGroupNoFlash.Size = new System.Drawing.Size(70, 16);
             this.lblGroupNoFlash.TabIndex = 0;
             this.lblGroupNoFlash.Text = "グループNo.";
             // 
             // lblGroupNameFlash
             // 
             this.lblGroupNameFlash.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblGroupNameFlash.Location = new System.Drawing.Point(197, 13);
+            this.lblGroupNameFlash.Location = new System.Drawing.Point(197, 11);
             this.lblGroupNameFlash.Name = "lblGroupNameFlash";
-            this.lblGroupNameFlash.Size = new System.Drawing.Size(177, 12);
+            this.lblGroupNameFlash.Size = new System.Drawing.Size(177, 16);
             this.lblGroupNameFlash.TabIndex = 2;
             this.lblGroupNameFlash.Text = "グループ名称";
             // 
@@ -489,9 +489,9 @@ namespace Omron.EasyKM.Forms
             // lblCircuitNo
             // 
             this.lblCircuitNo.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblCircuitNo.Location = new System.Drawing.Point(360, 54);
+            this.lblCircuitNo.Location = new System.Drawing.Point(360, 52);
             this.lblCircuitNo.Name = "lblCircuitNo";
-            this.lblCircuitNo.Size = new System.Drawing.Size(70, 12);
+            this.lblCircuitNo.Size = new System.Drawing.Size(70, 16);
             this.lblCircuitNo.TabIndex = 8;
             this.lblCircuitNo.Tag = "IDE20031";
             this.lblCircuitNo.Text = "回路No.";
@@ -579,9 +579,9 @@ namespace Omron.EasyKM.Forms
             // lblGroupNoHistrical
             // 
             this.lblGroupNoHistrical.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblGroupNoHistrical.Location = new System.Drawing.Point(5, 54);
+            this.lblGroupNoHistrical.Location = new System.Drawing.Point(5, 52);
             this.lblGroupNoHistrical.Name = "lblGroupNoHistrical";
-            this.lblGroupNoHistrical.Size = new System.Drawing.Size(70, 12);
+            this.lblGroupNoHistrical.Size = new System.Drawing.Size(70, 16);
             this.lblGroupNoHistrical.TabIndex = 11;
             this.lblGroupNoHistrical.Text = "グループNo.";
             // 
@@ -598,9 +598,9 @@ namespace Omron.EasyKM.Forms
             // lblUnitNo
             // 
             this.lblUnitNo.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblUnitNo.Location = new System.Drawing.Point(5, 54);
+            this.lblUnitNo.Location = new System.Drawing.Point(5, 52);
             this.lblUnitNo.Name = "lblUnitNo";
-            this.lblUnitNo.Size = new System.Drawing.Size(70, 12);
+            this.lblUnitNo.Size = new System.Drawing.Size(70, 16);
             this.lblUnitNo.TabIndex = 5;
             this.lblUnitNo.Text = "ユニットNo.";
             // 
@@ -640,21 +640,21 @@ namespace Omron.EasyKM.Forms
             // lblDate
             // 
             this.lblDate.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblDate.Location = new System.Drawing.Point(203, 23);
+            this.lblDate.Location = new System.Drawing.Point(203, 21);
             this.lblDate.Name = "lblDate";
-            this.lblDate.Size = new System.Drawing.Size(139, 12);
+            this.lblDate.Size = new System.Drawing.Size(139, 16);
             this.lblDate.TabIndex = 1;
-            this.lblDate.Tag = "IDE20009";
+            this.lblDate.Tag = "IDE20001";
             this.lblDate.Text = "対象年月日(yyyy/mm/dd)";
             // 
             // lblItem
             // 
             this.lblItem.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.lblItem.Location = new System.Drawing.Point(5, 85);
+            this.lblItem.Location = new System.Drawing.Point(5, 83);
             this.lblItem.Name = "lblItem";
-            this.lblItem.Size = new System.Drawing.Size(64, 12);
+            this.lblItem.Size = new System.Drawing.Size(64, 16);
             this.lblItem.TabIndex = 14;
-            this.lblItem.Tag = "IDE20015";
+            this.lblItem.Tag = "IDE20006";
             this.lblItem.Text = "計測項目";
             // 
             // lblGroupNameHistrical
@@ -797,9 +797,9 @@ namespace Omron.EasyKM.Forms
             // 
             // lblShortJudgeBaseValue
             // 
-            this.lblShortJudgeBaseValue.Location = new System.Drawing.Point(28, 104);
+            this.lblShortJudgeBaseValue.Location = new System.Drawing.Point(28, 102);
             this.lblShortJudgeBaseValue.Name = "lblShortJudgeBaseValue";
-            this.lblShortJudgeBaseValue.Size = new System.Drawing.Size(116, 12);
+            this.lblShortJudgeBaseValue.Size = new System.Drawing.Size(116, 16);
             this.lblShortJudgeBaseValue.TabIndex = 13;
             this.lblShortJudgeBaseValue.Tag = "IDE30009";
             this.lblShortJudgeBaseValue.Text = "_漏電判定基準値";
@@ -826,9 +826,9 @@ namespace Omron.EasyKM.Forms
             // 
             // lblShortZctNo
             // 
-            this.lblShortZctNo.Location = new System.Drawing.Point(362, 60);
+            this.lblShortZctNo.Location = new System.Drawing.Point(362, 58);
             this.lblShortZctNo.Name = "lblShortZctNo";
-            this.lblShortZctNo.Size = new System.Drawing.Size(76, 12);
+            this.lblShortZctNo.Size = new System.Drawing.Size(76, 16);
             this.lblShortZctNo.TabIndex = 10;
             this.lblShortZctNo.Tag = "IDE30008";
             this.lblShortZctNo.Text = "_ZCTNo.";
@@ -856,9 +856,9 @@ namespace Omron.EasyKM.Forms
             // 
             // lblShortUnitNo
             // 
-            this.lblShortUnitNo.Location = new System.Drawing.Point(28, 60);
+            this.lblShortUnitNo.Location = new System.Drawing.Point(28, 58);
             this.lblShortUnitNo.Name = "lblShortUnitNo";
-            this.lblShortUnitNo.Size = new System.Drawing.Size(64, 12);
+            this.lblShortUnitNo.Size = new System.Drawing.Size(64, 16);
             this.lblShortUnitNo.TabIndex = 7;
             this.lblShortUnitNo.Tag = "IDE30007";
             this.lblShortUnitNo.Text = "_ユニットNo.";
@@ -907,9 +907,9 @@ namespace Omron.EasyKM.Forms
             // 
             // lblShortDate
             // 
-            this.lblShortDate.Location = new System.Drawing.Point(423, 19);
+            this.lblShortDate.Location = new System.Drawing.Point(423, 17);
             this.lblShortDate.Name = "lblShortDate";
-            this.lblShortDate.Size = new System.Drawing.Size(177, 12);
+            this.lblShortDate.Size = new System.Drawing.Size(177, 16);
             this.lblShortDate.TabIndex = 2;
             this.lblShortDate.Tag = "IDE30006";
             this.lblShortDate.Text = "_対象年月日(yyyy/MM/dd)";
@@ -967,9 +967,9 @@ namespace Omron.EasyKM.Forms
             // 
             // lblShortGraphType
             // 
-            this.lblShortGraphType.Location = new System.Drawing.Point(28, 19);
+            this.lblShortGraphType.Location = new System.Drawing.Point(28, 17);
             this.lblShortGraphType.Name = "lblShortGraphType";
-            this.lblShortGraphType.Size = new System.Drawing.Size(64, 12);
+            this.lblShortGraphType.Size = new System.Drawing.Size(64, 16);
             this.lblShortGraphType.TabIndex = 0;
             this.lblShortGraphType.Tag = "IDE30002";
             this.lblShortGraphType.Text = "_グラフ種別";
