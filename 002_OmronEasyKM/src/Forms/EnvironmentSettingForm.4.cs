@@ -363,7 +363,7 @@ namespace Omron.EasyKM.Forms
 				}
 
 				// 入力されたフォルダがドライブ直下である場合はチェック対象
-				if (Environment.GetEnvironmentVariable(ENV_SYSTEM_DRIVE).ToUpper() == selectDir.ToUpper())
+				if ((Environment.GetEnvironmentVariable(ENV_SYSTEM_DRIVE) ?? string.Empty).ToUpper() == selectDir.ToUpper())
 				{
 					blInvalidDir = true;
 				}
@@ -384,7 +384,7 @@ namespace Omron.EasyKM.Forms
 						}
 
 						// Windowsフォルダが入力されているかチェック
-						if (Environment.GetEnvironmentVariable(ENV_SYSTEM_ROOT).ToUpper() == selectDir.ToUpper())
+						if ((Environment.GetEnvironmentVariable(ENV_SYSTEM_ROOT) ?? string.Empty).ToUpper() == selectDir.ToUpper())
 						{
 							blInvalidDir = true;
 							break;

@@ -193,13 +193,13 @@ namespace Omron.EasyKM.Library.Common.Communications
         public static string[] GetPortNameList()
         {
             // Names are sorted by their number so COM10 comes after COM9, not after COM1.
-            string[] ns = System.IO.Ports.SerialPort.GetPortNames();
+            // Only "COM" plus digits is a port name here (Mono on Linux also lists /dev/tty* names).
+            string[] ns = Array.FindAll(System.IO.Ports.SerialPort.GetPortNames(), n => n.StartsWith("COM"));
 
             int[] ni = new int[ns.Length];
             for (int index = 0; index < ns.Length; index++)
             {
                 ns[index] = ns[index].Replace("COM", "");
-                // Each name has to be "COM" plus digits; any other form makes int.Parse throw.
                 ni[index] = int.Parse(ns[index]);
             }
 

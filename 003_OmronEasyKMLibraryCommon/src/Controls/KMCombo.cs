@@ -11,14 +11,14 @@ namespace Omron.EasyKM.Library.Common.Controls
         #region プロパティ
 
         /// <summary>
-        /// 選択中の項目の値（KMListItem.Value）。設定すると値が一致する項目を選択する。
+        /// 選択中の項目の値（KMListItem.Value、文字列の項目はその文字列）。設定すると値が一致する項目を選択する。
         /// </summary>
         public object KMSelectedValue
         {
             get
             {
                 KMListItem item = this.SelectedItem as KMListItem;
-                return (item == null) ? null : item.Value;
+                return (item == null) ? this.SelectedItem : item.Value;
             }
             set
             {
