@@ -17,7 +17,8 @@ namespace KMDevice
     /// end of that hour, 0 for an hour still to come. Area 6 holds the last ten hours, newest
     /// first, three items each (address = row * 3 + item): date 00yyMMdd, time 0000HHmm and
     /// live address 0000 at the start of that hour. A history reset empties both (0).
-    /// Parameters: kind 1000 and up, address 0000-0FFF; addr % 2 until written.
+    /// Parameters: kind 1000 and up, address 0000-0FFF; addr % 2 until written, but the two-circuit
+    /// model's phase-wire settings (kind 1000, addresses 0000 and 0001) start at 2, three-phase 3-wire.
     /// Log: one record per minute since that midnight or the last log reset (oldest dropped past 32):
     /// date and time written in decimal digits (00yyMMdd, 0000HHmm: 13 Dec 2026 is 00261213) and live
     /// addresses 0000 and 000D at that minute.
@@ -34,6 +35,9 @@ namespace KMDevice
 
         /// <summary>Live addresses 0000 to 0FFF</summary>
         public const int LIVE_SIZE = 0x1000;
+
+        /// <summary>Phase-wire setting the two-circuit model starts with: three-phase 3-wire</summary>
+        public const uint PHASE_WIRE_DEFAULT = 2;
 
         /// <summary>Lowest parameter kind; each kind has addresses 0000 to 0FFF</summary>
         public const int PARAM_KIND_FIRST = 0x1000;
@@ -236,6 +240,10 @@ namespace KMDevice
             if (_params.TryGetValue(((long)kind << 16) | (uint)addr, out value))
             {
                 return value;
+            }
+            if (_model == TWO_CIRCUIT_MODEL && kind == PARAM_KIND_FIRST && addr < 2)
+            {
+                return PHASE_WIRE_DEFAULT;
             }
             return (uint)(addr % 2);
         }
