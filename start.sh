@@ -36,7 +36,7 @@ for f in "$SETTINGS"/*.XML; do install_missing "$f" "$DATA_DIR"; done
 # from the working directory, which is the program folder below.
 for f in "$SETTINGS"/*.wav "$SETTINGS"/*.jpg; do install_missing "$f" "$APP_DIR"; done
 
-export MONO_IOMAP=all LANG=en_US.UTF-8
+export MONO_IOMAP=all LANG=en_US.UTF-8 FONTCONFIG_FILE=$ROOT/stubs/fonts/fonts.conf
 
 # The units of the shipped settings: 01 a single-circuit meter, 02 a two-circuit meter.
 mono "$DEVICE" 9600 --model 1=EKMS1 --model 2=EKMM2 &
