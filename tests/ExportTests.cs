@@ -88,41 +88,44 @@ namespace OmronEasyKM.Tests
         }
 
         [Fact]
-        public void IvExtractionWritesTheUnitsHourlyRecordsToItsFile()
+        public void IvExtractionWritesTheUnitsFiveMinuteRecordsToItsFile()
         {
-            if (DateTime.Now.Minute == 59 && DateTime.Now.Second > 54)
+            if (DateTime.Now.Hour == 23 && DateTime.Now.Minute == 59)
             {
-                System.Threading.Thread.Sleep(6000);
+                System.Threading.Thread.Sleep(60000);
             }
-            var manager = (CommunicationManager)ExportFixture.Program().GetField("CommManager").GetValue(null);
-            manager.ExecInterruptTimeRead(new[] { 1 });
+            DateTime start = DateTime.Now;
+            string folder;
+            Assert.True(Extract(CommunicationConfig.ProcessNo.Interrupt12, out folder));
 
-            // DataExportForm as its Load leaves it for unit 01 (an alarm-capable unit), with the folder chosen.
-            string folder = Path.Combine(_fixture.Dir, "out");
-            Directory.CreateDirectory(folder);
-            var form = new DataExportForm();
-            Type infoType = typeof(DataExportForm).GetNestedType("ExtractUnitInfo", BindingFlags.NonPublic);
-            Type kindType = typeof(DataExportForm).GetNestedType("DataExtractType", BindingFlags.NonPublic);
-            object info = Activator.CreateInstance(infoType, "Meter1", Enum.Parse(kindType, "ExtractDataAlert"));
-            Type pairType = typeof(KeyValuePair<,>).MakeGenericType(typeof(string), infoType);
-            Array units = Array.CreateInstance(pairType, 1);
-            units.SetValue(Activator.CreateInstance(pairType, "01", info), 0);
-            var unitCombo = (System.Windows.Forms.ComboBox)Field(form, "cmbUnitNo");
-            unitCombo.ValueMember = "Value";
-            unitCombo.DisplayMember = "Key";
-            unitCombo.DataSource = units;
-            ((System.Windows.Forms.FolderBrowserDialog)Field(form, "fbdExtractPath")).SelectedPath = folder;
-
-            bool done = (bool)typeof(DataExportForm).GetMethod("DataExtract", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { CommunicationConfig.ProcessNo.Interrupt12 });
-
-            Assert.True(done);
             DateTime day = DateTime.Today;
             string[] lines = File.ReadAllLines(Path.Combine(folder, string.Format("KM50M_01{0:yyMMdd}.CSV", day)));
-            Assert.Equal("Read date and time,Response date and time,IV integrated energy (kWh),IV integrated energy (Wh)", lines[0]);
+            Assert.Equal("Read date and time,Response date and time,Integrated reactive energy (kvarh),Integrated regenerative energy (kWh)," +
+                "State L integrated energy (kWh),State M integrated energy (kWh),State H integrated energy (kWh),IV integrated energy (kWh),IV integrated energy (Wh)", lines[0]);
+            Assert.Equal(1 + 288, lines.Length);
+            // The five minutes that had ended when the extraction began hold the unit's records (the last item in Wh, the others in kWh).
             var unit = new DeviceNode(1, "EKMS1");
-            Assert.Equal(Enumerable.Range(0, 24).Select(hour => string.Format(CultureInfo.InvariantCulture, "{0:yyyy/MM/dd,HH:mm:ss},{1:0.000},{2}",
-                day.AddHours(hour + 1), unit.ReadRecord(1, hour * 2) / 1000m, unit.ReadRecord(1, hour * 2 + 1))), lines.Skip(1));
+            int ended = (int)(start - day).TotalMinutes / 5;
+            Assert.Equal(Enumerable.Range(0, ended).Select(row => string.Format(CultureInfo.InvariantCulture, "{0:yyyy/MM/dd,HH:mm:ss},{1},{2}",
+                day.AddMinutes(row * 5 + 5), string.Join(",", Enumerable.Range(0, 6).Select(item => (unit.ReadRecord(1, row * 7 + item) / 1000m).ToString("0.000", CultureInfo.InvariantCulture))),
+                unit.ReadRecord(1, row * 7 + 6))), lines.Skip(1).Take(ended));
+        }
+
+        [Fact]
+        public void EachExtractedFileOpensInTheGraphAsItsKind()
+        {
+            // 5-minute, hourly, daily and monthly data, as the graph tab's file types 1 to 4 read them.
+            var files = new[] { "KM50M_01{0:yyMMdd}.CSV", "KM50H_01{0:yyMMdd}.CSV", "KM50D_01{0:yyMMdd}.CSV", "KM50T_01{0:yyMM}.CSV" };
+            ExportedDataGraph.DataFileInfo[] kinds = ExportedDataGraph.GetDataFileInfo();
+            for (int i = 0; i < files.Length; i++)
+            {
+                string folder;
+                Assert.True(Extract(CommunicationConfig.ProcessNo.Interrupt12 + i, out folder));
+                using (var graph = new ExportedDataGraph(kinds[1 + i]))
+                {
+                    Assert.Equal(ExportedDataGraph.FileErrKind.None, graph.LoadData(Path.Combine(folder, string.Format(files[i], DateTime.Today))));
+                }
+            }
         }
 
         [Fact]
@@ -153,6 +156,29 @@ namespace OmronEasyKM.Tests
             {
                 Assert.Equal(ExportedDataGraph.FileErrKind.FormatErr, graph.LoadData(path));
             }
+        }
+
+        /// <summary>One extraction of unit 01 through DataExportForm as its Load leaves it (an alarm-capable unit), into a new folder</summary>
+        private bool Extract(CommunicationConfig.ProcessNo processNo, out string folder)
+        {
+            var manager = (CommunicationManager)ExportFixture.Program().GetField("CommManager").GetValue(null);
+            manager.ExecInterruptTimeRead(new[] { 1 });
+            folder = Path.Combine(_fixture.Dir, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var form = new DataExportForm();
+            Type infoType = typeof(DataExportForm).GetNestedType("ExtractUnitInfo", BindingFlags.NonPublic);
+            Type kindType = typeof(DataExportForm).GetNestedType("DataExtractType", BindingFlags.NonPublic);
+            object info = Activator.CreateInstance(infoType, "Meter1", Enum.Parse(kindType, "ExtractDataAlert"));
+            Type pairType = typeof(KeyValuePair<,>).MakeGenericType(typeof(string), infoType);
+            Array units = Array.CreateInstance(pairType, 1);
+            units.SetValue(Activator.CreateInstance(pairType, "01", info), 0);
+            var unitCombo = (System.Windows.Forms.ComboBox)Field(form, "cmbUnitNo");
+            unitCombo.ValueMember = "Value";
+            unitCombo.DisplayMember = "Key";
+            unitCombo.DataSource = units;
+            ((System.Windows.Forms.FolderBrowserDialog)Field(form, "fbdExtractPath")).SelectedPath = folder;
+            return (bool)typeof(DataExportForm).GetMethod("DataExtract", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { processNo });
         }
 
         private static object Field(object owner, string name)

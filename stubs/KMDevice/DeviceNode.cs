@@ -12,15 +12,20 @@ namespace KMDevice
     /// where base(a) = (a * 1009 + node * 97) % 10000, rate(a) = a % 5 + 1 and since(a) = midnight
     /// of the day the stand-in started, until a measured-value reset sets base(a) to 0 and
     /// since(a) to that moment.
-    /// Record areas, on the unit's clock: areas 1-5 hold one record per hour of the clock's day,
-    /// two items each (address = hour * 2 + item): the live values of EXTRACT_SOURCES at the
-    /// end of that hour, 0 for an hour still to come. Area 6 holds the last ten hours, newest
-    /// first, three items each (address = row * 3 + item): date 00yyMMdd, time 0000HHmm and
-    /// live address 0000 at the start of that hour. A history reset empties both (0).
+    /// Record areas, on the unit's clock, one record per row (address = row * items + item), each item
+    /// taken from the live address RECORD_SOURCES gives it: area 1 the 288 five minutes of the clock's
+    /// day, 7 items; area 2 its 24 hours, 2 items; area 3 the last 31 days, today first, 17 items;
+    /// area 4 the last 12 months, this month first, 2 items: each item the increase of its address
+    /// over that span (so far for the running one, 0 for one still to come); STATES_TOTAL is the sum
+    /// of the three state energies (IGZ00022/26/30). Area 5 the 24 hours of the day, 2 items: the
+    /// live values at the end of that hour, 0 for an hour still to come. Area 6 holds the last ten
+    /// hours, newest first, three items each (address = row * 3 + item): date 00yyMMdd, time 0000HHmm
+    /// and live address 0000 at the start of that hour. A history reset empties them all (0) up to
+    /// that moment.
     /// Parameters: kind 1000 and up, address 0000-0FFF; addr % 2 until written.
     /// Log: one record per minute since that midnight or the last log reset (oldest dropped past 32):
-    /// date and time written in decimal digits (00yyMMdd, 0000HHmm: 13 Dec 2026 is 00261213) and live
-    /// addresses 0000 and 000D at that minute.
+    /// date and time written in decimal digits (00yyMMdd, 0000HHmm: 13 Dec 2026 is 00261213) and the
+    /// live addresses of LOG_SOURCES at that minute.
     /// </summary>
     public class DeviceNode
     {
@@ -38,7 +43,7 @@ namespace KMDevice
         /// <summary>Lowest parameter kind; each kind has addresses 0000 to 0FFF</summary>
         public const int PARAM_KIND_FIRST = 0x1000;
 
-        /// <summary>Record areas 1 to 5 (hour by hour over the day) and 6 (the last ten hours)</summary>
+        /// <summary>Record areas 1 to 5 (five minutes, hours, days, months, hours) and 6 (the last ten hours)</summary>
         public const int RECORD_AREAS = 6;
 
         /// <summary>Operation commands: instruction code (related information)</summary>
@@ -82,16 +87,44 @@ namespace KMDevice
         private static readonly int[] TWO_CIRCUIT_MAX = { 0x11, 0x12 };
         private static readonly int[] TWO_CIRCUIT_MIN = { 0x13 };
 
-        /// <summary>Live addresses recorded by areas 1 to 5, two items each</summary>
-        private static readonly int[,] EXTRACT_SOURCES = { { 0x03, 0x0D }, { 0x09, 0x0B }, { 0x0D, 0x0E }, { 0x13, 0x17 }, { 0x00, 0x03 } };
+        /// <summary>Single model's state energies H, M and L (IGZ00022, IGZ00026, IGZ00030)</summary>
+        private static readonly int[] STATES = { 0x13, 0x17, 0x1B };
 
-        private const int DAY_HOURS = 24;
-        private const int DAY_ITEMS = 2;
+        /// <summary>Source that stands for the sum of the three state energies</summary>
+        private const int STATES_TOTAL = -1;
+
+        /// <summary>
+        /// Live addresses recorded by areas 1 to 5, in the items order of KMSetup_DFrameExt.XML's frames
+        /// 22 to 26 (single model): 5 minutes IGZ00018/19/30/26/22, ING10008/10010; hours IGZ00018/16;
+        /// days IGZ00018/16/34/19/17, then IGZ00030-33, 26-29, 22-25; months IGZ00018/16; hours IGZ00003/06.
+        /// </summary>
+        private static readonly int[][] RECORD_SOURCES = {
+            new int[] { 0x0F, 0x10, 0x1B, 0x17, 0x13, STATES_TOTAL, STATES_TOTAL },
+            new int[] { 0x0F, STATES_TOTAL },
+            new int[] { 0x0F, STATES_TOTAL, 0x1F, 0x10, 0x0E, 0x1B, 0x1C, 0x1D, 0x1E, 0x17, 0x18, 0x19, 0x1A, 0x13, 0x14, 0x15, 0x16 },
+            new int[] { 0x0F, STATES_TOTAL },
+            new int[] { 0x00, 0x03 } };
+
+        /// <summary>Records areas 1 to 5 hold</summary>
+        private static readonly int[] RECORD_ROWS = { 288, 24, 31, 12, 24 };
+
+        /// <summary>Area whose items are values at the end of the hour</summary>
+        private const int AREA_HOUR_VALUES = 5;
+
         private const int ALARM_ROWS = 10;
         private const int ALARM_ITEMS = 3;
 
-        /// <summary>Live addresses a log record holds after its date and time</summary>
-        private static readonly int[] LOG_SOURCES = { 0x00, 0x0D };
+        /// <summary>Source that stands for the mean of the three sources before it</summary>
+        private const int LOG_AVERAGE = -1;
+
+        /// <summary>
+        /// Live addresses a log record holds after its date and time, in the items order of frame 21
+        /// (two-circuit model): voltages 1-3 and their mean, currents 1-3 and their mean, active power
+        /// and reactive power of circuits 1 and 2, integrated active and reactive energy, power factor,
+        /// frequency.
+        /// </summary>
+        private static readonly int[] LOG_SOURCES = { 0x00, 0x01, 0x02, LOG_AVERAGE, 0x06, 0x07, 0x08, LOG_AVERAGE,
+            0x0B, CIRCUIT2 + 0x0B, 0x0C, CIRCUIT2 + 0x0C, 0x0F, 0x11, 0x09, 0x0A };
 
         /// <summary>Records the log keeps</summary>
         private const int LOG_RECORDS = 32;
@@ -190,33 +223,61 @@ namespace KMDevice
         /// <summary>Items an area holds (area 1 to 6)</summary>
         public static int RecordSize(int area)
         {
-            return (area < RECORD_AREAS) ? DAY_HOURS * DAY_ITEMS : ALARM_ROWS * ALARM_ITEMS;
+            return (area < RECORD_AREAS) ? RECORD_ROWS[area - 1] * RECORD_SOURCES[area - 1].Length : ALARM_ROWS * ALARM_ITEMS;
         }
 
         /// <summary>Item of a record area (1 to 6) at an address below RecordSize(area)</summary>
         public uint ReadRecord(int area, int addr)
         {
             DateTime clock = Clock;
-            DateTime time;
-            int item;
             if (area < RECORD_AREAS)
             {
-                time = clock.Date.AddHours(addr / DAY_ITEMS + 1);
-                item = addr % DAY_ITEMS;
+                int[] sources = RECORD_SOURCES[area - 1];
+                int row = addr / sources.Length;
+                DateTime start;
+                DateTime end;
+                switch (area)
+                {
+                    case 1:
+                        start = clock.Date.AddMinutes(row * 5);
+                        end = start.AddMinutes(5);
+                        break;
+                    case 3:
+                        start = clock.Date.AddDays(-row);
+                        end = start.AddDays(1);
+                        break;
+                    case 4:
+                        start = new DateTime(clock.Year, clock.Month, 1).AddMonths(-row);
+                        end = start.AddMonths(1);
+                        break;
+                    default:
+                        start = clock.Date.AddHours(row);
+                        end = start.AddHours(1);
+                        break;
+                }
+                DateTime from = start - _clockOffset;
+                DateTime to = end - _clockOffset;
+                int source = sources[addr % sources.Length];
+                if (area == AREA_HOUR_VALUES)
+                {
+                    return (to > DateTime.Now || to <= _historyCleared) ? 0 : LiveAt(source, to);
+                }
+                if (from < _historyCleared)
+                {
+                    from = _historyCleared;
+                }
+                if (to > DateTime.Now)
+                {
+                    to = DateTime.Now;
+                }
+                return (from < to) ? Increase(source, from, to) : 0;
             }
-            else
-            {
-                time = clock.Date.AddHours(clock.Hour - addr / ALARM_ITEMS);
-                item = addr % ALARM_ITEMS;
-            }
+            DateTime time = clock.Date.AddHours(clock.Hour - addr / ALARM_ITEMS);
+            int item = addr % ALARM_ITEMS;
             DateTime real = time - _clockOffset;
             if (real > DateTime.Now || real <= _historyCleared)
             {
                 return 0;
-            }
-            if (area < RECORD_AREAS)
-            {
-                return LiveAt(EXTRACT_SOURCES[area - 1, item], real);
             }
             switch (item)
             {
@@ -227,6 +288,16 @@ namespace KMDevice
                 default:
                     return LiveAt(0, real);
             }
+        }
+
+        /// <summary>Increase of a live address (or of the three state energies together) from one time to another</summary>
+        private uint Increase(int source, DateTime from, DateTime to)
+        {
+            if (source == STATES_TOTAL)
+            {
+                return unchecked(Increase(STATES[0], from, to) + Increase(STATES[1], from, to) + Increase(STATES[2], from, to));
+            }
+            return unchecked(LiveAt(source, to) - LiveAt(source, from));
         }
 
         /// <summary>Parameter of a kind (1000 and up) at an address</summary>
@@ -350,7 +421,16 @@ namespace KMDevice
             DateTime time = _logStart.AddMinutes(first + _logCursor);
             _logCursor++;
             DateTime clock = time + _clockOffset;
-            return new uint[] { Digits(clock, "yyMMdd"), Digits(clock, "HHmm"), LiveAt(LOG_SOURCES[0], time), LiveAt(LOG_SOURCES[1], time) };
+            uint[] record = new uint[2 + LOG_SOURCES.Length];
+            record[0] = Digits(clock, "yyMMdd");
+            record[1] = Digits(clock, "HHmm");
+            for (int i = 2; i < record.Length; i++)
+            {
+                record[i] = (LOG_SOURCES[i - 2] == LOG_AVERAGE)
+                    ? (uint)(((ulong)record[i - 1] + record[i - 2] + record[i - 3]) / 3)
+                    : LiveAt(LOG_SOURCES[i - 2], time);
+            }
+            return record;
         }
 
         private static uint DateValue(DateTime time)

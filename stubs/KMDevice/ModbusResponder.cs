@@ -10,7 +10,7 @@ namespace KMDevice
     /// 32-bit value: a read of n registers at a gives 2n bytes, the values of a, a+1, ... four
     /// big-endian bytes each; a write carries four bytes per value the same way.
     /// Addresses: 0000-0FFF live values, 1000-1FFF parameters (kind 1000, address - 1000),
-    /// 2000-2BFF record areas 1 to 6 (area n at 2000 + (n-1) * 200), 3000-3002 model name (ASCII,
+    /// 2000-2FFF record areas 1 to 6 (at 2000, 2800, 2900, 2C00, 2D00, 2E00), 3000-3002 model name (ASCII,
     /// four characters per address, read only), 3010 version (read only), 3020 clock date
     /// 00yyMMdd, 3021 clock time 0000HHmm, 3030 log records held (read only), 3040 operation
     /// command (06 only: instruction code high byte, related information low byte).
@@ -23,7 +23,8 @@ namespace KMDevice
 
         private const int PARAM_START = 0x1000;
         private const int RECORD_START = 0x2000;
-        private const int RECORD_STEP = 0x200;
+        private static readonly int[] RECORD_STARTS = { 0x2000, 0x2800, 0x2900, 0x2C00, 0x2D00, 0x2E00 };
+        private const int RECORD_END = 0x3000;
         private const int MODEL_START = 0x3000;
         private const int MODEL_END = 0x3003;
         private const int VERSION_ADDR = 0x3010;
@@ -159,14 +160,18 @@ namespace KMDevice
             {
                 value = unit.ReadParam(DeviceNode.PARAM_KIND_FIRST, addr - PARAM_START);
             }
-            else if (addr < RECORD_START + DeviceNode.RECORD_AREAS * RECORD_STEP)
+            else if (addr < RECORD_END)
             {
-                int area = (addr - RECORD_START) / RECORD_STEP + 1;
-                if ((addr - RECORD_START) % RECORD_STEP >= DeviceNode.RecordSize(area))
+                int area = DeviceNode.RECORD_AREAS;
+                while (addr < RECORD_STARTS[area - 1])
+                {
+                    area--;
+                }
+                if (addr - RECORD_STARTS[area - 1] >= DeviceNode.RecordSize(area))
                 {
                     return EX_ADDRESS;
                 }
-                value = unit.ReadRecord(area, (addr - RECORD_START) % RECORD_STEP);
+                value = unit.ReadRecord(area, addr - RECORD_STARTS[area - 1]);
             }
             else if (addr >= MODEL_START && addr < MODEL_END)
             {
