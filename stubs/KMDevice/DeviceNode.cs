@@ -16,9 +16,10 @@ namespace KMDevice
     /// taken from the live address RECORD_SOURCES gives it: area 1 the 288 five minutes of the clock's
     /// day, 7 items; area 2 its 24 hours, 2 items; area 3 the last 31 days, today first, 17 items;
     /// area 4 the last 12 months, this month first, 2 items: each item the increase of its address
-    /// over that span (so far for the running one, 0 for one still to come); STATES_TOTAL is the sum
-    /// of the three state energies (IGZ00022/26/30). Area 5 the 24 hours of the day, 2 items: the
-    /// live values at the end of that hour, 0 for an hour still to come. Area 6 holds the last ten
+    /// over that span at rate(a) (so far for the running one, 0 for one still to come; a measured-
+    /// value reset takes no record back); STATES_TOTAL is the sum of the three state energies
+    /// (IGZ00022/26/30). Area 5 the 24 hours of the day, 2 items: the live values at the end of
+    /// that hour, 0 for an hour still to come. Area 6 holds the last ten
     /// hours, newest first, three items each (address = row * 3 + item): date 00yyMMdd, time 0000HHmm
     /// and live address 0000 at the start of that hour. A history reset empties them all (0) up to
     /// that moment.
@@ -290,14 +291,14 @@ namespace KMDevice
             }
         }
 
-        /// <summary>Increase of a live address (or of the three state energies together) from one time to another</summary>
-        private uint Increase(int source, DateTime from, DateTime to)
+        /// <summary>Increase of a live address (or of the three state energies together) at its rate from one time to another</summary>
+        private static uint Increase(int source, DateTime from, DateTime to)
         {
             if (source == STATES_TOTAL)
             {
-                return unchecked(Increase(STATES[0], from, to) + Increase(STATES[1], from, to) + Increase(STATES[2], from, to));
+                return Increase(STATES[0], from, to) + Increase(STATES[1], from, to) + Increase(STATES[2], from, to);
             }
-            return unchecked(LiveAt(source, to) - LiveAt(source, from));
+            return (uint)((source % 5 + 1) * ((to - from).Ticks / TICKS_PER_STEP));
         }
 
         /// <summary>Parameter of a kind (1000 and up) at an address</summary>
