@@ -1,5 +1,5 @@
-// Stands in for Title of System.Windows.Forms.DataVisualization.Charting (the Chart control's library): a line of
-// text docked at the top (or, turned, at the left) of the chart, or placed at its Position.
+// Stands in for Title of System.Windows.Forms.DataVisualization.Charting (the Chart control's library): text (lines
+// parted by \n) docked at the top (or, turned, at the left) of the chart, or placed at its Position.
 using System.Drawing;
 
 namespace System.Windows.Forms.DataVisualization.Charting
@@ -80,7 +80,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <returns>タイトルを除いた空き範囲</returns>
         internal Rectangle Paint(Graphics g, Rectangle chartRect, Rectangle space, Font font)
         {
-            int size = font.Height + 4;
+            int size = font.Height * this._text.Split('\n').Length + 4;
             Rectangle rect = this._position.ToRectangle(chartRect);
             if (!rect.IsEmpty)
             {
