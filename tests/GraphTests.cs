@@ -145,9 +145,9 @@ namespace OmronEasyKM.Tests
             month.SelectedIndex = 0;
             DataRow unit01 = Field<DataTable>("dtGraphListInfo").Select("UnitNo = '01'").Single();
             var chart = new KMChart();
-            bool drawn = false;
+            object[] args = { chart, unit01, false };
 
-            object[] args = { chart, unit01, drawn };
+            // as SetChartMonthly does for each chart of the list
             Assert.True((bool)Call("SetChartMonthlySub", args));
             chart.ReDisplay();
 
