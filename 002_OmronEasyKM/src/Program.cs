@@ -194,6 +194,11 @@ namespace Omron.EasyKM
                 //接続設定情報と組み合わせて、IPアドレスを指定する
                 success = AppInit.KMUnitLoad();
 
+                //保存期間を過ぎた計測・集計・ログファイルを削除する
+                fileController.FileDelete(FileController.FileKind.Mea);
+                fileController.FileDelete(FileController.FileKind.Sum);
+                fileController.FileDelete(FileController.FileKind.Log);
+
                 //通信マネージャクラスをインスタンス化、通信パラメータをセット
                 CommManager = new CommunicationManager();
                 CommManager.SetCommParam();

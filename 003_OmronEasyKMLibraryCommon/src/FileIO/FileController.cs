@@ -1570,7 +1570,7 @@ namespace Omron.EasyKM.Library.Common.FileIO
                                 // last "_" and "Q". For example, "Communication_121106Q3.LOG"
                                 // gives 121106. Operation and error logs carry yyMM between "_"
                                 // and ".".
-                                if (filePath.Substring(filePath.LastIndexOf("\\") + 1, 1) == "C" &&
+                                if (filePath.Substring(filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1, 1) == "C" &&
                                     int.TryParse(filePath.Substring(filePath.LastIndexOf("_") + 1, filePath.LastIndexOf("Q") - filePath.LastIndexOf("_") - 1), out fileDate) &&
                                     fileDate < int.Parse(deleteDate.ToString("yyMMdd")))
                                 {
@@ -1611,16 +1611,18 @@ namespace Omron.EasyKM.Library.Common.FileIO
                             files = Directory.GetFiles(allPath);
                             foreach (string filePath in files)
                             {
+                                // The name starts after the last separator; a circuit file ("UI0502-121106.CSV")
+                                // carries its date 3 characters further on, after the "-".
+                                int nameTop = filePath.LastIndexOf(Path.DirectorySeparatorChar);
+                                int datePos = nameTop + 4 + 1 + (filePath.IndexOf('-', nameTop + 1) >= 0 ? 3 : 0);
                                 deleteTarget = false;
                                 switch (type)
                                 {
                                     case FileKind.Mea:
-                                        // The name is read as a fixed layout: 4 characters, then 6
-                                        // date digits starting at index 5 of the file name. The
-                                        // file name "UI0502-121106.CSV" gives "121106". A name
-                                        // shorter than 11 characters makes Substring throw, and
-                                        // the outer catch then returns false.
-                                        if (int.TryParse(filePath.Substring(filePath.LastIndexOf("\\") + 4 + 1, 6), out fileDate) && fileDate < int.Parse(deleteDate.ToString("yyMMdd")))
+                                        // The name is read as a fixed layout: 6 date digits at
+                                        // datePos. A name shorter than that makes Substring throw,
+                                        // and the outer catch then returns false.
+                                        if (int.TryParse(filePath.Substring(datePos, 6), out fileDate) && fileDate < int.Parse(deleteDate.ToString("yyMMdd")))
                                         {
                                             deleteTarget = true;
                                         }
@@ -1630,12 +1632,12 @@ namespace Omron.EasyKM.Library.Common.FileIO
                                         // compared by day. All other sum files carry yyMM and are
                                         // compared by month, so a monthly file is deleted only
                                         // once its whole month is older than the cutoff month.
-                                        if (filePath.Substring(filePath.LastIndexOf("\\") + 2, 1) == "R" &&
-                                            int.TryParse(filePath.Substring(filePath.LastIndexOf("\\") + 4 + 1, 6), out fileDate) && fileDate < int.Parse(deleteDate.ToString("yyMMdd")))
+                                        if (filePath.Substring(nameTop + 2, 1) == "R" &&
+                                            int.TryParse(filePath.Substring(datePos, 6), out fileDate) && fileDate < int.Parse(deleteDate.ToString("yyMMdd")))
                                         {
                                             deleteTarget = true;
                                         }
-                                        else if (int.TryParse(filePath.Substring(filePath.LastIndexOf("\\") + 4 + 1, 4), out fileDate) && fileDate < int.Parse(deleteDate.ToString("yyMM")))
+                                        else if (int.TryParse(filePath.Substring(datePos, 4), out fileDate) && fileDate < int.Parse(deleteDate.ToString("yyMM")))
                                         {
                                             deleteTarget = true;
                                         }
