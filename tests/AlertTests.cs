@@ -12,6 +12,7 @@ namespace OmronEasyKM.Tests
     /// The alert thread's states as the monitoring screen sets them from a measurement of the
     /// in-process device stand-in (ExportFixture), with the shipped settings.
     /// </summary>
+    [Collection(TestSettings.COLLECTION)]
     public class AlertTests : IClassFixture<ExportFixture>
     {
         private const BindingFlags ANY = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -41,8 +42,8 @@ namespace OmronEasyKM.Tests
         {
             _fixture.Device.SetModel(2, "EKMM2");
             var alert = new AlertManager();
-            ExportFixture.Program().GetField("AlertManager").SetValue(null, alert);
-            object manager = ExportFixture.Program().GetField("CommManager").GetValue(null);
+            TestSettings.PROGRAM.GetField("AlertManager").SetValue(null, alert);
+            object manager = TestSettings.CommManager;
             object measure = manager.GetType().GetField("_commRegularMeasure", ANY).GetValue(manager);
 
             using (var form = new MonitoringForm())
@@ -57,7 +58,7 @@ namespace OmronEasyKM.Tests
                     Assert.Equal(AlertManager.AlertKind.None, alert.AlertType);
 
                     // the stand-in stops: every unit times out
-                    int port = int.Parse((string)((DataSet)ExportFixture.Setting("KMNet")).Tables["ETHERNET_PORT"].Rows[0]["01"]);
+                    int port = int.Parse((string)((DataSet)TestSettings.Setting("KMNet")).Tables["ETHERNET_PORT"].Rows[0]["01"]);
                     _fixture.Device.Stop();
                     Measure(measure, form);
                     Assert.Equal(AlertManager.AlertKind.CommErr, alert.AlertType);

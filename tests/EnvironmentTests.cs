@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using KMDevice;
-using Omron.EasyKM.Communications;
 using Omron.EasyKM.Forms;
 using Omron.EasyKM.Library.Common.Communications;
 using Omron.EasyKM.Library.Common.Communications.Unit;
@@ -21,6 +20,7 @@ namespace OmronEasyKM.Tests
     /// The environment settings screen on the shipped settings (installed in a temp XDG_CONFIG_HOME by the
     /// fixture, unit 01 on an in-process device stand-in), its tabs filled and saved as its Set buttons do.
     /// </summary>
+    [Collection(TestSettings.COLLECTION)]
     public class EnvironmentTests : IClassFixture<ExportFixture>
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -54,7 +54,7 @@ namespace OmronEasyKM.Tests
                 Call(form, "SetReload");
             }
 
-            KMUnit meter3 = ((KMUnit[])ExportFixture.Program().GetField("KMUnit").GetValue(null))[3];
+            KMUnit meter3 = TestSettings.Units[3];
             Assert.Equal("Stand2", meter3.EtherUnitName);
             Assert.Equal("127.0.0.1", meter3.EthernetIPAddr);
             Assert.Equal(port, meter3.EthernetPortNo);
@@ -81,11 +81,11 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void CommunicationTestShowsTheAnsweringUnitOkAndTheUnitOnAClosedPortFailed()
         {
-            var units = (KMUnit[])ExportFixture.Program().GetField("KMUnit").GetValue(null);
+            KMUnit[] units = TestSettings.Units;
             units[2].EthernetPortNo = ClosedPort();
 
             // what the test tab's timer does: run the test, wait for it, show each unit's state
-            var manager = (CommunicationManager)ExportFixture.Program().GetField("CommManager").GetValue(null);
+            var manager = TestSettings.CommManager;
             manager.ExecInterruptTest();
             while (manager.InterruptState != CommunicationConfig.ProcessState.UnProcessing)
             {

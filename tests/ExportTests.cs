@@ -6,78 +6,15 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using KMDevice;
-using Omron.EasyKM;
-using Omron.EasyKM.Communications;
 using Omron.EasyKM.Controls;
 using Omron.EasyKM.Forms;
 using Omron.EasyKM.Library.Common.Communications;
 using Omron.EasyKM.Library.Common.FileIO;
-using Omron.EasyKM.Library.Common.Utility;
 using Xunit;
 
 namespace OmronEasyKM.Tests
 {
-    /// <summary>
-    /// The shipped settings installed in a temp XDG_CONFIG_HOME and loaded as Program does, with unit
-    /// 01 (EKMS1) on an in-process device stand-in.
-    /// </summary>
-    public class ExportFixture : IDisposable
-    {
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        public readonly KMDeviceServer Device = new KMDeviceServer();
-
-        public ExportFixture()
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "002_OmronEasyKM")))
-            {
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string settings = Path.Combine(root, "002_OmronEasyKM", "Settings");
-            string data = Path.Combine(Dir, "EasyKM Manager");
-            Directory.CreateDirectory(Path.Combine(data, "01"));
-            foreach (string file in Directory.GetFiles(Path.Combine(settings, "01"), "*.INI"))
-            {
-                File.Copy(file, Path.Combine(data, "01", Path.GetFileName(file)));
-            }
-            foreach (string file in Directory.GetFiles(settings, "*.XML"))
-            {
-                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
-            }
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
-            typeof(FileController).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            LanguageDefineStorage.ReloadInstance();
-
-            Device.SetModel(1, "EKMS1");
-            int port = Device.Start(0);
-            AppInit.AppSettingLoad();
-            AppInit.NetSettingLoad();
-            ((DataSet)Setting("KMNet")).Tables["ETHERNET_PORT"].Rows[0]["01"] = port.ToString();
-            AppInit.KMSettingLoad();
-            AppInit.KMUnitLoad();
-            var manager = new CommunicationManager();
-            manager.SetCommParam();
-            Program().GetField("CommManager").SetValue(null, manager);
-        }
-
-        public static Type Program()
-        {
-            return typeof(CommunicationManager).Assembly.GetType("Omron.EasyKM.Program");
-        }
-
-        public static object Setting(string name)
-        {
-            object data = Program().GetField("SettingData").GetValue(null);
-            return data.GetType().GetField(name).GetValue(data);
-        }
-
-        public void Dispose()
-        {
-            Device.Stop();
-            Directory.Delete(Dir, true);
-        }
-    }
-
+    [Collection(TestSettings.COLLECTION)]
     public class ExportTests : IClassFixture<ExportFixture>
     {
         private readonly ExportFixture _fixture;
@@ -161,7 +98,7 @@ namespace OmronEasyKM.Tests
         /// <summary>One extraction of unit 01 through DataExportForm as its Load leaves it (an alarm-capable unit), into a new folder</summary>
         private bool Extract(CommunicationConfig.ProcessNo processNo, out string folder)
         {
-            var manager = (CommunicationManager)ExportFixture.Program().GetField("CommManager").GetValue(null);
+            var manager = TestSettings.CommManager;
             manager.ExecInterruptTimeRead(new[] { 1 });
             folder = Path.Combine(_fixture.Dir, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);

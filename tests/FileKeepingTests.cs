@@ -11,7 +11,7 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void MeasurementFilesPastTheKeepingPeriodAreDeletedCircuitFilesToo()
         {
-            string folder = Path.Combine(TestSettings.Load(), "RCV", "U02");
+            string folder = Path.Combine(TestSettings.Load(null), "RCV", "U02");
             Directory.CreateDirectory(folder);
             string old = DateTime.Now.AddDays(-401).ToString("yyMMdd"), today = DateTime.Now.ToString("yyMMdd");
             string[] oldFiles = { "UI02" + old + ".CSV", "UI0201-" + old + ".CSV" };

@@ -1,52 +1,28 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Omron.EasyKM;
-using Omron.EasyKM.Communications;
 using Omron.EasyKM.Forms;
 using Omron.EasyKM.Library.Common;
 using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.FileIO;
-using Omron.EasyKM.Library.Common.Utility;
 using Xunit;
 
 namespace OmronEasyKM.Tests
 {
     /// <summary>Graph display: summary files as CommRegularSummary writes them, read by GraphDisplayForm into its charts.</summary>
-    [Collection("ProgramState")]
+    [Collection(TestSettings.COLLECTION)]
     public class GraphTests : IDisposable
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        private static readonly Type ProgramType = typeof(AppInit).Assembly.GetType("Omron.EasyKM.Program");
-        private readonly string _home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        private readonly string _oldHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly GraphDisplayForm _form;
 
-        /// <summary>Installs the shipped settings in a new ApplicationData, loads them as Program.Main does, opens the form.</summary>
+        /// <summary>Loads the shipped settings as Program.Main does, opens the form.</summary>
         public GraphTests()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "002_OmronEasyKM")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string shipped = Path.Combine(dir, "002_OmronEasyKM", "Settings");
-            string data = Path.Combine(_home, "EasyKM Manager");
-            Directory.CreateDirectory(Path.Combine(data, "01"));
-            foreach (string f in Directory.GetFiles(Path.Combine(shipped, "01"), "*.INI").Concat(Directory.GetFiles(shipped, "*.XML")))
-            {
-                File.Copy(f, Path.Combine(data, f.EndsWith(".INI") ? "01" : "", Path.GetFileName(f)));
-            }
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _home);
-            typeof(FileController).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            LanguageDefineStorage.ReloadInstance();
-            Assert.True(AppInit.AppSettingLoad() && AppInit.NetSettingLoad() && AppInit.KMSettingLoad() && AppInit.KMUnitLoad());
-            ProgramType.GetField("CommManager").SetValue(null, new CommunicationManager());
-
-            DataSet inf = KMInf();
+            TestSettings.Load(null);
+            DataSet inf = (DataSet)TestSettings.Setting("KMInf");
             inf.Tables["UNIT_HOUR"].Rows[0]["01"] = "200";
             inf.Tables["UNIT_DAY"].Rows[0]["01"] = "2500";
             _form = new GraphDisplayForm();
@@ -57,15 +33,6 @@ namespace OmronEasyKM.Tests
         public void Dispose()
         {
             _form.Dispose();
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldHome);
-            typeof(FileController).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Directory.Delete(_home, true);
-        }
-
-        private static DataSet KMInf()
-        {
-            object settings = ProgramType.GetField("SettingData").GetValue(null);
-            return (DataSet)settings.GetType().GetField("KMInf").GetValue(settings);
         }
 
         private object Call(string method, params object[] args)

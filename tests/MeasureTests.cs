@@ -24,16 +24,8 @@ namespace OmronEasyKM.Tests
         {
             device.SetModel(1, "EKMS1");
             device.SetModel(2, "EKMM2");
-            int port = device.Start(0);
-            folder = TestSettings.Load();
-            foreach (KMUnit unit in TestSettings.Units)
-            {
-                if (unit != null)
-                {
-                    unit.EthernetPortNo = port;
-                }
-            }
-            TestSettings.Setting("KMNet").Tables["BASE"].Rows[0]["MONI_CYCLE"] = "5";
+            folder = TestSettings.Load(device);
+            ((DataSet)TestSettings.Setting("KMNet")).Tables["BASE"].Rows[0]["MONI_CYCLE"] = "5";
             var manager = new CommunicationManager();
             manager.SetCommParam();
             manager.ExecRegularMeasure(InstructionType.Start);
@@ -138,8 +130,8 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void SummaryAddsTheCyclesIntoHalfHourAndHourRowsAndFlagsErrors()
         {
-            string folder = TestSettings.Load();
-            TestSettings.Setting("KMInf").Tables["OBJECT"].Rows[0]["02"] = "0";
+            string folder = TestSettings.Load(null);
+            ((DataSet)TestSettings.Setting("KMInf")).Tables["OBJECT"].Rows[0]["02"] = "0";
             DateTime at = new DateTime(2026, 1, 5, 18, 0, 0);
             string sum = Path.Combine(folder, "SUM", "U01");
             Directory.CreateDirectory(sum);

@@ -6,65 +6,16 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using KMDevice;
-using Omron.EasyKM;
-using Omron.EasyKM.Communications;
 using Omron.EasyKM.Forms;
 using Omron.EasyKM.Library.Common.Controls;
 using Omron.EasyKM.Library.Common.FileIO;
-using Omron.EasyKM.Library.Common.Utility;
 using Xunit;
 
 namespace OmronEasyKM.Tests
 {
-    public class MonitoringTests : IDisposable
+    [Collection(TestSettings.COLLECTION)]
+    public class MonitoringTests
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        private readonly string _xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-
-        /// <summary>
-        /// Installs the shipped settings, unit 01 on 127.0.0.1:port, into a temp data folder as start.sh does, points the
-        /// FileController and language singletons at it and loads them as Program.Main does.
-        /// </summary>
-        private void Install(int port)
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "002_OmronEasyKM")))
-            {
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string settings = Path.Combine(root, "002_OmronEasyKM", "Settings");
-            string data = Path.Combine(_dir, "EasyKM Manager");
-            Directory.CreateDirectory(Path.Combine(data, "01"));
-            foreach (string file in Directory.GetFiles(Path.Combine(settings, "01"), "*.INI"))
-            {
-                File.Copy(file, Path.Combine(data, "01", Path.GetFileName(file)));
-            }
-            foreach (string file in Directory.GetFiles(settings, "*.XML"))
-            {
-                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
-            }
-            string net = Path.Combine(data, "01", "EasyKMNet.INI");
-            File.WriteAllText(net, File.ReadAllText(net).Replace("\n01=9600", "\n01=" + port));
-
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _dir);
-            typeof(FileController).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            LanguageDefineStorage.ReloadInstance();
-            AppInit.AppSettingLoad();
-            AppInit.NetSettingLoad();
-            AppInit.KMSettingLoad();
-            AppInit.KMUnitLoad();
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _xdg);
-            typeof(FileController).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            if (Directory.Exists(_dir))
-            {
-                Directory.Delete(_dir, true);
-            }
-        }
-
         private static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
@@ -88,12 +39,10 @@ namespace OmronEasyKM.Tests
             var server = new KMDeviceServer();
             server.SetModel(1, "EKMS1");
             server.SetModel(2, "EKMM2");
-            Install(server.Start(0));
+            TestSettings.Load(server);
             try
             {
-                var manager = new CommunicationManager();
-                manager.SetCommParam();
-                object measure = Get<object>(manager, "_commRegularMeasure");
+                object measure = Get<object>(TestSettings.CommManager, "_commRegularMeasure");
                 DateTime now = DateTime.Now;
                 measure.GetType().GetMethod("Execute").Invoke(measure, new object[] { now });
 
@@ -127,9 +76,8 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void TrendShowsTheMeasurementFileOfTheChosenDayWithGapsAndNothingForADayWithoutFile()
         {
-            Install(9600);
+            string dir = Path.Combine(TestSettings.Load(null), "SUM", "U01");
             DateTime day = DateTime.Today.AddDays(-1);
-            string dir = Path.Combine(_dir, "EasyKM Manager", "01", "SUM", "U01");
             Directory.CreateDirectory(dir);
             // date, time, voltages 2-4, currents 5-7, power 8, reactive 9, power factor 10 ... abnormal flag 18
             string row = "{0:yyyy/MM/dd},{1},,,,,,,{2},,,,,,,,,,\r\n";

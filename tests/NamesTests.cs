@@ -1,42 +1,24 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Reflection;
 using Omron.EasyKM.Communications;
 using Omron.EasyKM.Library.Common;
 using Omron.EasyKM.Library.Common.Communications;
-using Omron.EasyKM.Library.Common.Communications.Unit;
-using Omron.EasyKM.Library.Common.FileIO;
 using Omron.EasyKM.Library.Common.Forms;
 using Xunit;
 
 namespace OmronEasyKM.Tests
 {
+    [Collection(TestSettings.COLLECTION)]
     public class NamesTests
     {
-        /// <summary>Puts the shipped EasyKMNet.INI, with NET_TYPE and PROTOCOL as given, into Program.SettingData.</summary>
-        private static void LoadNet(string netType, string protocol)
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "002_OmronEasyKM")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            DataSet net = new IniFileReadWriter(Path.Combine(dir, "002_OmronEasyKM", "Settings", "01", "EasyKMNet.INI")).ReadAll();
-            net.Tables["BASE"].Rows[0]["NET_TYPE"] = netType;
-            net.Tables["BASE"].Rows[0]["PROTOCOL"] = protocol;
-
-            FieldInfo settingData = typeof(CommunicationManager).Assembly.GetType("Omron.EasyKM.Program").GetField("SettingData");
-            object data = settingData.GetValue(null);
-            data.GetType().GetField("KMNet").SetValue(data, net);
-            data.GetType().GetField("KMSeries").SetValue(data, new KMSeries());
-            settingData.SetValue(null, data);
-        }
-
+        /// <summary>SetCommParam's parameters with NET_TYPE and PROTOCOL of the loaded EasyKMNet.INI as given.</summary>
         private static CommunicationConfig.SetupData CommParam(string netType, string protocol)
         {
-            LoadNet(netType, protocol);
+            DataTable net = ((DataSet)TestSettings.Setting("KMNet")).Tables["BASE"];
+            net.Rows[0]["NET_TYPE"] = netType;
+            net.Rows[0]["PROTOCOL"] = protocol;
             var manager = new CommunicationManager();
             manager.SetCommParam();
             var commBase = (CommunicationBase)typeof(CommunicationManager)
@@ -47,6 +29,7 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void SetCommParamTakesTheLinkFromNetTypeAndTheProtocolFromProtocol()
         {
+            TestSettings.Load(null);
             CommunicationConfig.SetupData socket = CommParam("1", "0");
             Assert.Equal(CommunicationConfig.TransferDevice.Socket, socket.TransferDevice);
             Assert.Equal(CommunicationConfig.TransferProtocol.CompoWayF, socket.TransferProtocol);

@@ -7,72 +7,25 @@ using System.Windows.Forms;
 using Omron.EasyKM;
 using Omron.EasyKM.Forms;
 using Omron.EasyKM.Library.Common.Communications.Unit;
-using Omron.EasyKM.Library.Common.FileIO;
-using Omron.EasyKM.Library.Common.Utility;
 using Xunit;
 
 namespace OmronEasyKM.Tests
 {
     /// <summary>Start-up: the shipped settings as start.sh installs them, read the way Program.Main reads them.</summary>
-    [Collection("ProgramState")]
-    public class StartTests : IDisposable
+    [Collection(TestSettings.COLLECTION)]
+    public class StartTests
     {
-        private static readonly Type ProgramType = typeof(AppInit).Assembly.GetType("Omron.EasyKM.Program");
-        private readonly string _home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        private readonly string _oldHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-
-        /// <summary>
-        /// Copies the shipped settings into a new ApplicationData (XDG_CONFIG_HOME under Mono), all but leaveOut,
-        /// and makes the shared FileController, log and language storage start over from there.
-        /// </summary>
-        private string Install(string leaveOut)
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "002_OmronEasyKM")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string shipped = Path.Combine(dir, "002_OmronEasyKM", "Settings");
-            string data = Path.Combine(_home, "EasyKM Manager");
-            Directory.CreateDirectory(Path.Combine(data, "01"));
-            foreach (string f in Directory.GetFiles(Path.Combine(shipped, "01"), "*.INI"))
-            {
-                File.Copy(f, Path.Combine(data, "01", Path.GetFileName(f)));
-            }
-            foreach (string f in Directory.GetFiles(shipped, "*.XML").Where(f => Path.GetFileName(f) != leaveOut))
-            {
-                File.Copy(f, Path.Combine(data, Path.GetFileName(f)));
-            }
-
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _home);
-            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
-            typeof(FileController).GetField("_Instance", flags).SetValue(null, null);
-            typeof(LogOutput).GetField("instance", flags).SetValue(null, Activator.CreateInstance(typeof(LogOutput), true));
-            LanguageDefineStorage.ReloadInstance();
-            return data;
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldHome);
-            typeof(FileController).GetField("_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            if (Directory.Exists(_home))
-            {
-                Directory.Delete(_home, true);
-            }
-        }
-
         [Fact]
         public void ShippedSettingsGiveTheUnitsTheirAddressPortAndMemory()
         {
-            Install(null);
+            TestSettings.Install(null);
 
             Assert.True(AppInit.AppSettingLoad());
             Assert.True(AppInit.NetSettingLoad());
             Assert.True(AppInit.KMSettingLoad());
             Assert.True(AppInit.KMUnitLoad());
 
-            var units = (KMUnit[])ProgramType.GetField("KMUnit").GetValue(null);
+            KMUnit[] units = TestSettings.Units;
             Assert.Null(units[3]);
             foreach (int no in new[] { 1, 2 })
             {
@@ -100,7 +53,7 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void ReleaseDialogRefusesAWrongPasswordAndAcceptsTheRightOne()
         {
-            Install(null);
+            TestSettings.Install(null);
             int refusals = 0;
             using (var dialog = new PasswordReleaseDialog("abcd", true))
             using (var closer = new Timer { Interval = 300 })
@@ -134,8 +87,8 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void MainStopsBeforeLoadingWhenASettingsFileIsMissing()
         {
-            string data = Install("KMSetup_Param.XML");
-            FieldInfo settingData = ProgramType.GetField("SettingData");
+            string data = TestSettings.Install("KMSetup_Param.XML");
+            FieldInfo settingData = TestSettings.PROGRAM.GetField("SettingData");
             settingData.SetValue(null, Activator.CreateInstance(settingData.FieldType));
             using (var closer = new Timer { Interval = 300 })
             {
@@ -147,7 +100,7 @@ namespace OmronEasyKM.Tests
                     }
                 };
                 closer.Start();
-                ProgramType.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "/Minimum" } });
+                TestSettings.PROGRAM.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "/Minimum" } });
             }
 
             object loaded = settingData.GetValue(null);

@@ -12,6 +12,7 @@ using Xunit;
 namespace OmronEasyKM.Tests
 {
     /// <summary>The target settings screen on the shipped settings (units 01 EKMS1, 02 EKMM2, group 01).</summary>
+    [Collection(TestSettings.COLLECTION)]
     public class TargetTests : IClassFixture<ExportFixture>
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

@@ -21,6 +21,7 @@ namespace OmronEasyKM.Tests
     /// The unit settings screen's threshold and reset tabs, with the shipped settings and unit 01
     /// (EKMS1) on the in-process device stand-in (ExportFixture).
     /// </summary>
+    [Collection(TestSettings.COLLECTION)]
     public class ThresholdTests : IClassFixture<ExportFixture>
     {
         private const BindingFlags ANY = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
@@ -31,7 +32,7 @@ namespace OmronEasyKM.Tests
         public ThresholdTests(ExportFixture fixture)
         {
             _dir = fixture.Dir;
-            _manager = (CommunicationManager)ExportFixture.Program().GetField("CommManager").GetValue(null);
+            _manager = TestSettings.CommManager;
         }
 
         private static object Call(object target, string method, params object[] args)
@@ -147,9 +148,9 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void EachResetKindSendsItsOwnOperationFrame()
         {
-            KMUnit[] units = (KMUnit[])ExportFixture.Program().GetField("KMUnit").GetValue(null);
+            KMUnit[] units = TestSettings.Units;
             object commBase = typeof(CommunicationManager).GetField("_commBase", ANY).GetValue(_manager);
-            DataSet net = (DataSet)ExportFixture.Setting("KMNet");
+            DataSet net = (DataSet)TestSettings.Setting("KMNet");
             var compoWayF = new List<string>();
             var modbus = new List<string>();
 

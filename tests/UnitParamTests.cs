@@ -16,6 +16,7 @@ using Xunit;
 namespace OmronEasyKM.Tests
 {
     /// <summary>Unit settings screen: parameters and clock of unit 01 (EKMS1) on the in-process device stand-in.</summary>
+    [Collection(TestSettings.COLLECTION)]
     public class UnitParamTests : IClassFixture<ExportFixture>
     {
         private readonly ExportFixture _fixture;
@@ -25,8 +26,8 @@ namespace OmronEasyKM.Tests
         public UnitParamTests(ExportFixture fixture)
         {
             _fixture = fixture;
-            _manager = (CommunicationManager)ExportFixture.Program().GetField("CommManager").GetValue(null);
-            _unit = ((KMUnit[])ExportFixture.Program().GetField("KMUnit").GetValue(null))[1];
+            _manager = TestSettings.CommManager;
+            _unit = TestSettings.Units[1];
         }
 
         private DataRow Param(string nameId)
@@ -96,7 +97,7 @@ namespace OmronEasyKM.Tests
         [Fact]
         public void AttributeReadGivesTheLineupNameOfTheConnectedModel()
         {
-            DataTable lineUp = ((KMSeries)ExportFixture.Setting("KMSeries")).KMLineUp.Tables["Data"];
+            DataTable lineUp = ((KMSeries)TestSettings.Setting("KMSeries")).KMLineUp.Tables["Data"];
             _manager.ExecInterruptAttributeRead(new[] { 1 });
             Assert.Equal(CommunicationConfig.ErrState.None, _unit.AbnormalState.errState);
             Assert.Equal(lineUp.Rows[_unit.UnitKind]["Name"], _unit.UnitName);
