@@ -1368,7 +1368,7 @@ namespace Omron.EasyKM.Forms
 
 
 			//(1)システムドライブ直下かどうか
-			if (Environment.GetEnvironmentVariable(ENV_SYSTEM_DRIVE).ToUpper().Equals(checkTarget))
+			if ((Environment.GetEnvironmentVariable(ENV_SYSTEM_DRIVE) ?? string.Empty).ToUpper().Equals(checkTarget))
 			{
 				return false;
 			}
@@ -1397,7 +1397,7 @@ namespace Omron.EasyKM.Forms
 					return false;
 				}
 				//(3)システムディレクトリ配下かどうか
-				if (Environment.GetEnvironmentVariable(ENV_SYSTEM_ROOT).ToUpper().Equals(checkTarget))
+				if ((Environment.GetEnvironmentVariable(ENV_SYSTEM_ROOT) ?? string.Empty).ToUpper().Equals(checkTarget))
 				{
 					return false;
 				}
