@@ -17,7 +17,7 @@ SETTINGS=$ROOT/002_OmronEasyKM/Settings
 DATA_DIR="${XDG_CONFIG_HOME:-$HOME/.config}/EasyKM Manager"
 
 if [ ! -f "$APP" ] || [ ! -f "$DEVICE" ] || [ -n "$(find 001_CustomInstaller 002_OmronEasyKM 003_OmronEasyKMLibraryCommon stubs \
-        \( -name '*.cs' -o -name '*.csproj' -o -name '*.resx' -o -name '*.c' \) -newer "$APP" -print -quit 2>/dev/null)" ]; then
+        \( -name bin -o -name obj \) -prune -o \( -name '*.cs' -o -name '*.csproj' -o -name '*.resx' -o -name '*.c' \) -newer "$APP" -print -quit 2>/dev/null)" ]; then
     dotnet build OmronEasyKM.slnx
 fi
 
