@@ -378,6 +378,8 @@ namespace Omron.EasyKM.Forms
         /// <param name="e"></param>
         private void btnDatePrev_Click(object sender, EventArgs e)
         {
+            // A calendar closed without a pick raises no CloseUp under Mono: the arrows end its wait.
+            this._dateChgStartFlg = false;
             // 可能なら表示を一日ずらす（ValueChangedで再表示）
             if (this.dtpDate.MinDate.Date <= this.dtpDate.Value.AddDays(-1.0).Date) {
                 this.dtpDate.Value = this.dtpDate.Value.AddDays(-1.0).Date;
@@ -391,6 +393,7 @@ namespace Omron.EasyKM.Forms
         /// <param name="e"></param>
         private void btnDateNext_Click(object sender, EventArgs e)
         {
+            this._dateChgStartFlg = false;
             // 可能なら表示を一日ずらす（ValueChangedで再表示）
             if (this.dtpDate.Value.AddDays(1.0).Date <= this.dtpDate.MaxDate.Date) {
                 this.dtpDate.Value = this.dtpDate.Value.AddDays(1.0).Date;
@@ -885,6 +888,7 @@ namespace Omron.EasyKM.Forms
         /// <param name="e"></param>
         private void btnShortDatePrev_Click(object sender, EventArgs e)
         {
+            this.shortCalendarUse = false;
             if (this.shortType == KMShortChart.ShortGprahType.Day) {
                 // 可能なら表示を一日ずらす
                 if (this.dtpShortDate.MinDate.Date <= this.dtpShortDate.Value.AddDays(-1.0).Date) {
@@ -905,6 +909,7 @@ namespace Omron.EasyKM.Forms
         /// <param name="e"></param>
         private void btnShortDateNext_Click(object sender, EventArgs e)
         {
+            this.shortCalendarUse = false;
             if (this.shortType == KMShortChart.ShortGprahType.Day) {
                 // 可能なら表示を一日ずらす
                 if (this.dtpShortDate.Value.AddDays(1.0).Date <= this.dtpShortDate.MaxDate.Date) {
