@@ -112,6 +112,15 @@ namespace OmronEasyKM.Tests
                 Assert.Equal(new[] { 384, 96, 383.5, 96.5 }, new[] { 7, 8, 9, 10 }.Select(s => chart.Series[s].Points[1].YValues[0]));
                 Assert.Equal(new DateTime(2024, 5, 1, 10, 0, 0), DateTime.FromOADate(chart.Series[7].Points[0].XValue));
                 Assert.Equal(new DateTime(2024, 5, 1, 10, 5, 0), DateTime.FromOADate(chart.Series[7].Points[1].XValue));
+
+                // Write puts the chosen target (voltage) into the unit memory and writes it; the unit gives back 2,
+                // which Display shows as voltage.
+                DataRow target = TestSettings.Units[1].UnitMemory.Tables["CurrentTable"].Select("ItemID='IDC60039'")[0];
+                target["Value"] = ValueConvUtility.GetKMValue(Member<ComboBox>(form, "cmbThresholdJudgmentTarget").SelectedValue.ToString(), "0");
+                _manager.ExecInterruptThresholdWrite(1);
+                target["Value"] = "";
+                _manager.ExecInterruptThresholdRead(1);
+                Assert.Equal("00000002", target["Value"]);
             }
             Assert.Empty(shown);
         }
