@@ -66,6 +66,18 @@ namespace OmronEasyKM.Tests
         }
 
         [Fact]
+        public void Km100ExtractionNamesTheUnitsSettingsInItsSearchCondition()
+        {
+            using (var dialog = new Km100Dialog { UnitNo = "02", UnitName = "Meter2" })
+            {
+                Assert.True((bool)Invoke(dialog, "ExecLogExtract"));
+                // The row the CSV gets under its title: unit 02's parameters 0005 to 000B (1, 0, 1, 0, 1, 0, 1 on the stand-in)
+                DataRow condition = ((DataSet)Invoke(dialog, "GetSeaechCondition")).Tables[0].Rows[0];
+                Assert.Equal(new object[] { DBNull.Value, "Single-phase 3-wire", "Range 1", "Range 2", "Not used", "1", "1 min", "On" }, condition.ItemArray);
+            }
+        }
+
+        [Fact]
         public void GraphReadsAnExportedHourlyFileAndRefusesOneOfAnotherKind()
         {
             // An hourly file as the export writes it: title row, date, time and two values.
@@ -116,6 +128,11 @@ namespace OmronEasyKM.Tests
             ((System.Windows.Forms.FolderBrowserDialog)Field(form, "fbdExtractPath")).SelectedPath = folder;
             return (bool)typeof(DataExportForm).GetMethod("DataExtract", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { processNo });
+        }
+
+        private static object Invoke(object owner, string name)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, null);
         }
 
         private static object Field(object owner, string name)
