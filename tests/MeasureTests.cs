@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using KMDevice;
@@ -39,20 +40,31 @@ namespace OmronEasyKM.Tests
             return manager;
         }
 
-        /// <summary>Checks every live value of the unit against the stand-in: base + rate x tenths of a second since midnight</summary>
+        /// <summary>
+        /// Checks every live value of the unit against the stand-in: an integral value is base + rate x tenths of a
+        /// second since midnight, an instantaneous one lies inside the range of its item in KMSetup_AddrMap.XML
+        /// </summary>
         private static void AssertServed(KMUnit unit, int node)
         {
             long tenths = (long)(DateTime.Now - DateTime.Today).TotalSeconds * 10;
-            int count = 0;
+            DataTable items = ((KMSeries)TestSettings.Setting("KMSeries")).KMAddrMap.Tables["AddrMaps"];
+            int integral = 0;
+            int instant = 0;
             foreach (DataRow row in unit.UnitMemory.Tables["CurrentTable"].Select("CKind='C0'"))
             {
                 int address = Convert.ToInt32(row["CAddress"].ToString(), 16);
                 long value = Convert.ToUInt32(row["Value"].ToString(), 16) - (address * 1009 + node * 97) % 10000;
-                Assert.Equal(0, value % (address % 5 + 1));
-                Assert.InRange(value / (address % 5 + 1), tenths - 300, tenths + 10);
-                count++;
+                if (value % (address % 5 + 1) == 0 && value / (address % 5 + 1) >= tenths - 300 && value / (address % 5 + 1) <= tenths + 10)
+                {
+                    integral++;
+                    continue;
+                }
+                DataRow item = items.Select("ItemID='" + row["ItemID"] + "'")[0];
+                Assert.InRange(double.Parse(ValueConvUtility.GetUIValue(row["Value"].ToString(), row["Format"].ToString()), CultureInfo.InvariantCulture),
+                    double.Parse(item["MinValue"].ToString(), CultureInfo.InvariantCulture), double.Parse(item["MaxValue"].ToString(), CultureInfo.InvariantCulture));
+                instant++;
             }
-            Assert.True(count > 20);
+            Assert.True(integral > 15 && instant > 10);
         }
 
         private static string Scaled(KMUnit unit, string itemId)

@@ -8,10 +8,16 @@ namespace KMDevice
 {
     /// <summary>
     /// One unit's memory, one 32-bit value per address.
-    /// Live area (0000-0FFF): value(a) = base(a) + rate(a) * tenths of a second since since(a),
-    /// where base(a) = (a * 1009 + node * 97) % 10000, rate(a) = a % 5 + 1 and since(a) = midnight
-    /// of the day the stand-in started, until a measured-value reset sets base(a) to 0 and
-    /// since(a) to that moment.
+    /// Live area (0000-0FFF), with base(a) = (a * 1009 + node * 97) % 10000 and t = tenths of a
+    /// second since midnight of the day the stand-in started:
+    /// an instantaneous item of the model (SINGLE_INSTANT, TWO_CIRCUIT_INSTANT: voltage, current,
+    /// power, power factor, frequency, temperature) = centre + round(swing * sin(2 pi (t + base(a)) /
+    /// WAVE_PERIOD)), centre and swing those of its kind (QUANTITIES, inside the item's AddrMap
+    /// MinValue/MaxValue);
+    /// every other address is an integral value (energy, time, count):
+    /// value(a) = base(a) + rate(a) * tenths of a second since since(a), where rate(a) = a % 5 + 1
+    /// and since(a) = that midnight, until a measured-value reset sets base(a) to 0 and since(a)
+    /// to that moment.
     /// Record areas, on the unit's clock, one record per row (address = row * items + item), each item
     /// taken from the live address RECORD_SOURCES gives it: area 1 the 288 five minutes of the clock's
     /// day, 7 items; area 2 its 24 hours, 2 items; area 3 the last 31 days, today first, 17 items;
@@ -137,6 +143,60 @@ namespace KMDevice
         /// <summary>Ticks in a tenth of a second</summary>
         private const long TICKS_PER_STEP = TimeSpan.TicksPerSecond / 10;
 
+        /// <summary>Kinds of instantaneous item (rows of QUANTITIES)</summary>
+        private const int VOLTAGE = 0;
+        private const int CURRENT = 1;
+        private const int POWER = 2;
+        private const int KILO_POWER = 3;
+        private const int POWER_FACTOR = 4;
+        private const int FREQUENCY = 5;
+        private const int TEMPERATURE = 6;
+
+        /// <summary>
+        /// Centre and swing of each kind, in the raw units of the item's Format in KMSetup_AddrMap.XML:
+        /// voltage 200.0 V +- 10.0 V (0.1 V), current 0.600 A +- 0.200 A (0.001 A, inside the rated
+        /// current 1 A that parameter 0001 starts with), power 200 +- 60 (W, var), 1 +- 1 (kW, kvar,
+        /// kVA), power factor 0.95 +- 0.04 (0.01), frequency 50.0 Hz +- 0.2 Hz (0.1 Hz), temperature
+        /// 25.0 +- 5.0 (0.1 degree)
+        /// </summary>
+        private static readonly int[][] QUANTITIES = {
+            new int[] { 2000, 100 },
+            new int[] { 600, 200 },
+            new int[] { 200, 60 },
+            new int[] { 1, 1 },
+            new int[] { 95, 4 },
+            new int[] { 500, 2 },
+            new int[] { 250, 50 } };
+
+        /// <summary>
+        /// Instantaneous items of each model, from KMSetup_AddrMap.XML: first live address, number of
+        /// addresses, kind. Single model: IGZ00003-05 voltages, IGZ00006-08 currents, IGZ00009 power
+        /// factor, IGZ00010 frequency, IGZ00011 W, IGZ00012 kW, IGZ00013 var, IGZ00014 kvar, IGZ00015
+        /// kVA, IGZ00060 temperature. Two-circuit model, each circuit (the second at CIRCUIT2 +
+        /// address): IGZ00073-78 line and phase voltages, IGZ00006-08 currents, IGZ00009 power factor,
+        /// IGZ00010 frequency, IGZ00011 W, IGZ00013 var, IGZ00060 temperature.
+        /// </summary>
+        private static readonly int[][] SINGLE_INSTANT = {
+            new int[] { 0x00, 3, VOLTAGE },
+            new int[] { 0x03, 3, CURRENT },
+            new int[] { 0x06, 1, POWER_FACTOR },
+            new int[] { 0x07, 1, FREQUENCY },
+            new int[] { 0x08, 1, POWER },
+            new int[] { 0x09, 1, KILO_POWER },
+            new int[] { 0x0A, 1, POWER },
+            new int[] { 0x0B, 2, KILO_POWER },
+            new int[] { 0x38, 1, TEMPERATURE } };
+        private static readonly int[][] TWO_CIRCUIT_INSTANT = {
+            new int[] { 0x00, 6, VOLTAGE },
+            new int[] { 0x06, 3, CURRENT },
+            new int[] { 0x09, 1, POWER_FACTOR },
+            new int[] { 0x0A, 1, FREQUENCY },
+            new int[] { 0x0B, 2, POWER },
+            new int[] { 0x0D, 1, TEMPERATURE } };
+
+        /// <summary>Tenths of a second an instantaneous item takes to swing once (ten minutes)</summary>
+        private const double WAVE_PERIOD = 6000;
+
         #endregion
 
         #region 変数
@@ -212,6 +272,12 @@ namespace KMDevice
         {
             uint value;
             DateTime since;
+            int kind = InstantKind(addr);
+            if (kind >= 0)
+            {
+                double turn = ((time - _liveStart).Ticks / TICKS_PER_STEP + (addr * 1009L + _nodeNo * 97L) % 10000) / WAVE_PERIOD;
+                return unchecked((uint)(QUANTITIES[kind][0] + (int)Math.Round(QUANTITIES[kind][1] * Math.Sin(2 * Math.PI * turn))));
+            }
             if (!_liveBase.TryGetValue(addr, out value))
             {
                 value = (uint)((addr * 1009L + _nodeNo * 97L) % 10000);
@@ -223,6 +289,24 @@ namespace KMDevice
             }
             long steps = Math.Max(0, (time - since).Ticks / TICKS_PER_STEP);
             return unchecked(value + (uint)((addr % 5 + 1) * steps));
+        }
+
+        /// <summary>Kind of the instantaneous item at a live address of this model, -1 for an integral value</summary>
+        private int InstantKind(int addr)
+        {
+            int[][] items = (_model == SINGLE_MODEL) ? SINGLE_INSTANT : (_model == TWO_CIRCUIT_MODEL) ? TWO_CIRCUIT_INSTANT : new int[0][];
+            if (_model == TWO_CIRCUIT_MODEL && addr < 2 * CIRCUIT2)
+            {
+                addr %= CIRCUIT2;
+            }
+            foreach (int[] item in items)
+            {
+                if (addr >= item[0] && addr < item[0] + item[1])
+                {
+                    return item[2];
+                }
+            }
+            return -1;
         }
 
         /// <summary>Items an area holds (area 1 to 6)</summary>
