@@ -1708,7 +1708,9 @@ namespace Omron.EasyKM.Library.Common.FileIO
             if (destinationDirectory.Exists == false)
             {
                 destinationDirectory.Create();
-                // The new destination folder takes the source folder's attributes.
+                // The new destination folder takes the source folder's attributes. Mono keeps the
+                // "missing" state read by Exists until Refresh, and its Attributes setter throws on it.
+                destinationDirectory.Refresh();
                 destinationDirectory.Attributes = sourceDirectory.Attributes;
                 newDir = true;
             }
