@@ -19,13 +19,18 @@ namespace OmronEasyKM.Tests
         /// <summary>
         /// Starts regular measurement on the shipped settings (units 01 EKMS1, 02 EKMM2) against the stand-in on a
         /// 5 s cycle and returns when the first pass over the units is done (Stop would empty unit memory).
+        /// userFile: [USER_FILE] OUTPUT, OUTPUT_CYCLE and DIRECTORY, as the environment screen sets them.
         /// </summary>
-        private static CommunicationManager StartMeasuring(KMDeviceServer device, out string folder)
+        private static CommunicationManager StartMeasuring(KMDeviceServer device, out string folder, params string[] userFile)
         {
             device.SetModel(1, "EKMS1");
             device.SetModel(2, "EKMM2");
             folder = TestSettings.Load(device);
             ((DataSet)TestSettings.Setting("KMNet")).Tables["BASE"].Rows[0]["MONI_CYCLE"] = "5";
+            if (userFile.Length > 0)
+            {
+                ((DataSet)TestSettings.Setting("KMInf")).Tables[KMINF_USER_FILE].Rows[0].ItemArray = userFile;
+            }
             var manager = new CommunicationManager();
             manager.SetCommParam();
             manager.ExecRegularMeasure(InstructionType.Start);
@@ -91,6 +96,42 @@ namespace OmronEasyKM.Tests
                     Assert.Equal("CH" + circuit + " " + lang.GetResource("IGZ00073").Value, lines[0].Split(',')[2]);
                     Assert.Equal(Scaled(multi, "IGZ00073_" + circuit), lines[1].Split(',')[2]);
                 }
+            }
+            finally
+            {
+                manager.ExecRegularMeasure(InstructionType.Stop);
+                device.Stop();
+            }
+        }
+
+        [Fact]
+        public void WithFileOutputOnEachCycleCopiesTheMeasurementFilesToTheFolderAndWithItOffNone()
+        {
+            var device = new KMDeviceServer();
+            string folder;
+            string copy = Directory.CreateDirectory(Path.Combine(TestSettings.HOME, "copy")).FullName;
+            CommunicationManager manager = StartMeasuring(device, out folder, "1", "0", copy);
+            try
+            {
+                string rcv = Path.Combine(folder, "RCV");
+                string[] files = Directory.GetFiles(rcv, "*.CSV", SearchOption.AllDirectories);
+                Assert.Equal(3, files.Length);
+                foreach (string file in files)
+                {
+                    Assert.Equal(File.ReadAllText(file), File.ReadAllText(copy + file.Substring(rcv.Length)));
+                }
+                Directory.Delete(copy, true);
+                Directory.CreateDirectory(copy);
+                ((DataSet)TestSettings.Setting("KMInf")).Tables[KMINF_USER_FILE].Rows[0][KMINF_USER_FILE_OUTPUT] = "0";
+                // The next pass adds a row to each measurement file (its time stays the minute's).
+                long length = new FileInfo(files[0]).Length;
+                Stopwatch watch = Stopwatch.StartNew();
+                while (new FileInfo(files[0]).Length == length || manager.MeasureState != ProcessState.Standby)
+                {
+                    Assert.True(watch.Elapsed.TotalSeconds < 30, "no second measurement pass");
+                    Thread.Sleep(50);
+                }
+                Assert.Empty(Directory.GetFileSystemEntries(copy));
             }
             finally
             {

@@ -153,6 +153,35 @@ namespace Omron.EasyKM.Communications
                     Program.KMUnit[i].AbnormalState = abnormal;
                 }
             }
+
+            // 計測ファイルのコピー出力
+            // OUTPUT_CYCLE is the environment screen's timing: 0 every measurement, 1 every 30
+            // minutes, 2 every hour, 3 every day, at the moments CommRegularSummary writes those
+            // summary files.
+            DataRow userFile = Program.SettingData.KMInf.Tables[Omron.EasyKM.Library.Common.SystemConfig.KMINF_USER_FILE].Rows[0];
+            string cycle = userFile[Omron.EasyKM.Library.Common.SystemConfig.KMINF_USER_FILE_OUTPUT_CYCLE].ToString();
+            if (userFile[Omron.EasyKM.Library.Common.SystemConfig.KMINF_USER_FILE_OUTPUT].ToString().Equals("1")
+                && (cycle.Equals("0")
+                    || (cycle.Equals("1") && (timeStamp.Minute == 30 || timeStamp.Minute == 0))
+                    || (cycle.Equals("2") && timeStamp.Minute == 0)
+                    || (cycle.Equals("3") && timeStamp.Hour == 0 && timeStamp.Minute == 0)))
+            {
+                string directory = userFile[Omron.EasyKM.Library.Common.SystemConfig.KMINF_USER_FILE_DIRECTORY].ToString();
+                try
+                {
+                    // RcvFileCopy would create a missing folder: one that no longer exists is
+                    // skipped and logged like the other file errors.
+                    if (!Directory.Exists(directory))
+                    {
+                        throw new DirectoryNotFoundException(directory);
+                    }
+                    FileController.GetInstance(1).RcvFileCopy(directory, timeStamp);
+                }
+                catch (Exception e)
+                {
+                    LogOutput.Err(e);
+                }
+            }
         }
 
         /// <summary>
