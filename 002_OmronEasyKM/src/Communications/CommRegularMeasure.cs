@@ -1,5 +1,6 @@
 namespace Omron.EasyKM.Communications
 {
+    using Omron.EasyKM.Library.Common;
     using Omron.EasyKM.Library.Common.Communications;
     using Omron.EasyKM.Library.Common.Data.Tables;
     using Omron.EasyKM.Library.Common.FileIO;
@@ -158,15 +159,15 @@ namespace Omron.EasyKM.Communications
             // OUTPUT_CYCLE is the environment screen's timing: 0 every measurement, 1 every 30
             // minutes, 2 every hour, 3 every day, at the moments CommRegularSummary writes those
             // summary files.
-            DataRow userFile = Program.SettingData.KMInf.Tables[Omron.EasyKM.Library.Common.SystemConfig.KMINF_USER_FILE].Rows[0];
-            string cycle = userFile[Omron.EasyKM.Library.Common.SystemConfig.KMINF_USER_FILE_OUTPUT_CYCLE].ToString();
-            if (userFile[Omron.EasyKM.Library.Common.SystemConfig.KMINF_USER_FILE_OUTPUT].ToString().Equals("1")
+            DataRow userFile = Program.SettingData.KMInf.Tables[SystemConfig.KMINF_USER_FILE].Rows[0];
+            string cycle = userFile[SystemConfig.KMINF_USER_FILE_OUTPUT_CYCLE].ToString();
+            if (userFile[SystemConfig.KMINF_USER_FILE_OUTPUT].ToString().Equals("1")
                 && (cycle.Equals("0")
                     || (cycle.Equals("1") && (timeStamp.Minute == 30 || timeStamp.Minute == 0))
                     || (cycle.Equals("2") && timeStamp.Minute == 0)
                     || (cycle.Equals("3") && timeStamp.Hour == 0 && timeStamp.Minute == 0)))
             {
-                string directory = userFile[Omron.EasyKM.Library.Common.SystemConfig.KMINF_USER_FILE_DIRECTORY].ToString();
+                string directory = userFile[SystemConfig.KMINF_USER_FILE_DIRECTORY].ToString();
                 try
                 {
                     // RcvFileCopy would create a missing folder: one that no longer exists is
