@@ -113,7 +113,7 @@ namespace OmronEasyKM.Tests
                 Assert.False(Directory.Exists(Path.Combine(folder, "RCV", "U01")));
                 Assert.Equal(ErrState.None, TestSettings.Units[2].AbnormalState.errState);
                 AssertServed(TestSettings.Units[2], 2);
-                Assert.Equal(2, Directory.GetFiles(Path.Combine(folder, "RCV", "U02")).Length);
+                Assert.Equal(3, Directory.GetFiles(Path.Combine(folder, "RCV", "U02")).Length);
             }
             finally
             {

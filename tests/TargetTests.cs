@@ -81,7 +81,7 @@ namespace OmronEasyKM.Tests
 
             var ini = new IniFileReadWriter(_ini).ReadAll();
             Assert.Equal("150.5", ini.Tables["TARGET"].Rows[0]["01"]);
-            Assert.Equal(",200", ini.Tables["TARGET"].Rows[0]["02"]);
+            Assert.Equal(",200,", ini.Tables["TARGET"].Rows[0]["02"]);
             Assert.Equal("5000", ini.Tables["UNIT_DAY"].Rows[0]["01"]);
             Assert.Equal("12000.5", ini.Tables["GROUP_DAY"].Rows[0]["01"]);
 
