@@ -127,7 +127,7 @@ namespace OmronEasyKM.Tests
             {
                 string rcv = Path.Combine(folder, "RCV");
                 string[] files = Directory.GetFiles(rcv, "*.CSV", SearchOption.AllDirectories);
-                Assert.Equal(3, files.Length);
+                Assert.Equal(4, files.Length);
                 foreach (string file in files)
                 {
                     Assert.Equal(File.ReadAllText(file), File.ReadAllText(copy + file.Substring(rcv.Length)));
@@ -166,7 +166,7 @@ namespace OmronEasyKM.Tests
                 Assert.False(Directory.Exists(Path.Combine(folder, "RCV", "U01")));
                 Assert.Equal(ErrState.None, TestSettings.Units[2].AbnormalState.errState);
                 AssertServed(TestSettings.Units[2], 2);
-                Assert.Equal(2, Directory.GetFiles(Path.Combine(folder, "RCV", "U02")).Length);
+                Assert.Equal(3, Directory.GetFiles(Path.Combine(folder, "RCV", "U02")).Length);
             }
             finally
             {

@@ -11,7 +11,7 @@ namespace KMDevice
     /// Live area (0000-0FFF), with base(a) = (a * 1009 + node * 97) % 10000 and t = tenths of a
     /// second since midnight of the day the stand-in started:
     /// an instantaneous item of the model (SINGLE_INSTANT, TWO_CIRCUIT_INSTANT: voltage, current,
-    /// power, power factor, frequency, temperature) = centre + round(swing * sin(2 pi (t + base(a)) /
+    /// power, power factor, frequency, temperature, leakage) = centre + round(swing * sin(2 pi (t + base(a)) /
     /// WAVE_PERIOD)), centre and swing those of its kind (QUANTITIES, inside the item's AddrMap
     /// MinValue/MaxValue);
     /// every other address is an integral value (energy, time, count):
@@ -151,22 +151,24 @@ namespace KMDevice
         private const int POWER_FACTOR = 4;
         private const int FREQUENCY = 5;
         private const int TEMPERATURE = 6;
+        private const int LEAKAGE = 7;
 
         /// <summary>
         /// Centre and swing of each kind, in the raw units of the item's Format in KMSetup_AddrMap.XML:
         /// voltage 200.0 V +- 10.0 V (0.1 V), current 0.600 A +- 0.200 A (0.001 A, inside the rated
-        /// current 1 A that parameter 0001 starts with), power 200 +- 60 (W, var), 1 +- 1 (kW, kvar,
+        /// current 1 A that parameter 0001 starts with), power 200 +- 60 (W, var), 2 +- 1 (kW, kvar,
         /// kVA), power factor 0.95 +- 0.04 (0.01), frequency 50.0 Hz +- 0.2 Hz (0.1 Hz), temperature
-        /// 25.0 +- 5.0 (0.1 degree)
+        /// 25.0 +- 5.0 (0.1 degree), leakage current 20.0 mA +- 15.0 mA (0.1 mA)
         /// </summary>
         private static readonly int[][] QUANTITIES = {
             new int[] { 2000, 100 },
             new int[] { 600, 200 },
             new int[] { 200, 60 },
-            new int[] { 1, 1 },
+            new int[] { 2, 1 },
             new int[] { 95, 4 },
             new int[] { 500, 2 },
-            new int[] { 250, 50 } };
+            new int[] { 250, 50 },
+            new int[] { 200, 150 } };
 
         /// <summary>
         /// Instantaneous items of each model, from KMSetup_AddrMap.XML: first live address, number of
@@ -174,7 +176,8 @@ namespace KMDevice
         /// factor, IGZ00010 frequency, IGZ00011 W, IGZ00012 kW, IGZ00013 var, IGZ00014 kvar, IGZ00015
         /// kVA, IGZ00060 temperature. Two-circuit model, each circuit (the second at CIRCUIT2 +
         /// address): IGZ00073-78 line and phase voltages, IGZ00006-08 currents, IGZ00009 power factor,
-        /// IGZ00010 frequency, IGZ00011 W, IGZ00013 var, IGZ00060 temperature.
+        /// IGZ00010 frequency, IGZ00011 W, IGZ00013 var, IGZ00060 temperature; then the leakage current
+        /// IGZ00079_3 of its third terminal (ZCT).
         /// </summary>
         private static readonly int[][] SINGLE_INSTANT = {
             new int[] { 0x00, 3, VOLTAGE },
@@ -192,7 +195,8 @@ namespace KMDevice
             new int[] { 0x09, 1, POWER_FACTOR },
             new int[] { 0x0A, 1, FREQUENCY },
             new int[] { 0x0B, 2, POWER },
-            new int[] { 0x0D, 1, TEMPERATURE } };
+            new int[] { 0x0D, 1, TEMPERATURE },
+            new int[] { 0x80, 1, LEAKAGE } };
 
         /// <summary>Tenths of a second an instantaneous item takes to swing once (ten minutes)</summary>
         private const double WAVE_PERIOD = 6000;
