@@ -13,7 +13,8 @@ namespace KMDevice
     /// an instantaneous item of the model (SINGLE_INSTANT, TWO_CIRCUIT_INSTANT: voltage, current,
     /// power, power factor, frequency, temperature, leakage) = centre + round(swing * sin(2 pi (t + base(a)) /
     /// WAVE_PERIOD)), centre and swing those of its kind (QUANTITIES, inside the item's AddrMap
-    /// MinValue/MaxValue);
+    /// MinValue/MaxValue); a hold of the single model (maximum or minimum) is the highest or lowest value
+    /// of its own swing since that midnight or its reset, over one period at most;
     /// every other address is an integral value (energy, time, count):
     /// value(a) = base(a) + rate(a) * tenths of a second since since(a), where rate(a) = a % 5 + 1
     /// and since(a) = that midnight, until a measured-value reset sets base(a) to 0 and since(a)
@@ -152,13 +153,16 @@ namespace KMDevice
         private const int FREQUENCY = 5;
         private const int TEMPERATURE = 6;
         private const int LEAKAGE = 7;
+        private const int VOLTAGE_WHOLE = 8;
+        private const int CURRENT_WHOLE = 9;
 
         /// <summary>
         /// Centre and swing of each kind, in the raw units of the item's Format in KMSetup_AddrMap.XML:
         /// voltage 200.0 V +- 10.0 V (0.1 V), current 0.600 A +- 0.200 A (0.001 A, inside the rated
         /// current 1 A that parameter 0001 starts with), power 200 +- 60 (W, var), 2 +- 1 (kW, kvar,
         /// kVA), power factor 0.95 +- 0.04 (0.01), frequency 50.0 Hz +- 0.2 Hz (0.1 Hz), temperature
-        /// 25.0 +- 5.0 (0.1 degree), leakage current 20.0 mA +- 15.0 mA (0.1 mA)
+        /// 25.0 +- 5.0 (0.1 degree), leakage current 20.0 mA +- 15.0 mA (0.1 mA), voltage 200 V +- 10 V and
+        /// current 1 A +- 1 A (whole units)
         /// </summary>
         private static readonly int[][] QUANTITIES = {
             new int[] { 2000, 100 },
@@ -168,13 +172,16 @@ namespace KMDevice
             new int[] { 95, 4 },
             new int[] { 500, 2 },
             new int[] { 250, 50 },
-            new int[] { 200, 150 } };
+            new int[] { 200, 150 },
+            new int[] { 200, 10 },
+            new int[] { 1, 1 } };
 
         /// <summary>
         /// Instantaneous items of each model, from KMSetup_AddrMap.XML: first live address, number of
-        /// addresses, kind. Single model: IGZ00003-05 voltages, IGZ00006-08 currents, IGZ00009 power
-        /// factor, IGZ00010 frequency, IGZ00011 W, IGZ00012 kW, IGZ00013 var, IGZ00014 kvar, IGZ00015
-        /// kVA, IGZ00060 temperature. Two-circuit model, each circuit (the second at CIRCUIT2 +
+        /// addresses, kind, and for a hold 1 (maximum) or -1 (minimum). Single model: IGZ00003-05
+        /// voltages, IGZ00006-08 currents, IGZ00009 power factor, IGZ00010 frequency, IGZ00011 W,
+        /// IGZ00012 kW, IGZ00013 var, IGZ00014 kvar, IGZ00015 kVA, IGZ00060 temperature; the holds
+        /// IGZ00040 maximum kW, IGZ00042 maximum current, IGZ00044 maximum and IGZ00046 minimum voltage. Two-circuit model, each circuit (the second at CIRCUIT2 +
         /// address): IGZ00073-78 line and phase voltages, IGZ00006-08 currents, IGZ00009 power factor,
         /// IGZ00010 frequency, IGZ00011 W, IGZ00013 var, IGZ00060 temperature; then the leakage current
         /// IGZ00079_3 of its third terminal (ZCT).
@@ -188,7 +195,11 @@ namespace KMDevice
             new int[] { 0x09, 1, KILO_POWER },
             new int[] { 0x0A, 1, POWER },
             new int[] { 0x0B, 2, KILO_POWER },
-            new int[] { 0x38, 1, TEMPERATURE } };
+            new int[] { 0x38, 1, TEMPERATURE },
+            new int[] { 0x24, 1, KILO_POWER, 1 },
+            new int[] { 0x26, 1, CURRENT_WHOLE, 1 },
+            new int[] { 0x28, 1, VOLTAGE_WHOLE, 1 },
+            new int[] { 0x2A, 1, VOLTAGE_WHOLE, -1 } };
         private static readonly int[][] TWO_CIRCUIT_INSTANT = {
             new int[] { 0x00, 6, VOLTAGE },
             new int[] { 0x06, 3, CURRENT },
@@ -276,11 +287,21 @@ namespace KMDevice
         {
             uint value;
             DateTime since;
-            int kind = InstantKind(addr);
-            if (kind >= 0)
+            int[] item = InstantItem(addr);
+            if (item != null)
             {
-                double turn = ((time - _liveStart).Ticks / TICKS_PER_STEP + (addr * 1009L + _nodeNo * 97L) % 10000) / WAVE_PERIOD;
-                return unchecked((uint)(QUANTITIES[kind][0] + (int)Math.Round(QUANTITIES[kind][1] * Math.Sin(2 * Math.PI * turn))));
+                long step = (time - _liveStart).Ticks / TICKS_PER_STEP;
+                int swing = Swing(addr, item[2], step);
+                if (item.Length > 3)
+                {
+                    // A hold: the highest (lowest) value of its swing since the start or its reset, over one period at most
+                    long first = _liveSince.TryGetValue(addr, out since) ? (since - _liveStart).Ticks / TICKS_PER_STEP : 0;
+                    for (long past = Math.Max(first, step - (long)WAVE_PERIOD); past < step; past++)
+                    {
+                        swing = (item[3] > 0) ? Math.Max(swing, Swing(addr, item[2], past)) : Math.Min(swing, Swing(addr, item[2], past));
+                    }
+                }
+                return unchecked((uint)swing);
             }
             if (!_liveBase.TryGetValue(addr, out value))
             {
@@ -295,8 +316,15 @@ namespace KMDevice
             return unchecked(value + (uint)((addr % 5 + 1) * steps));
         }
 
-        /// <summary>Kind of the instantaneous item at a live address of this model, -1 for an integral value</summary>
-        private int InstantKind(int addr)
+        /// <summary>Value of an instantaneous item of a kind at an address, a step (tenth of a second) after the start day's midnight</summary>
+        private int Swing(int addr, int kind, long step)
+        {
+            double turn = (step + (addr * 1009L + _nodeNo * 97L) % 10000) / WAVE_PERIOD;
+            return QUANTITIES[kind][0] + (int)Math.Round(QUANTITIES[kind][1] * Math.Sin(2 * Math.PI * turn));
+        }
+
+        /// <summary>Row of the instantaneous item at a live address of this model, null for an integral value</summary>
+        private int[] InstantItem(int addr)
         {
             int[][] items = (_model == SINGLE_MODEL) ? SINGLE_INSTANT : (_model == TWO_CIRCUIT_MODEL) ? TWO_CIRCUIT_INSTANT : new int[0][];
             if (_model == TWO_CIRCUIT_MODEL && addr < 2 * CIRCUIT2)
@@ -307,10 +335,10 @@ namespace KMDevice
             {
                 if (addr >= item[0] && addr < item[0] + item[1])
                 {
-                    return item[2];
+                    return item;
                 }
             }
-            return -1;
+            return null;
         }
 
         /// <summary>Items an area holds (area 1 to 6)</summary>
