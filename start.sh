@@ -19,7 +19,8 @@ DATA_DIR="${XDG_CONFIG_HOME:-$HOME/.config}/EasyKM Manager"
 if [ ! -f "$APP" ] || [ ! -f "$DEVICE" ] || [ -n "$(find 001_CustomInstaller 002_OmronEasyKM 003_OmronEasyKMLibraryCommon stubs \
         \( -name bin -o -name obj \) -prune -o \( -name '*.cs' -o -name '*.csproj' -o -name '*.resx' -o -name '*.c' \) -newer "$APP" -print -quit 2>/dev/null)" ]; then
     # An incremental build leaves an output that didn't change untouched: mark both as built.
-    dotnet build OmronEasyKM.slnx && touch "$APP" "$DEVICE"
+    dotnet build OmronEasyKM.slnx
+    touch "$APP" "$DEVICE"
 fi
 
 # Copies a file only when the target is missing, so a user's settings are never overwritten.

@@ -294,7 +294,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
 
         /// <summary>
-        /// 棒描画（groupの位置に並べる、積み上げはstackの上に重ねる）
+        /// 棒描画（groupの位置に並べる、積み上げはstackの上に重ねる、幅は1ピクセル以上）
         /// </summary>
         private void DrawColumns(Graphics g, Series series, double[] xs, Axis yAxis, Rectangle plot, double slot, int group, int groups, Dictionary<double, double> stack)
         {
@@ -313,7 +313,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     stack[xs[idx]] = bottom + point.YValues[0];
                 }
                 float center = this._axisX.ToPixel(xs[idx], plot.Left, plot.Right);
-                float width = Math.Abs(this._axisX.ToPixel(xs[idx] + slot, plot.Left, plot.Right) - center) * COLUMN_WIDTH / groups;
+                float width = Math.Max(1f, Math.Abs(this._axisX.ToPixel(xs[idx] + slot, plot.Left, plot.Right) - center) * COLUMN_WIDTH / groups);
                 float y0 = yAxis.ToPixel(bottom, plot.Bottom, plot.Top);
                 float y1 = yAxis.ToPixel(bottom + point.YValues[0], plot.Bottom, plot.Top);
                 using (Brush brush = new SolidBrush(point.Color.IsEmpty ? color : point.Color))
