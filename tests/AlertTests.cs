@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Reflection;
+using System.Threading;
 using Omron.EasyKM.Alert;
 using Omron.EasyKM.Communications;
 using Omron.EasyKM.Forms;
@@ -74,6 +75,26 @@ namespace OmronEasyKM.Tests
                 {
                     Call(form, "AlertStop", true);
                 }
+            }
+        }
+        [Fact]
+        public void AStopAndAStartWithinTheWatchIntervalLeaveOneAlarmThread()
+        {
+            var alert = new AlertManager();
+            FieldInfo thread = typeof(AlertManager).GetField("thread", ANY);
+            alert.AlertManagementStart();
+            var first = (Thread)thread.GetValue(alert);
+            alert.AlertManagementEnd();
+            alert.AlertManagementStart();
+            try
+            {
+                // the first thread ends after its wait instead of playing beside the new one
+                Assert.True(first.Join(3000));
+                Assert.True(((Thread)thread.GetValue(alert)).IsAlive);
+            }
+            finally
+            {
+                alert.AlertManagementEnd();
             }
         }
     }

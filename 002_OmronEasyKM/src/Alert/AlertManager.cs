@@ -226,7 +226,7 @@ namespace Omron.EasyKM.Alert {
 			// WatchInterval is in seconds; the default 1 gives a 1000 ms wait between checks.
 			interval = this.WatchInterval * 1000;
 
-            while (_alertManagement)
+            while (_alertManagement && Thread.CurrentThread == this.thread)
             {
 				//このタイミングで条件とか色々判断して、アラームを鳴らす
 
