@@ -1922,16 +1922,19 @@ namespace Omron.EasyKM.Communications {
                     = fc.GetSumFileInstance(FileController.UnitKind.Unit,
                                             cycleKindSource, unitNo, outputDate);
             }
-            catch {
+            catch (Exception e) {
+                LogOutput.Err(e);
+                return false;
             }
 
             //集計元編纂ファイルデータ取得
             try {
-                // A read failure leaves rdSrcDs null, and the DataView below then throws to the
-                // caller.
+                // A read failure is logged and ends the summary of this unit.
                 rdSrcDs = rd.ReadAll();
             }
-            catch {
+            catch (Exception e) {
+                LogOutput.Err(e);
+                return false;
             }
 
             // 集計編纂データ作成
