@@ -1133,7 +1133,18 @@ namespace Omron.EasyKM.Communications
             measureTargetTime = nextExecTime;
             // The schedule is recomputed after each cycle so that drift and long cycles do not
             // push it off the grid.
-            _measureTimer.Change(nextExecInterval, interval * 1000);
+            Timer measureTimer = _measureTimer;
+            if (measureTimer == null)
+            {
+                return;
+            }
+            try
+            {
+                measureTimer.Change(nextExecInterval, interval * 1000);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
         }
 
         /// <summary>
@@ -1144,7 +1155,19 @@ namespace Omron.EasyKM.Communications
         {
             // The timer is stopped first so that a slow step cannot re-enter this callback. It is
             // restarted only at the end of the ProcContinue path.
-            _interruptTimer.Change(Timeout.Infinite, Timeout.Infinite);
+            Timer interruptTimer = _interruptTimer;
+            if (interruptTimer == null)
+            {
+                return;
+            }
+            try
+            {
+                interruptTimer.Change(Timeout.Infinite, Timeout.Infinite);
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
 
             DateTime currentTime = DateTime.Now;
             if (currentTime < loggingTargetTime)
