@@ -2226,10 +2226,22 @@ namespace Omron.EasyKM.Controls
                         if (Program.KMUnit[units[0]].UnitName.IndexOf(tempProg) == -1 && !AppInit.CheckRelationalUnit(units[0]))
                         {
                             string selecteItem = dvRelation[0]["GUIName"].ToString();
-                            // Finds the lineup whose Name equals the reported unit name, to name
-                            // it in the message.
-                            dvRelation.RowFilter = string.Format("{0}='{1}'", "Name", Program.KMUnit[units[0]].UnitName);
-                            string readItem = dvRelation[0]["GUIName"].ToString();
+                            // Finds the lineup with the longest Name contained in the reported
+                            // unit name, to name it in the message. If none is found, the unit
+                            // name itself is shown.
+                            dvRelation.RowFilter = string.Empty;
+                            string reportedName = Program.KMUnit[units[0]].UnitName;
+                            string readItem = reportedName;
+                            int matchedLength = 0;
+                            foreach (DataRowView drvLineup in dvRelation)
+                            {
+                                string lineupName = drvLineup["Name"].ToString();
+                                if (lineupName.Length > matchedLength && reportedName.IndexOf(lineupName) != -1)
+                                {
+                                    readItem = drvLineup["GUIName"].ToString();
+                                    matchedLength = lineupName.Length;
+                                }
+                            }
 
                             string[] param = { selecteItem, readItem };
                             AgencyForm.DispMsg("MEC10014", param);
