@@ -61,6 +61,7 @@ namespace Omron.EasyKM.Forms
             {
                 // Centres a narrower image over the panel. For example, (292 - 266) / 2 = 13.
                 picImage.Left = (pnlBtn.Width - picImage.Width) / 2;
+                width = pnlBtn.Width;
             }
             // 画面の縦幅を画像とボタンの大きさに合わせる
             height = picImage.Top + picImage.Height + pnlBtn.Height;
