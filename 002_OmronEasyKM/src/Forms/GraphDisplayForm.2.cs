@@ -301,7 +301,7 @@ namespace Omron.EasyKM.Forms
                             {
                                 // This writes the strGroupUnitNo field rather than a local. After
                                 // the loops it holds the split list of the last group column
-                                // examined, and SetPageNoCombo counts pages from that field.
+                                // examined.
                                 strGroupUnitNo = dtGroupComfirm.Rows[0][i].ToString().Split(',');
                                 foreach (string unitNo in strGroupUnitNo)
                                 {
@@ -536,8 +536,10 @@ namespace Omron.EasyKM.Forms
             //グループが選択された場合
             else
             {
+                DataView dv = new DataView(dtGraphListInfo);
+                dv.RowFilter = string.Format("{0} = '{1}'", CHART_LIST_COL_GROUP_NO, groupCmb.Text.Replace("'", "''"));
                 //グループが選択された場合のグラフの数が100を以下の場合
-                if (strGroupUnitNo.Length < 101)
+                if (dv.Count < 101)
                 {
                     pageCmb.Visible = false;
                     return;
@@ -545,8 +547,8 @@ namespace Omron.EasyKM.Forms
                 else
                 {
                     pageCmb.Visible = true;
-                    pageCount = strGroupUnitNo.Length / 100;
-                    if (strGroupUnitNo.Length % 100 > 0)
+                    pageCount = dv.Count / 100;
+                    if (dv.Count % 100 > 0)
                     {
                         pageCount++;
                     }
