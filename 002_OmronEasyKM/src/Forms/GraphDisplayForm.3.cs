@@ -215,7 +215,7 @@ namespace Omron.EasyKM.Forms
                                                         {
                                                             // 日付変更線上の時
                                                             if (resultTime.Date != dtpDailyDate.Value.Date
-                                                                && !((resultTime.AddDays(1)).Date == dtpDailyDate.Value.Date
+                                                                && !((resultTime.AddDays(-1)).Date == dtpDailyDate.Value.Date
                                                                 && resultTime.Hour == 0 && resultTime.Minute == 0))
                                                             {
                                                                 continue;
@@ -385,7 +385,7 @@ namespace Omron.EasyKM.Forms
                                                 {
                                                     // 日付変更線上の時
                                                     if (resultTime.Date != dtpDailyDate.Value.Date
-                                                        && !((resultTime.AddDays(1)).Date == dtpDailyDate.Value.Date
+                                                        && !((resultTime.AddDays(-1)).Date == dtpDailyDate.Value.Date
                                                         && resultTime.Hour == 0 && resultTime.Minute == 0))
                                                     {
                                                         continue;
