@@ -357,7 +357,7 @@ namespace Omron.EasyKM.Forms
                     {
                         str5 = str4;
                     }
-                    else if (((DataRowView)this.cmbUnitNameIndividual.SelectedItem)[COL_NAME_TYPE].ToString() == "0")
+                    else if ((this.cmbUnitNameIndividual.SelectedItem == null) || (((DataRowView)this.cmbUnitNameIndividual.SelectedItem)[COL_NAME_TYPE].ToString() == "0"))
                     {
                         str5 = this.lblUnitNameIndividual.Text;
                     }
