@@ -252,7 +252,7 @@ namespace Omron.EasyKM.Forms
                 rdoAccumulatePower.Checked = true;
             }
 
-            if (selCondition.IndividualGraph.SelectDate != null)
+            if (!string.IsNullOrEmpty(selCondition.IndividualGraph.SelectDate))
             {
                 if (selCondition.IndividualGraph.GraphType == SelectCondition.GraphTypeKind.Daily)
                 {
