@@ -1003,16 +1003,17 @@ namespace Omron.EasyKM.Forms
             //指定グループの
             string[] units = dtGroup.Rows[0][groupNo].ToString().Split(',');
             // Builds one line per unit in the form "unit, temperature unit, charge unit". It fills
-            // the mismatch message. Here the whole unit entry is used as the column name.
+            // the mismatch message. For "4-4" style entries the part before "-" is used as the column name.
             StringBuilder sb = new StringBuilder(string.Empty);
 
             foreach (string unit in units)
             {
+                string unitName = unit.Split('-')[0];
                 sb.Append(unit);
                 sb.Append(", ");
-                sb.Append(dtTempretureUnit.Rows[0][unit].ToString());
+                sb.Append(dtTempretureUnit.Rows[0][unitName].ToString());
                 sb.Append(", ");
-                sb.Append(dtChargeUnit.Rows[0][unit].ToString());
+                sb.Append(dtChargeUnit.Rows[0][unitName].ToString());
                 sb.Append("\n");
             }
             return sb.ToString();
