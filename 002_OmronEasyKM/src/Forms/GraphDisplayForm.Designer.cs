@@ -265,6 +265,7 @@ namespace Omron.EasyKM.Forms
 			}
 			catch (Exception ex)
 			{
+				blnIsProcessing = false;
 				this.ExceptionHandling(ex);
 			}
 			finally
