@@ -553,6 +553,7 @@ namespace Omron.EasyKM.Forms
                 if (this.ExecLogExtract() == false)
                 {
                     this.Close();
+                    return;
                 }
                 this.Visible = true;
             }
@@ -601,16 +602,16 @@ namespace Omron.EasyKM.Forms
 
 
                 System.Data.DataView view = new System.Data.DataView(this.uiKMLogData.Tables[0]);
-                view.RowFilter = string.Format("'{0}'<={1} AND {2}<='{3}'",
-                    dtpStart.Value.ToString(Program.SettingData.KMInf.Tables["APP_SETTINGS"].Rows[0]["DAY_FORMAT"].ToString()),
-                    this.uiKMLogData.Tables[0].Columns[0].ColumnName,
-                    this.uiKMLogData.Tables[0].Columns[0].ColumnName,
-                    dtpEnd.Value.ToString(Program.SettingData.KMInf.Tables["APP_SETTINGS"].Rows[0]["DAY_FORMAT"].ToString()));
+                string dayFormat = Program.SettingData.KMInf.Tables["APP_SETTINGS"].Rows[0]["DAY_FORMAT"].ToString();
 
                 System.Data.DataSet setTable = this.uiKMLogData.Clone();
                 foreach (System.Data.DataRowView row in view)
                 {
-                    setTable.Tables[0].ImportRow(row.Row);
+                    DateTime rowDate = DateTime.ParseExact(row.Row[0].ToString(), dayFormat, null);
+                    if (dtpStart.Value.Date <= rowDate && rowDate <= dtpEnd.Value.Date)
+                    {
+                        setTable.Tables[0].ImportRow(row.Row);
+                    }
                 }
 
                 Library.Common.FileIO.FileController fc = Library.Common.FileIO.FileController.GetInstance(1);
@@ -722,20 +723,22 @@ namespace Omron.EasyKM.Forms
 
             //抽出期間を設定する。
             {
-                DataRow[] dsMin =
-                    uiKMLogData.Tables[0].Select(
-                    string.Format("{0}=MIN({1})",
-                    uiKMLogData.Tables[0].Columns[0].ColumnName,
-                    uiKMLogData.Tables[0].Columns[0].ColumnName));
-                minDate = DateTime.ParseExact(dsMin[0][0].ToString(), Program.SettingData.KMInf.Tables["APP_SETTINGS"].Rows[0]["DAY_FORMAT"].ToString(), null);
+                string dayFormat = Program.SettingData.KMInf.Tables["APP_SETTINGS"].Rows[0]["DAY_FORMAT"].ToString();
+                minDate = DateTime.MaxValue;
+                maxDate = DateTime.MinValue;
+                foreach (DataRow row in uiKMLogData.Tables[0].Rows)
+                {
+                    DateTime rowDate = DateTime.ParseExact(row[0].ToString(), dayFormat, null);
+                    if (rowDate < minDate)
+                    {
+                        minDate = rowDate;
+                    }
+                    if (rowDate > maxDate)
+                    {
+                        maxDate = rowDate;
+                    }
+                }
                 dtpStart.Value = minDate;
-
-                DataRow[] dsMax =
-                    uiKMLogData.Tables[0].Select(
-                    string.Format("{0}=MAX({1})",
-                    uiKMLogData.Tables[0].Columns[0].ColumnName,
-                    uiKMLogData.Tables[0].Columns[0].ColumnName));
-                maxDate = DateTime.ParseExact(dsMax[0][0].ToString(), Program.SettingData.KMInf.Tables["APP_SETTINGS"].Rows[0]["DAY_FORMAT"].ToString(), null);
                 dtpEnd.Value = maxDate;
             }
 
