@@ -1955,6 +1955,8 @@ namespace Omron.EasyKM.Forms
 			}
 			catch (Exception ex)
 			{
+				// コントロールの状態を切り替え(計測停止)
+				this.SetControls(ControlChangeStateScene.MeasureStop);
 				this.ExceptionHandling(ex);
 			}
 		}
