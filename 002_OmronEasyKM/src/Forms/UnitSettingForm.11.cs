@@ -578,7 +578,19 @@ namespace Omron.EasyKM.Forms
             // most one reset runs per start of the timer.
             _resetExecuting = true;
             //リセット処理
-            this.ExecuteReset();
+            try
+            {
+                this.ExecuteReset();
+            }
+            catch (Exception ex)
+            {
+                this.timReset.Stop();
+                _resetExecuting = false;
+                this.ExceptionHandling(ex);
+                this.Cursor = Cursors.Default;
+                this.tctrlUnitSetting.Enabled = true;
+                return;
+            }
 
             //タイマーの停止
             this.timReset.Stop();
