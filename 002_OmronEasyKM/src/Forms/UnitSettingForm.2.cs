@@ -64,11 +64,10 @@ namespace Omron.EasyKM.Forms
 				recordCount = double.Parse(diff.TotalMinutes.ToString())/double.Parse(graphInterval.ToString());
 				// 切り上げて、多少余分に時間を取って、終了時間設定
 				recordCount = Math.Ceiling(recordCount);
-				// The end is rounded up to whole steps, but each step is counted as 5 minutes
-				// regardless of graphInterval, so the end matches the rounded count only when
-				// graphInterval is 5. Example: start 10:00, end 10:12, interval 5 gives 2.4,
+				// The end is rounded up to whole steps, each step counted as graphInterval
+				// minutes. Example: start 10:00, end 10:12, interval 5 gives 2.4,
 				// ceiling 3, end 10:15.
-				stateEndTime = stateStartTime.AddMinutes(recordCount*5);
+				stateEndTime = stateStartTime.AddMinutes(recordCount*double.Parse(graphInterval.ToString()));
 
 				switch (i)
 				{
