@@ -126,6 +126,25 @@ namespace OmronEasyKM.Tests
         }
 
         [Fact]
+        public void ALogWithAGapOfHoursIsDrawnOnTheLaterPageWithTheEmptyPageBetween()
+        {
+            string csv = Path.Combine(_dir, "gap.csv");
+            // the fourth row is the first drawn six hours on, on page 3, while page 2 stays empty
+            File.WriteAllLines(csv, Logged("2024/05/01 10:00:05", "200.5", "2024/05/01 10:01:15", "210.0", "2024/05/01 16:00:05", "195.0", "2024/05/01 16:01:05", "190.0"));
+            DataTable logged = new CsvFileReadWriter(csv) { ExistTitle = true }.ReadAll().Tables[0];
+            using (var form = new UnitSettingForm())
+            {
+                Call(form, "SetComboBoxItem");
+                form.GetType().GetField("unitNoCsv", ANY).SetValue(form, "1");
+                Member<ComboBox>(form, "cmbThresholdJudgmentTarget").SelectedIndex = 3;   // voltage
+                Call(form, "SetChart", logged);
+
+                Assert.Empty(Member<KMChart>(form, "crtThreshold2").Series[4].Points);
+                Assert.Equal(190.0, Member<KMChart>(form, "crtThreshold3").Series[4].Points[0].YValues[0]);
+            }
+        }
+
+        [Fact]
         public void ThresholdCsvImportRefusesAnEmptyFileAndAWrongExtension()
         {
             string empty = Path.Combine(_dir, "empty.csv");

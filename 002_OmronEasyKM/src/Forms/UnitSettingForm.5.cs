@@ -415,7 +415,7 @@ namespace Omron.EasyKM.Forms
 
                             // This is the same carry-over as page 2, taking the last point of the
                             // page 2 series onto the start of page 3.
-                            if (addFlgThird == false)
+                            if (addFlgThird == false && this.crtThreshold2.Series[(int)SeriesIndex.Series0].Points.Count > 0)
                             {	//第２ページのデータを第３ページ先頭に追加する
 
                                 this.crtThreshold3.Series[(int)SeriesIndex.Series0].Points.AddXY(
@@ -434,7 +434,7 @@ namespace Omron.EasyKM.Forms
 
                             // This is the same carry-over as page 2, taking the last point of the
                             // page 3 series onto the start of page 4.
-                            if (addFlgFourth == false)
+                            if (addFlgFourth == false && this.crtThreshold3.Series[(int)SeriesIndex.Series0].Points.Count > 0)
                             {	//第３ページのデータを第４ページ先頭に追加する
 
                                 this.crtThreshold4.Series[(int)SeriesIndex.Series0].Points.AddXY(
@@ -520,7 +520,7 @@ namespace Omron.EasyKM.Forms
                         else if (difference.TotalMinutes < 540)
                         {	//第３ページ
 
-                            if (addFlgThird == false)
+                            if (addFlgThird == false && this.crtThreshold2.Series[(int)SeriesIndex.SerieseCurrent1].Points.Count > 0)
                             {   //第２ページのデータを第３ページ先頭に追加する
 
                                 this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent1].Points.AddXY(
@@ -537,7 +537,7 @@ namespace Omron.EasyKM.Forms
                         else
                         {	//第４ページ
 
-                            if (addFlgFourth == false)
+                            if (addFlgFourth == false && this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent1].Points.Count > 0)
                             {	//第３ページのデータを第４ページ先頭に追加する
 
                                 this.crtThreshold4.Series[(int)SeriesIndex.SerieseCurrent1].Points.AddXY(
@@ -617,7 +617,7 @@ namespace Omron.EasyKM.Forms
                         else if (difference.TotalMinutes < 540)
                         {	//第３ページ
 
-                            if (addFlgThird == false)
+                            if (addFlgThird == false && this.crtThreshold2.Series[(int)SeriesIndex.SerieseCurrent2].Points.Count > 0)
                             {   //第２ページのデータを第３ページ先頭に追加する
 
                                 this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent2].Points.AddXY(
@@ -634,7 +634,7 @@ namespace Omron.EasyKM.Forms
                         else
                         {	//第４ページ
 
-                            if (addFlgFourth == false)
+                            if (addFlgFourth == false && this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent2].Points.Count > 0)
                             {	//第３ページのデータを第４ページ先頭に追加する
 
                                 this.crtThreshold4.Series[(int)SeriesIndex.SerieseCurrent2].Points.AddXY(
@@ -714,7 +714,7 @@ namespace Omron.EasyKM.Forms
                         else if (difference.TotalMinutes < 540)
                         {	//第３ページ
 
-                            if (addFlgThird == false)
+                            if (addFlgThird == false && this.crtThreshold2.Series[(int)SeriesIndex.SerieseCurrent3].Points.Count > 0)
                             {   //第２ページのデータを第３ページ先頭に追加する
 
                                 this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent3].Points.AddXY(
@@ -731,7 +731,7 @@ namespace Omron.EasyKM.Forms
                         else
                         {	//第４ページ
 
-                            if (addFlgFourth == false)
+                            if (addFlgFourth == false && this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent3].Points.Count > 0)
                             {	//第３ページのデータを第４ページ先頭に追加する
 
                                 this.crtThreshold4.Series[(int)SeriesIndex.SerieseCurrent3].Points.AddXY(
@@ -812,7 +812,7 @@ namespace Omron.EasyKM.Forms
                         else if (difference.TotalMinutes < 540)
                         {	//第３ページ
 
-                            if (addFlgThird == false)
+                            if (addFlgThird == false && this.crtThreshold2.Series[(int)SeriesIndex.SerieseCurrent4].Points.Count > 0)
                             {   //第２ページのデータを第３ページ先頭に追加する
 
                                 this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent4].Points.AddXY(
@@ -829,7 +829,7 @@ namespace Omron.EasyKM.Forms
                         else
                         {	//第４ページ
 
-                            if (addFlgFourth == false)
+                            if (addFlgFourth == false && this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent4].Points.Count > 0)
                             {	//第３ページのデータを第４ページ先頭に追加する
 
                                 this.crtThreshold4.Series[(int)SeriesIndex.SerieseCurrent4].Points.AddXY(
@@ -912,7 +912,7 @@ namespace Omron.EasyKM.Forms
                         else if (difference.TotalMinutes < 540)
                         {	//第３ページ
 
-                            if (addFlgThird == false)
+                            if (addFlgThird == false && this.crtThreshold2.Series[(int)SeriesIndex.SerieseCurrent5].Points.Count > 0)
                             {   //第２ページのデータを第３ページ先頭に追加する
 
                                 this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent5].Points.AddXY(
@@ -930,7 +930,7 @@ namespace Omron.EasyKM.Forms
                         else
                         {	//第４ページ
 
-                            if (addFlgFourth == false)
+                            if (addFlgFourth == false && this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent5].Points.Count > 0)
                             {	//第３ページのデータを第４ページ先頭に追加する
 
                                 this.crtThreshold4.Series[(int)SeriesIndex.SerieseCurrent5].Points.AddXY(
@@ -1013,7 +1013,7 @@ namespace Omron.EasyKM.Forms
                         else if (difference.TotalMinutes < 540)
                         {	//第３ページ
 
-                            if (addFlgThird == false)
+                            if (addFlgThird == false && this.crtThreshold2.Series[(int)SeriesIndex.SerieseCurrent6].Points.Count > 0)
                             {   //第２ページのデータを第３ページ先頭に追加する
 
                                 this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent6].Points.AddXY(
@@ -1033,7 +1033,7 @@ namespace Omron.EasyKM.Forms
                         else
                         {	//第４ページ
 
-                            if (addFlgFourth == false)
+                            if (addFlgFourth == false && this.crtThreshold3.Series[(int)SeriesIndex.SerieseCurrent6].Points.Count > 0)
                             {	//第３ページのデータを第４ページ先頭に追加する
 
                                 this.crtThreshold4.Series[(int)SeriesIndex.SerieseCurrent6].Points.AddXY(
