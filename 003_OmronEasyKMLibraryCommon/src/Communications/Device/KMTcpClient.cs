@@ -53,6 +53,7 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
                         // The exception raised on the callback thread is rethrown here on the
                         // caller's thread, so callers see the original connect failure rather than
                         // a timeout.
+                        client.Close();
                         throw connEx;
                     }
                 }
