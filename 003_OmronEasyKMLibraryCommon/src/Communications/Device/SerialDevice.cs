@@ -689,11 +689,14 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
         {
             bool result = true;
 
-            // The listener is started only once; the thread field is never cleared, so calling
-            // this again after the loop ends does not restart it.
-            if (thread == null)
+            // The port is reopened if it was closed, and the listener is started again if the
+            // previous loop has ended.
+            if (!_comPort.IsOpen)
             {
                 _comPort.Open();
+            }
+            if (thread == null || !thread.IsAlive)
+            {
                 thread = new Thread(ThreadListener);
                 // A background thread does not keep the process alive at exit.
                 thread.IsBackground = true;
@@ -718,9 +721,8 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
                 {
                     try
                     {
-                        // readByte is not reset between messages, so each new message count builds
-                        // on the previous one.
-                        readByte = _comPort.BytesToRead;
+                        // readByte is reset at the start of each message.
+                        readByte = 0;
 
                         // Poll every 100 ms until at least one byte arrives.
                         do
@@ -729,17 +731,15 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
                         } while (_comPort.BytesToRead == 0);
 
                         recvBytes = new byte[260];
-                        // Each Read writes from offset 0 of recvBytes, so a later chunk overwrites
-                        // an earlier one; reading stops once a 10 ms pause leaves nothing pending.
+                        // Each Read appends after the bytes already read; reading stops once a
+                        // 10 ms pause leaves nothing pending.
                         do
                         {
                             Thread.Sleep(10);
-                            readByte += _comPort.BytesToRead;
-                            _comPort.Read(recvBytes, 0, recvBytes.Length);
+                            readByte += _comPort.Read(recvBytes, readByte, recvBytes.Length - readByte);
                         } while (_comPort.BytesToRead > 0);
 
-                        // Trims the buffer to the counted length; a count above 260 makes the
-                        // array grow with zero bytes rather than shrink.
+                        // Trims the buffer to the counted length.
                         Array.Resize<byte>(ref recvBytes, readByte);
 
                         if (_transferMode == CommunicationConfig.TransferMode.Ascii)
@@ -790,6 +790,10 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
                     }
 
                 } while (_comPort.IsOpen);
+            }
+            catch (InvalidOperationException ex)
+            {
+                LogOutput.Err(ex);
             }
             catch (FormatException ex)
             {
