@@ -302,6 +302,15 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
 
                 returnProcResult = false;
             }
+            catch (FormatException ex)
+            {
+                _abnormalState.errState = CommunicationConfig.ErrState.DeviceError;
+                _abnormalState.exception = ex;
+
+                LogOutput.Err(ex);
+
+                returnProcResult = false;
+            }
 
             //エラーが発生した場合はnullを格納
             if (returnProcResult == false)
@@ -728,9 +737,8 @@ namespace Omron.EasyKM.Library.Common.Communications.Device
 
                                 if (_transferMode == CommunicationConfig.TransferMode.Ascii)
                                 {
-                                    // Decodes all 260 bytes, not just readBufferCount, so the
-                                    // string carries trailing '\0' characters.
-                                    _recvBufferS = System.Text.Encoding.ASCII.GetString(readBuffer);
+                                    // Decodes only the readBufferCount bytes actually read.
+                                    _recvBufferS = System.Text.Encoding.ASCII.GetString(readBuffer, 0, readBufferCount);
                                     //ログ出力
                                     LogOutput.Com(LogKind.Setting, LogDirection.Receive, _recvBufferS);
                                 }
