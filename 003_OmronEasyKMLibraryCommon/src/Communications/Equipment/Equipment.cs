@@ -1039,7 +1039,7 @@ namespace Omron.EasyKM.Library.Common.Communications.Equipment
                 // fields are overwritten on each pass.
                 extractInfo.ColumnIndex = counter;
                 extractInfo.RowIndex = currentRowIndex;
-                extractInfo.RecordDate = UpdateStartTime(currentStartTime, recordFrequency, currentRowIndex);
+                extractInfo.RecordDate = recordFrequency.Equals(string.Empty) ? currentStartTime : UpdateStartTime(currentStartTime, recordFrequency, currentRowIndex);
 
                 num = 0;
                 // 項目数有り
@@ -1084,7 +1084,7 @@ namespace Omron.EasyKM.Library.Common.Communications.Equipment
                         {
                             // 開始アドレス取得
                             stAdd = (Convert.ToInt32(startAddress, 16) +
-                                sum1 + sum2).ToString("X2");
+                                sum1 + sum2).ToString("X4");
                         }
 
                         modbusSendDataArray[i] = ModbusBuildSendData(unitNo, frameData, stAdd, num, extractInfo, processNo, (CommunicationConfig.ModbusProcessKind)int.Parse(frameID));
