@@ -732,7 +732,10 @@ namespace Omron.EasyKM.Library.Common.Controls
                 // This moves the current cell to the last visible row so the newest reading
                 // scrolls into view. Refresh then repaints it at once, before the next unit's row
                 // is added.
-                CurrentCell = this[0, _bindingView.Count - 1];
+                if (_bindingView.Count > 0)
+                {
+                    CurrentCell = this[0, _bindingView.Count - 1];
+                }
                 this.Refresh();
                 #endregion
             }
@@ -821,7 +824,7 @@ namespace Omron.EasyKM.Library.Common.Controls
                                             // 回路方式がほしいので目的の行を含んだDVを作成
                                             DataView dvApplication = new DataView(_kmUnit[kvp.Key].UnitMemory.Tables["CurrentTable"]);
                                             // 回路方式
-                                            dvApplication.RowFilter = string.Format("{0}='{1}' OR {0}='{2}' OR {0}='{3} 'OR {0}='{4}'", "ItemID", "IDC30001", "IDC40001", "IDC70001", "IDC60001");
+                                            dvApplication.RowFilter = string.Format("{0}='{1}' OR {0}='{2}' OR {0}='{3}' OR {0}='{4}'", "ItemID", "IDC30001", "IDC40001", "IDC70001", "IDC60001");
                                             // When the unit memory has no circuit-type row, the
                                             // header is left as the item ID and the value is still
                                             // written.
