@@ -394,7 +394,7 @@ namespace Omron.EasyKM.Library.Common.Controls
                                         //未測定時間が無くなったら、補間処理
                                         if (this._measureInterval != tmpInterval)
                                         {
-                                            for (int newVal = idx - tmpInterval; newVal < idx - 1; newVal++)
+                                            for (int newVal = idx - tmpInterval / this._measureInterval; newVal < idx - 1; newVal++)
                                             {
                                                 this.Series[SERIES_SHORT_VALUE].Points[newVal].YValues[0] = tmpPoint.YValues[0];
                                                 this.Series[SERIES_SHORT_VALUE].Points[newVal].IsEmpty = false;
