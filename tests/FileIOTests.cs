@@ -73,6 +73,13 @@ namespace OmronEasyKM.Tests
             Assert.Equal("Value", read.Columns[1].ColumnName);
             Assert.Equal(2, read.Rows.Count);
             Assert.Equal("2.5", read.Rows[1]["Value"]);
+
+            // a value with a decimal comma, which the writer quotes, reads back as one field
+            t.Rows[0][1] = "3,5";
+            writer.WriteAll(ds);
+            read = new CsvFileReadWriter(path) { ExistTitle = true }.ReadAll().Tables[0];
+            Assert.Equal(2, read.Columns.Count);
+            Assert.Equal("3,5", read.Rows[2]["Value"]);
         }
     }
 }

@@ -225,9 +225,8 @@ namespace Omron.EasyKM.Library.Common.FileIO
             {
                 //一時格納用変数
                 string line = string.Empty;
-                // Lines are split on every comma, with no handling of quotes. A field that
-                // CheckField wrapped in quotes because it held a comma comes back as two or more
-                // columns.
+                // Records are split on commas outside double quotes. A quoted field keeps its
+                // commas and line breaks, and doubled quotes inside it become one quote.
                 string[] values = null;
 
                 //テーブルを追加する
@@ -239,8 +238,7 @@ namespace Omron.EasyKM.Library.Common.FileIO
                 {
                     if (ExistTitle)
                     {
-                        line = reader.ReadLine();
-                        values = line.Split(',');
+                        values = ReadRecord(reader);
                         //項目名行を生成する
                         foreach (string item in values)
                         {
@@ -250,9 +248,8 @@ namespace Omron.EasyKM.Library.Common.FileIO
                 }
                 while (!reader.EndOfStream)
                 {
-                    line = reader.ReadLine();
                     //コンマ文区切りで分割して配列に格納する
-                    values = line.Split(',');
+                    values = ReadRecord(reader);
                     //配列の要素数を調整する
                     if (dataTable.Columns.Count < values.Length)
                     {
@@ -524,6 +521,40 @@ namespace Omron.EasyKM.Library.Common.FileIO
         #endregion
 
         #region 共通関数定義
+
+        /// <summary>
+        /// 1レコード分を読み込み、項目に分割します
+        /// </summary>
+        private static string[] ReadRecord(StreamReader reader)
+        {
+            List<string> fields = new List<string>();
+            StringBuilder field = new StringBuilder();
+            bool inQuotes = false;
+            int c;
+            while ((c = reader.Read()) != -1)
+            {
+                char ch = (char)c;
+                if (inQuotes)
+                {
+                    if (ch == '"')
+                    {
+                        if (reader.Peek() == '"') { field.Append('"'); reader.Read(); }
+                        else inQuotes = false;
+                    }
+                    else field.Append(ch);
+                }
+                else if (ch == '"' && field.Length == 0) inQuotes = true;
+                else if (ch == ',') { fields.Add(field.ToString()); field.Length = 0; }
+                else if (ch == '\r' || ch == '\n')
+                {
+                    if (ch == '\r' && reader.Peek() == '\n') reader.Read();
+                    break;
+                }
+                else field.Append(ch);
+            }
+            fields.Add(field.ToString());
+            return fields.ToArray();
+        }
 
         /// <summary>
         ///  文字列のフィールドに「”(二重引用符)」,「,(コンマ)」,「\r」,「\n」が含まれる場合、または前後に空白・タブがある場合は「"」(二重引用符)で囲む
