@@ -130,7 +130,7 @@ namespace Omron.EasyKM.Library.Common.FileIO
              
 
             // カラム取得用バッファ
-            DataSet dataSet = null;
+            DataSet dataSet = new DataSet();
             // Each call fills at most 4096 bytes; longer section or key lists are cut short by the
             // API.
             byte[] mainbuf = new byte[BUFFER_SIZE];
@@ -140,9 +140,9 @@ namespace Omron.EasyKM.Library.Common.FileIO
             uint length = GetPrivateProfileStringByByteArray(null, null, "", mainbuf, (uint)mainbuf.Length, FilePath);
             // With null section and key the API returns every section name, each ending in a NUL,
             // and the list ends in a second NUL; length - 1 drops the last separator. For a file
-            // with no sections length is 0 and the count -1 makes GetString throw.
-            string value = System.Text.Encoding.Default.GetString(mainbuf, 0, (int)length - 1);
-            string[] tableNames = value.Split('\0');
+            // with no sections length is 0 and no table names are read.
+            string value = length == 0 ? "" : System.Text.Encoding.Default.GetString(mainbuf, 0, (int)length - 1);
+            string[] tableNames = length == 0 ? new string[0] : value.Split('\0');
 
             // テーブル単位カラム一覧取得
             foreach (string tablename in tableNames)
@@ -157,8 +157,8 @@ namespace Omron.EasyKM.Library.Common.FileIO
                 // With a null key the API returns every key name in the section, in the same
                 // NUL-separated form as the section list.
                 length = GetPrivateProfileStringByByteArray(tablename, null, "", subbuf, (uint)subbuf.Length, FilePath);
-                string colvalue = System.Text.Encoding.Default.GetString(subbuf, 0, (int)length - 1);
-                string[] colNames = colvalue.Split('\0');
+                string colvalue = length == 0 ? "" : System.Text.Encoding.Default.GetString(subbuf, 0, (int)length - 1);
+                string[] colNames = length == 0 ? new string[0] : colvalue.Split('\0');
 
                 // カラム追加
                 foreach (string colname in colNames)
@@ -193,8 +193,7 @@ namespace Omron.EasyKM.Library.Common.FileIO
                     row[colIndex] = getDataBuf.ToString();
                 }
 
-                // dataSet is still null if the section list was empty, and the loop above needs it
-                // to exist.
+                // dataSet has no tables if the section list was empty, so this loop does not run.
                 table.Rows.Add(row);
             }
 
