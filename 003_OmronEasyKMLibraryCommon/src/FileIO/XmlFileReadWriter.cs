@@ -193,10 +193,10 @@ namespace Omron.EasyKM.Library.Common.FileIO
                 foreach (XmlNode oneXmlNode in nodelist)
                 {
                     // Without key2, only the first match is considered. It is overwritten only if
-                    // it has no child nodes at all; otherwise XPathException is thrown.
+                    // it has no child elements; otherwise XPathException is thrown.
                     if (key2.Length == 0)
                     {
-                        if (oneXmlNode.ChildNodes.Count == 0)
+                        if (oneXmlNode.SelectSingleNode("*") == null)
                         {
                             oneXmlNode.InnerText = value;
                             break;
