@@ -133,8 +133,12 @@ namespace Omron.EasyKM.Library.Common.Utility
         {
             ResourceData ret;
             DataView dv = this._DvResource;
-            // Find returns -1 when the ID is absent, so the ID must exist in the table.
+            // Find returns -1 when the ID is absent; the result then has all fields null.
             int row = dv.Find(id);
+            if (row < 0)
+            {
+                return new ResourceData();
+            }
 
             ret.SubID = dv[row][(int)ResourceIndex.subId].ToString();
             ret.Font = dv[row][(int)ResourceIndex.font].ToString();
