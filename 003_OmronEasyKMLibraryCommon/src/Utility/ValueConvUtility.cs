@@ -509,9 +509,14 @@ namespace Omron.EasyKM.Library.Common.Utility
                         // Scaling by 10 to the number of digits after the dot turns the entry into
                         // the integer the device stores. With format "0.00", "12.34" becomes 1234,
                         // written as "000004D2", and "-1.5" with one digit becomes -15, written as
-                        // "FFFFFFF1". The Int32 cast throws OverflowException outside the Int32
-                        // range, and nothing here catches it.
+                        // "FFFFFFF1". A scaled value outside the Int32 range is treated as out of
+                        // range.
                         inputDecimal = inputDecimal * Convert.ToDecimal(Math.Pow(10, keta));
+                        if ((inputDecimal < Int32.MinValue) || (inputDecimal > Int32.MaxValue))
+                        {
+                            outOfRange = true;
+                            return null;
+                        }
                         Int32 parseValue = (Int32)inputDecimal;
                         returnValue = parseValue.ToString("X8");
                         // After scaling, any fraction that still shows in the "0.#" text means the
