@@ -1003,7 +1003,8 @@ namespace Omron.EasyKM.Communications
                         }
                         else
                         {
-                            // Records the unit before the one where the cancel was noticed.
+                            // Records the display row (unit number - 1) of the first unit left untested,
+                            // where the test result display stops.
                             _cancelUnitNo = i - 1;
                             break;
                         }
