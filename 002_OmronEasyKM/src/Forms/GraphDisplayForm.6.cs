@@ -346,17 +346,17 @@ namespace Omron.EasyKM.Forms
                         break;
 
                     case CONV_VAL_TOTAL:
-                        DataTable dt1 = new DataTable();
-                        DataTable dt2 = new DataTable();
+                        DataTable convVal1UnitTable = new DataTable();
+                        DataTable convVal2UnitTable = new DataTable();
 
-                        dt1 = Program.SettingData.KMInf.Tables["CONVVAL1_UNIT"];
-                        dt2 = Program.SettingData.KMInf.Tables["CONVVAL2_UNIT"];
+                        convVal1UnitTable = Program.SettingData.KMInf.Tables["CONVVAL1_UNIT"];
+                        convVal2UnitTable = Program.SettingData.KMInf.Tables["CONVVAL2_UNIT"];
 
                         string unitname1;
                         string unitname2;
 
-                        unitname1 = dt1.Rows[0][this.cmbUnitNameIndividual.Text].ToString();
-                        unitname2 = dt2.Rows[0][this.cmbUnitNameIndividual.Text].ToString();
+                        unitname1 = convVal1UnitTable.Rows[0][this.cmbUnitNameIndividual.Text].ToString();
+                        unitname2 = convVal2UnitTable.Rows[0][this.cmbUnitNameIndividual.Text].ToString();
                         strValue  = string.Format("[{0}]", unitname1);
                         // The total header joins both units, for example "[kWh] + [m3]".
                         strValue += string.Format(" + [{0}]", unitname2);
