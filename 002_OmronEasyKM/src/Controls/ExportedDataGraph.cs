@@ -779,12 +779,12 @@ namespace Omron.EasyKM.Controls
 				dataFileInfo.HasDate = true;
 				dataFileInfo.HasTime = true;
 				dataFileInfo.GraphZoom = 12;
-				bool[] array2 = new bool[4];
-				array2[0] = true;
-				array2[1] = true;
-				dataFileInfo.ListHasSomeColumn = array2;
-				bool[] array3 = new bool[4];
-				dataFileInfo.ListHasSomeLine = array3;
+				bool[] kind1HasSomeColumn = new bool[4];
+				kind1HasSomeColumn[0] = true;
+				kind1HasSomeColumn[1] = true;
+				dataFileInfo.ListHasSomeColumn = kind1HasSomeColumn;
+				bool[] kind1HasSomeLine = new bool[4];
+				dataFileInfo.ListHasSomeLine = kind1HasSomeLine;
 				dataFileInfo.CanSelectDate = true;
 				dataFileInfo.ListColumnTypesList.Add(new Type[]
 				{
@@ -855,10 +855,10 @@ namespace Omron.EasyKM.Controls
 				dataFileInfo.HasDate = true;
 				dataFileInfo.HasTime = true;
 				dataFileInfo.GraphZoom = 0;
-				bool[] array4 = new bool[2];
-				dataFileInfo.ListHasSomeColumn = array4;
-				bool[] array5 = new bool[2];
-				dataFileInfo.ListHasSomeLine = array5;
+				bool[] kind2HasSomeColumn = new bool[2];
+				dataFileInfo.ListHasSomeColumn = kind2HasSomeColumn;
+				bool[] kind2HasSomeLine = new bool[2];
+				dataFileInfo.ListHasSomeLine = kind2HasSomeLine;
 				dataFileInfo.CanSelectDate = true;
 				dataFileInfo.ListColumnTypesList.Add(new Type[]
 				{
@@ -896,11 +896,11 @@ namespace Omron.EasyKM.Controls
 				dataFileInfo.HasDate = true;
 				dataFileInfo.HasTime = false;
 				dataFileInfo.GraphZoom = 0;
-				bool[] array6 = new bool[3];
-				array6[2] = true;
-				dataFileInfo.ListHasSomeColumn = array6;
-				bool[] array7 = new bool[3];
-				dataFileInfo.ListHasSomeLine = array7;
+				bool[] kind3HasSomeColumn = new bool[3];
+				kind3HasSomeColumn[2] = true;
+				dataFileInfo.ListHasSomeColumn = kind3HasSomeColumn;
+				bool[] kind3HasSomeLine = new bool[3];
+				dataFileInfo.ListHasSomeLine = kind3HasSomeLine;
 				dataFileInfo.CanSelectDate = false;
 				dataFileInfo.ListColumnTypesList.Add(new Type[]
 				{
@@ -961,10 +961,10 @@ namespace Omron.EasyKM.Controls
 				dataFileInfo.HasDate = true;
 				dataFileInfo.HasTime = false;
 				dataFileInfo.GraphZoom = 0;
-				bool[] array8 = new bool[2];
-				dataFileInfo.ListHasSomeColumn = array8;
-				bool[] array9 = new bool[2];
-				dataFileInfo.ListHasSomeLine = array9;
+				bool[] kind4HasSomeColumn = new bool[2];
+				dataFileInfo.ListHasSomeColumn = kind4HasSomeColumn;
+				bool[] kind4HasSomeLine = new bool[2];
+				dataFileInfo.ListHasSomeLine = kind4HasSomeLine;
 				dataFileInfo.CanSelectDate = false;
 				dataFileInfo.ListColumnTypesList.Add(new Type[]
 				{
@@ -1079,7 +1079,7 @@ namespace Omron.EasyKM.Controls
 			{
 				this.dsGraph = new DataSet();
 				DataTable dataTable = this.dsGraph.Tables.Add();
-				string text2;
+				string line;
 				if (this.dataFileInfo.HasHeaderRow)
 				{
 					List<string> list = new List<string>();
@@ -1097,13 +1097,13 @@ namespace Omron.EasyKM.Controls
 				}
 				if (this.dataFileInfo.HasTitleRow)
 				{
-					text2 = streamReader.ReadLine();
-					if (string.IsNullOrEmpty(text2))
+					line = streamReader.ReadLine();
+					if (string.IsNullOrEmpty(line))
 					{
 						result = false;
 						return result;
 					}
-					string[] array = text2.Split(',');
+					string[] array = line.Split(',');
 					if (!this.CheckColumns(array))
 					{
 						result = false;
@@ -1124,10 +1124,10 @@ namespace Omron.EasyKM.Controls
 				}
 				do
 				{
-					text2 = streamReader.ReadLine();
-					if (!string.IsNullOrEmpty(text2))
+					line = streamReader.ReadLine();
+					if (!string.IsNullOrEmpty(line))
 					{
-						string[] array = text2.Split(',');
+						string[] array = line.Split(',');
 						// Rows with a different field count are skipped without error.
 						if (array.Length == this.dataFileInfo.ListColumnCount[this.SubKindID])
 						{
@@ -1177,11 +1177,11 @@ namespace Omron.EasyKM.Controls
 						// HeaderCount lines are discarded. A null read here ends the loop.
 						for (int k = 0; k < this.dataFileInfo.HeaderCount; k++)
 						{
-							text2 = streamReader.ReadLine();
+							line = streamReader.ReadLine();
 						}
 					}
 				}
-				while (text2 != null);
+				while (line != null);
 			}
 			if (!this.InitGraph())
 			{
@@ -1405,63 +1405,63 @@ namespace Omron.EasyKM.Controls
 				if (this.dataFileInfo.HasTime)
 				{
 					DateTime dateTime = (DateTime)dataRow[0];
-					DateTime dateTime2 = (DateTime)dataRow[1];
+					DateTime readingTime = (DateTime)dataRow[1];
 					// The date comes from column 0 and the hour and minute from column 1. Seconds
 					// are dropped, so two readings within one minute count as duplicates below.
-					DateTime dateTime3 = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime2.Hour, dateTime2.Minute, 0);
-					dataRow[0] = dateTime3;
+					DateTime timestamp = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, readingTime.Hour, readingTime.Minute, 0);
+					dataRow[0] = timestamp;
 					if (this.dataFileInfo.CanSelectDate)
 					{
-						dataRow[this.DateTimeID] = dateTime2.ToString("HH:mm");
+						dataRow[this.DateTimeID] = readingTime.ToString("HH:mm");
 					}
 					else
 					{
-						dataRow[this.DateTimeID] = dateTime3.ToString(text);
+						dataRow[this.DateTimeID] = timestamp.ToString(text);
 					}
 				}
 				else
 				{
-					DateTime dateTime4 = (DateTime)dataRow[0];
-					dataRow[0] = dateTime4;
-					dataRow[this.DateTimeID] = dateTime4.ToString(text);
+					DateTime timestamp = (DateTime)dataRow[0];
+					dataRow[0] = timestamp;
+					dataRow[this.DateTimeID] = timestamp.ToString(text);
 				}
 			}
 			// An empty filter returns all rows sorted by column 0. Each row is then copied, the
 			// original removed and the copy appended, so the table's physical order ends up
 			// sorted.
 			DataRow[] array = dataTable.Select("", dataTable.Columns[0].ColumnName);
-			DataRow dataRow2 = null;
-			DataRow dataRow3 = null;
-			DataRow[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			DataRow previousRow = null;
+			DataRow previousDummyRow = null;
+			DataRow[] rowsInSortOrder = array;
+			for (int i = 0; i < rowsInSortOrder.Length; i++)
 			{
-				DataRow dataRow4 = array2[i];
-				DataRow dataRow5 = dataTable.NewRow();
+				DataRow originalRow = rowsInSortOrder[i];
+				DataRow rowCopy = dataTable.NewRow();
 				for (int j = 0; j < dataTable.Columns.Count; j++)
 				{
-					dataRow5[j] = dataRow4[j];
+					rowCopy[j] = originalRow[j];
 				}
-				if (dataRow2 != null)
+				if (previousRow != null)
 				{
-					DateTime dateTime5 = (DateTime)dataRow2[0];
-					DateTime dateTime6 = (DateTime)dataRow5[0];
+					DateTime previousTimestamp = (DateTime)previousRow[0];
+					DateTime currentTimestamp = (DateTime)rowCopy[0];
 					// On a repeated timestamp the row placed just before is dropped, together with
 					// its blank row, so the later one in sort order is kept. For monthly files a
 					// repeated year and month counts as a repeat.
-					if (this.dataFileInfo.KindID != 4 && dateTime5 == dateTime6)
+					if (this.dataFileInfo.KindID != 4 && previousTimestamp == currentTimestamp)
 					{
-						dataTable.Rows.Remove(dataRow2);
+						dataTable.Rows.Remove(previousRow);
 						if (fAddDummy)
 						{
-							dataTable.Rows.Remove(dataRow3);
+							dataTable.Rows.Remove(previousDummyRow);
 						}
 					}
-					else if (this.dataFileInfo.KindID == 4 && dateTime5.Year == dateTime6.Year && dateTime5.Month == dateTime6.Month)
+					else if (this.dataFileInfo.KindID == 4 && previousTimestamp.Year == currentTimestamp.Year && previousTimestamp.Month == currentTimestamp.Month)
 					{
-						dataTable.Rows.Remove(dataRow2);
+						dataTable.Rows.Remove(previousRow);
 						if (fAddDummy)
 						{
-							dataTable.Rows.Remove(dataRow3);
+							dataTable.Rows.Remove(previousDummyRow);
 						}
 					}
 				}
@@ -1471,25 +1471,25 @@ namespace Omron.EasyKM.Controls
 				{
 					if (fAddDummy)
 					{
-						DataRow dataRow6 = dataTable.NewRow();
-						dataRow6[0] = dataRow5[0];
-						dataRow6[this.DateTimeID] = dataRow5[this.DateTimeID];
-						dataTable.Rows.Add(dataRow6);
-						dataRow3 = dataRow6;
+						DataRow dummyRow = dataTable.NewRow();
+						dummyRow[0] = rowCopy[0];
+						dummyRow[this.DateTimeID] = rowCopy[this.DateTimeID];
+						dataTable.Rows.Add(dummyRow);
+						previousDummyRow = dummyRow;
 					}
 				}
-				dataTable.Rows.Remove(dataRow4);
-				dataTable.Rows.Add(dataRow5);
-				dataRow2 = dataRow5;
+				dataTable.Rows.Remove(originalRow);
+				dataTable.Rows.Add(rowCopy);
+				previousRow = rowCopy;
 				if (this.dataFileInfo.KindID != 3)
 				{
 					if (fAddDummy)
 					{
-						DataRow dataRow7 = dataTable.NewRow();
-						dataRow7[0] = dataRow5[0];
-						dataRow7[this.DateTimeID] = dataRow5[this.DateTimeID];
-						dataTable.Rows.Add(dataRow7);
-						dataRow3 = dataRow7;
+						DataRow dummyRow = dataTable.NewRow();
+						dummyRow[0] = rowCopy[0];
+						dummyRow[this.DateTimeID] = rowCopy[this.DateTimeID];
+						dataTable.Rows.Add(dummyRow);
+						previousDummyRow = dummyRow;
 					}
 				}
 			}
@@ -1507,50 +1507,50 @@ namespace Omron.EasyKM.Controls
 				for (int i = dataTable.Rows.Count - 1; i > 0; i--)
 				{
 					double num = (double)dataTable.Rows[i][this.dataFileInfo.ListIntegralColumn[this.SubKindID]];
-					double num2 = (double)dataTable.Rows[i - 1][this.dataFileInfo.ListIntegralColumn[this.SubKindID]];
-					double num3 = num - num2;
+					double previousReading = (double)dataTable.Rows[i - 1][this.dataFileInfo.ListIntegralColumn[this.SubKindID]];
+					double step = num - previousReading;
 					// A negative step is treated as the counter wrapping past its maximum. The
 					// step becomes MaxValue plus one unit of its last decimal place plus the
 					// negative delta. For example, MaxValue "99999.99" gives a unit of 0.01, and
 					// readings 99999.50 then 0.30 give 99999.99 + 0.01 - 99999.20 = 0.80. If that
 					// exceeds MaxValue times the TOTAL_INTEGRAL_POWER setting divided by 100, the
 					// step is set to zero.
-					if (num3 < 0.0)
+					if (step < 0.0)
 					{
-						double num4 = 0.0;
-						double num5 = 0.0;
-						double num6 = 0.0;
+						double totalIntegralPowerRatio = 0.0;
+						double maxValue = 0.0;
+						double lastDigitUnit = 0.0;
 						string text = string.Empty;
 						DataView dataView = new DataView(Program.SettingData.KMSeries.KMAddrMap.Tables["AddrMaps"]);
-						num4 = double.Parse(Program.SettingData.KMInf.Tables["RESET_TARGET_ITEM"].Rows[0]["TOTAL_INTEGRAL_POWER"].ToString());
+						totalIntegralPowerRatio = double.Parse(Program.SettingData.KMInf.Tables["RESET_TARGET_ITEM"].Rows[0]["TOTAL_INTEGRAL_POWER"].ToString());
 						dataView.RowFilter = string.Format("{0}='{1}'", new object[]
 						{
 							"ItemID",
 							"IGZ00016"
 						});
 						text = dataView[0]["MaxValue"].ToString();
-						num5 = double.Parse(text);
-						num4 /= 100.0;
+						maxValue = double.Parse(text);
+						totalIntegralPowerRatio /= 100.0;
 						// The unit comes from the number of digits after the decimal point in the
 						// MaxValue text. With no point the unit is 1.
-						int num7 = text.IndexOf(".");
-						int num8 = 0;
-						if (num7 != -1)
+						int decimalPointIndex = text.IndexOf(".");
+						int decimalPlaces = 0;
+						if (decimalPointIndex != -1)
 						{
-							num8 = text.Substring(num7 + 1).Length;
+							decimalPlaces = text.Substring(decimalPointIndex + 1).Length;
 						}
-						num6 = 1.0 * Math.Pow(10.0, (double)num8 * -1.0);
-						double num9 = num5 + num6 + num3;
-						if (num9 <= num5 * num4)
+						lastDigitUnit = 1.0 * Math.Pow(10.0, (double)decimalPlaces * -1.0);
+						double wrappedStep = maxValue + lastDigitUnit + step;
+						if (wrappedStep <= maxValue * totalIntegralPowerRatio)
 						{
-							num3 = num9;
+							step = wrappedStep;
 						}
 						else
 						{
-							num3 = 0.0;
+							step = 0.0;
 						}
 					}
-					dataTable.Rows[i][this.dataFileInfo.ListIntegralColumn[this.SubKindID]] = num3;
+					dataTable.Rows[i][this.dataFileInfo.ListIntegralColumn[this.SubKindID]] = step;
 				}
 				// The first reading has no predecessor, so its step is left empty, and ReMakeData
 				// leaves it out of the running total.
@@ -1575,25 +1575,25 @@ namespace Omron.EasyKM.Controls
 				List<DateTime> list = new List<DateTime>();
 				foreach (DataRow dataRow in dataTable.Rows)
 				{
-					DateTime dateTime2 = (DateTime)dataRow[0];
-					DateTime dateTime3 = new DateTime(dateTime2.Year, dateTime2.Month, dateTime2.Day);
+					DateTime timestamp = (DateTime)dataRow[0];
+					DateTime date = new DateTime(timestamp.Year, timestamp.Month, timestamp.Day);
 					if (this.dataFileInfo.KindID == 1 || this.dataFileInfo.KindID == 2)
 					{
 						// A reading at exactly 00:00 does not start a new date; it belongs to the
 						// day before. This rule must match the split in ReMakeData, or DateList
 						// and the per-day tables fall out of step.
-						if ((dateTime2.Hour != 0 || dateTime2.Minute != 0) && dateTime != dateTime3)
+						if ((timestamp.Hour != 0 || timestamp.Minute != 0) && dateTime != date)
 						{
-							dateTime = dateTime3;
-							this.kmDate.Items.Add(dateTime3.ToString(text));
-							list.Add(dateTime3);
+							dateTime = date;
+							this.kmDate.Items.Add(date.ToString(text));
+							list.Add(date);
 						}
 					}
-					else if (dateTime != dateTime3)
+					else if (dateTime != date)
 					{
-						dateTime = dateTime3;
-						this.kmDate.Items.Add(dateTime3.ToString(text));
-						list.Add(dateTime3);
+						dateTime = date;
+						this.kmDate.Items.Add(date.ToString(text));
+						list.Add(date);
 					}
 				}
 				// This raises kmDate_SelectedIndexChanged while dsGraph still holds a single
@@ -1616,10 +1616,10 @@ namespace Omron.EasyKM.Controls
 			this.IntervalMinutes = interval;
 			DataTable dataTable = this.dsOrgGraph.Tables[0];
 			this.dsGraph = new DataSet();
-			DataTable dataTable2 = this.dsGraph.Tables.Add();
+			DataTable dailyTable = this.dsGraph.Tables.Add();
 			foreach (DataColumn dataColumn in dataTable.Columns)
 			{
-				dataTable2.Columns.Add(dataColumn.ColumnName, dataColumn.DataType);
+				dailyTable.Columns.Add(dataColumn.ColumnName, dataColumn.DataType);
 			}
 			DateTime[] dateList = this.DateList;
 			for (int i = 0; i < dateList.Length; i++)
@@ -1630,34 +1630,34 @@ namespace Omron.EasyKM.Controls
 				int num = 1440 / interval;
 				for (int j = 0; j < num; j++)
 				{
-					DateTime dateTime2 = dateTime.AddMinutes((double)(j * interval));
-					DateTime dateTime3 = dateTime2;
-					DataRow dataRow = dataTable2.NewRow();
-					dataRow[0] = dateTime2;
-					dataRow[this.DateTimeID] = dateTime3.ToString("HH:mm");
-					dataTable2.Rows.Add(dataRow);
-					DataRow dataRow2 = dataTable2.NewRow();
-					dataRow2[0] = dataRow[0];
-					dataRow2[this.DateTimeID] = dataRow[this.DateTimeID];
-					dataTable2.Rows.Add(dataRow2);
-					DataRow dataRow3 = null;
+					DateTime slotTime = dateTime.AddMinutes((double)(j * interval));
+					DateTime labelTime = slotTime;
+					DataRow dataRow = dailyTable.NewRow();
+					dataRow[0] = slotTime;
+					dataRow[this.DateTimeID] = labelTime.ToString("HH:mm");
+					dailyTable.Rows.Add(dataRow);
+					DataRow dummyRow = dailyTable.NewRow();
+					dummyRow[0] = dataRow[0];
+					dummyRow[this.DateTimeID] = dataRow[this.DateTimeID];
+					dailyTable.Rows.Add(dummyRow);
+					DataRow matchingRow = null;
 					// A slot is filled only from a reading whose timestamp equals it exactly, and
 					// the first match wins. Slots without a match keep only their time and label,
 					// so a 5-minute file shown at 6 minutes leaves gaps.
 					for (int k = 0; k < dataTable.Rows.Count; k++)
 					{
-						DateTime dateTime4 = (DateTime)dataTable.Rows[k][0];
-						if (dateTime4 == dateTime2)
+						DateTime timestamp = (DateTime)dataTable.Rows[k][0];
+						if (timestamp == slotTime)
 						{
-							dataRow3 = dataTable.Rows[k];
+							matchingRow = dataTable.Rows[k];
 							break;
 						}
 					}
-					if (dataRow3 != null)
+					if (matchingRow != null)
 					{
 						for (int l = 1; l < dataTable.Columns.Count; l++)
 						{
-							dataRow[l] = dataRow3[l];
+							dataRow[l] = matchingRow[l];
 						}
 					}
 				}
@@ -1681,9 +1681,9 @@ namespace Omron.EasyKM.Controls
 			{
 				if (dataRow[this.dataFileInfo.ListIntegralColumn[this.SubKindID]] != DBNull.Value)
 				{
-					double num2 = (double)dataRow[this.dataFileInfo.ListIntegralColumn[this.SubKindID]] + num;
-					dataRow[this.AccumulationID] = num2;
-					num = num2;
+					double accumulation = (double)dataRow[this.dataFileInfo.ListIntegralColumn[this.SubKindID]] + num;
+					dataRow[this.AccumulationID] = accumulation;
+					num = accumulation;
 				}
 			}
 			if (!this.dataFileInfo.CanSelectDate)
@@ -1693,93 +1693,93 @@ namespace Omron.EasyKM.Controls
 				// out of its count.
 				if (this.dataFileInfo.GraphZoom > 1)
 				{
-					DataRow dataRow2 = dataTable.NewRow();
-					dataRow2[0] = dataTable.Rows[dataTable.Rows.Count - 1][0];
-					dataRow2[this.DateTimeID] = dataTable.Rows[dataTable.Rows.Count - 1][this.DateTimeID];
-					dataTable.Rows.Add(dataRow2);
+					DataRow trailingRow = dataTable.NewRow();
+					trailingRow[0] = dataTable.Rows[dataTable.Rows.Count - 1][0];
+					trailingRow[this.DateTimeID] = dataTable.Rows[dataTable.Rows.Count - 1][this.DateTimeID];
+					dataTable.Rows.Add(trailingRow);
 				}
 			}
 			else
 			{
-				DataTable dataTable2 = null;
+				DataTable dayTable = null;
 				DateTime t = DateTime.MinValue;
-				foreach (DataRow dataRow3 in dataTable.Rows)
+				foreach (DataRow sourceRow in dataTable.Rows)
 				{
-					DateTime dateTime = (DateTime)dataRow3[0];
-					DateTime dateTime2 = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
+					DateTime dateTime = (DateTime)sourceRow[0];
+					DateTime date = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
 					if (this.dataFileInfo.KindID == 1 || this.dataFileInfo.KindID == 2)
 					{
 						// Same midnight rule as InitDateCount: a 00:00 row joins the previous
 						// day's table. If the file starts at 00:00, that row goes into no day
 						// table.
-						if ((dateTime.Hour != 0 || dateTime.Minute != 0) && t != dateTime2)
+						if ((dateTime.Hour != 0 || dateTime.Minute != 0) && t != date)
 						{
-							if (dataTable2 != null && this.dataFileInfo.GraphZoom > 1)
+							if (dayTable != null && this.dataFileInfo.GraphZoom > 1)
 							{
-								DataRow dataRow4 = dataTable2.NewRow();
-								dataRow4[0] = dataTable2.Rows[dataTable2.Rows.Count - 1][0];
-								dataRow4[this.DateTimeID] = dataTable2.Rows[dataTable2.Rows.Count - 1][this.DateTimeID];
-								dataTable2.Rows.Add(dataRow4);
+								DataRow trailingRow = dayTable.NewRow();
+								trailingRow[0] = dayTable.Rows[dayTable.Rows.Count - 1][0];
+								trailingRow[this.DateTimeID] = dayTable.Rows[dayTable.Rows.Count - 1][this.DateTimeID];
+								dayTable.Rows.Add(trailingRow);
 							}
-							t = dateTime2;
-							dataTable2 = this.dsGraph.Tables.Add();
+							t = date;
+							dayTable = this.dsGraph.Tables.Add();
 							foreach (DataColumn dataColumn in dataTable.Columns)
 							{
-								dataTable2.Columns.Add(dataColumn.ColumnName, dataColumn.DataType);
+								dayTable.Columns.Add(dataColumn.ColumnName, dataColumn.DataType);
 							}
 						}
 					}
 					else if (this.dataFileInfo.KindID == 0)
 					{
-						if ((dateTime.Hour != 0 || dateTime.Minute != 0) && t != dateTime2)
+						if ((dateTime.Hour != 0 || dateTime.Minute != 0) && t != date)
 						{
-							if (dataTable2 != null && this.dataFileInfo.GraphZoom > 1)
+							if (dayTable != null && this.dataFileInfo.GraphZoom > 1)
 							{
-								DataRow dataRow5 = dataTable2.NewRow();
-								dataRow5[0] = dataTable2.Rows[dataTable2.Rows.Count - 1][0];
-								dataRow5[this.DateTimeID] = dataTable2.Rows[dataTable2.Rows.Count - 1][this.DateTimeID];
-								dataTable2.Rows.Add(dataRow5);
+								DataRow trailingRow = dayTable.NewRow();
+								trailingRow[0] = dayTable.Rows[dayTable.Rows.Count - 1][0];
+								trailingRow[this.DateTimeID] = dayTable.Rows[dayTable.Rows.Count - 1][this.DateTimeID];
+								dayTable.Rows.Add(trailingRow);
 							}
-							t = dateTime2;
-							dataTable2 = this.dsGraph.Tables.Add();
-							foreach (DataColumn dataColumn2 in dataTable.Columns)
+							t = date;
+							dayTable = this.dsGraph.Tables.Add();
+							foreach (DataColumn dataColumn in dataTable.Columns)
 							{
-								dataTable2.Columns.Add(dataColumn2.ColumnName, dataColumn2.DataType);
+								dayTable.Columns.Add(dataColumn.ColumnName, dataColumn.DataType);
 							}
 						}
 					}
-					else if (t != dateTime2)
+					else if (t != date)
 					{
-						if (dataTable2 != null && this.dataFileInfo.GraphZoom > 1)
+						if (dayTable != null && this.dataFileInfo.GraphZoom > 1)
 						{
-							DataRow dataRow6 = dataTable2.NewRow();
-							dataRow6[0] = dataTable2.Rows[dataTable2.Rows.Count - 1][0];
-							dataRow6[this.DateTimeID] = dataTable2.Rows[dataTable2.Rows.Count - 1][this.DateTimeID];
-							dataTable2.Rows.Add(dataRow6);
+							DataRow trailingRow = dayTable.NewRow();
+							trailingRow[0] = dayTable.Rows[dayTable.Rows.Count - 1][0];
+							trailingRow[this.DateTimeID] = dayTable.Rows[dayTable.Rows.Count - 1][this.DateTimeID];
+							dayTable.Rows.Add(trailingRow);
 						}
-						t = dateTime2;
-						dataTable2 = this.dsGraph.Tables.Add();
-						foreach (DataColumn dataColumn3 in dataTable.Columns)
+						t = date;
+						dayTable = this.dsGraph.Tables.Add();
+						foreach (DataColumn dataColumn in dataTable.Columns)
 						{
-							dataTable2.Columns.Add(dataColumn3.ColumnName, dataColumn3.DataType);
+							dayTable.Columns.Add(dataColumn.ColumnName, dataColumn.DataType);
 						}
 					}
-					if (dataTable2 != null)
+					if (dayTable != null)
 					{
-						DataRow dataRow7 = dataTable2.NewRow();
+						DataRow rowCopy = dayTable.NewRow();
 						for (int k = 0; k < dataTable.Columns.Count; k++)
 						{
-							dataRow7[k] = dataRow3[k];
+							rowCopy[k] = sourceRow[k];
 						}
-						dataTable2.Rows.Add(dataRow7);
+						dayTable.Rows.Add(rowCopy);
 					}
 				}
 				if (this.dataFileInfo.GraphZoom > 1)
 				{
-					DataRow dataRow8 = dataTable2.NewRow();
-					dataRow8[0] = dataTable2.Rows[dataTable2.Rows.Count - 1][0];
-					dataRow8[this.DateTimeID] = dataTable2.Rows[dataTable2.Rows.Count - 1][this.DateTimeID];
-					dataTable2.Rows.Add(dataRow8);
+					DataRow trailingRow = dayTable.NewRow();
+					trailingRow[0] = dayTable.Rows[dayTable.Rows.Count - 1][0];
+					trailingRow[this.DateTimeID] = dayTable.Rows[dayTable.Rows.Count - 1][this.DateTimeID];
+					dayTable.Rows.Add(trailingRow);
 				}
 			}
 		}
@@ -1805,8 +1805,8 @@ namespace Omron.EasyKM.Controls
 					// resampled into fixed slots and is not checked. Tables with fewer than three
 					// rows pass.
 					DateTime dateTime = (DateTime)dataTable.Rows[0][0];
-					DateTime dateTime2 = (DateTime)dataTable.Rows[2][0];
-					TimeSpan timeSpan = dateTime - dateTime2;
+					DateTime nextTimestamp = (DateTime)dataTable.Rows[2][0];
+					TimeSpan timeSpan = dateTime - nextTimestamp;
 					bool flag = false;
 					switch (this.dataFileInfo.KindID)
 					{
@@ -1861,16 +1861,16 @@ namespace Omron.EasyKM.Controls
 			DataPoint dataPoint = null;
 			for (int i = 0; i < num; i++)
 			{
-				DataPoint dataPoint2 = new DataPoint();
+				DataPoint currentPoint = new DataPoint();
 				if (tbl.Rows[i][this.AccumulationID] == DBNull.Value)
 				{
-					dataPoint2.IsEmpty = true;
+					currentPoint.IsEmpty = true;
 					// When two empty rows follow each other, the segment is hidden on both points,
 					// so real gaps break the line. A single empty row, such as the blank row
 					// between two readings, is bridged by EmptyPointValue=Average.
 					if (obj == DBNull.Value)
 					{
-						dataPoint2.BorderWidth = 0;
+						currentPoint.BorderWidth = 0;
 						if (dataPoint != null)
 						{
 							dataPoint.BorderWidth = 0;
@@ -1880,14 +1880,14 @@ namespace Omron.EasyKM.Controls
 				}
 				else
 				{
-					dataPoint2.SetValueXY(0, new object[]
+					currentPoint.SetValueXY(0, new object[]
 					{
 						tbl.Rows[i][this.AccumulationID]
 					});
 					obj = tbl.Rows[i][this.AccumulationID];
 				}
-				series.Points.Add(dataPoint2);
-				dataPoint = dataPoint2;
+				series.Points.Add(currentPoint);
+				dataPoint = currentPoint;
 			}
 			series.YAxisType = AxisType.Secondary;
 			series["EmptyPointValue"] = "Average";
@@ -1899,40 +1899,40 @@ namespace Omron.EasyKM.Controls
 		private void AddThreeStates(DataTable tbl)
 		{
 			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int stateMColumn = 0;
+			int stateHColumn = 0;
 			int kindID = this.dataFileInfo.KindID;
 			if (kindID != 1)
 			{
 				if (kindID == 3)
 				{
 					num = 6;
-					num2 = 10;
-					num3 = 14;
+					stateMColumn = 10;
+					stateHColumn = 14;
 				}
 			}
 			else
 			{
 				num = 4;
-				num2 = 5;
-				num3 = 6;
+				stateMColumn = 5;
+				stateHColumn = 6;
 			}
 			// Only kinds 1 and 3 define these three columns; for any other kind no series is
-			// added. The series stack in the order they are added, starting with the num3 column.
-			if (num != 0 && num2 != 0 && num3 != 0)
+			// added. The series stack in the order they are added, starting with the stateHColumn column.
+			if (num != 0 && stateMColumn != 0 && stateHColumn != 0)
 			{
 				this.AreaTitleY1 = this.GetLanguage("IDG30019");
 				Series series = this.AppendNewSeries_StackedColumn(this.GetLanguage("IDG30032"));
 				series.XValueMember = tbl.Columns[this.DateTimeID].ColumnName;
 				series.XValueType = ChartValueType.String;
-				series.YValueMembers = tbl.Columns[num3].ColumnName;
+				series.YValueMembers = tbl.Columns[stateHColumn].ColumnName;
 				series.YValueType = ChartValueType.Double;
 				series.YAxisType = AxisType.Primary;
 				series.Color = Color.Firebrick;
 				series = this.AppendNewSeries_StackedColumn(this.GetLanguage("IDG30031"));
 				series.XValueMember = tbl.Columns[this.DateTimeID].ColumnName;
 				series.XValueType = ChartValueType.String;
-				series.YValueMembers = tbl.Columns[num2].ColumnName;
+				series.YValueMembers = tbl.Columns[stateMColumn].ColumnName;
 				series.YValueType = ChartValueType.Double;
 				series.YAxisType = AxisType.Primary;
 				series.Color = Color.Orange;
@@ -1955,33 +1955,33 @@ namespace Omron.EasyKM.Controls
 			dataPoint.BorderWidth = 0;
 			ser.Points.Add(dataPoint);
 			object obj = DBNull.Value;
-			DataPoint dataPoint2 = null;
+			DataPoint previousPoint = null;
 			for (int i = 0; i < tbl.Rows.Count - 2; i++)
 			{
-				DataPoint dataPoint3 = new DataPoint();
+				DataPoint currentPoint = new DataPoint();
 				if (tbl.Rows[i][col] == DBNull.Value)
 				{
-					dataPoint3.IsEmpty = true;
+					currentPoint.IsEmpty = true;
 					if (obj == DBNull.Value)
 					{
-						dataPoint3.BorderWidth = 0;
-						if (dataPoint2 != null)
+						currentPoint.BorderWidth = 0;
+						if (previousPoint != null)
 						{
-							dataPoint2.BorderWidth = 0;
+							previousPoint.BorderWidth = 0;
 						}
 					}
 					obj = DBNull.Value;
 				}
 				else
 				{
-					dataPoint3.SetValueXY(0, new object[]
+					currentPoint.SetValueXY(0, new object[]
 					{
 						tbl.Rows[i][col]
 					});
 					obj = tbl.Rows[i][col];
 				}
-				ser.Points.Add(dataPoint3);
-				dataPoint2 = dataPoint3;
+				ser.Points.Add(currentPoint);
+				previousPoint = currentPoint;
 			}
 		}
 
@@ -1993,7 +1993,7 @@ namespace Omron.EasyKM.Controls
 			array[1] = this.GetLanguage("IDG30035");
 			array[2] = this.GetLanguage("IDG30036");
 			array[3] = this.GetLanguage("IDG30037");
-			Color[] array2 = new Color[]
+			Color[] lineColors = new Color[]
 			{
 				Color.DarkGoldenrod,
 				Color.Orchid,
@@ -2009,8 +2009,8 @@ namespace Omron.EasyKM.Controls
 				this.MakeMomentLineData(series, tbl, i + num);
 				series.YAxisType = AxisType.Secondary;
 				series["EmptyPointValue"] = "Average";
-				series.Color = array2[i];
-				series.EmptyPointStyle.Color = array2[i];
+				series.Color = lineColors[i];
+				series.EmptyPointStyle.Color = lineColors[i];
 				series.EmptyPointStyle.BorderWidth = series.BorderWidth;
 			}
 		}
@@ -2023,7 +2023,7 @@ namespace Omron.EasyKM.Controls
 			array[1] = this.GetLanguage("IDG30039");
 			array[2] = this.GetLanguage("IDG30040");
 			array[3] = this.GetLanguage("IDG30041");
-			Color[] array2 = new Color[]
+			Color[] lineColors = new Color[]
 			{
 				Color.DarkGoldenrod,
 				Color.Orchid,
@@ -2038,8 +2038,8 @@ namespace Omron.EasyKM.Controls
 				this.MakeMomentLineData(series, tbl, i + num);
 				series.YAxisType = AxisType.Secondary;
 				series["EmptyPointValue"] = "Average";
-				series.Color = array2[i];
-				series.EmptyPointStyle.Color = array2[i];
+				series.Color = lineColors[i];
+				series.EmptyPointStyle.Color = lineColors[i];
 				series.EmptyPointStyle.BorderWidth = series.BorderWidth;
 			}
 		}
@@ -2050,7 +2050,7 @@ namespace Omron.EasyKM.Controls
 			string[] array = new string[2];
 			array[0] = this.GetLanguage("IDG30042");
 			array[1] = this.GetLanguage("IDG30043");
-			Color[] array2 = new Color[]
+			Color[] lineColors = new Color[]
 			{
 				Color.DarkGoldenrod,
 				Color.Orchid
@@ -2063,8 +2063,8 @@ namespace Omron.EasyKM.Controls
 				this.MakeMomentLineData(series, tbl, i + num);
 				series.YAxisType = AxisType.Secondary;
 				series["EmptyPointValue"] = "Average";
-				series.Color = array2[i];
-				series.EmptyPointStyle.Color = array2[i];
+				series.Color = lineColors[i];
+				series.EmptyPointStyle.Color = lineColors[i];
 				series.EmptyPointStyle.BorderWidth = series.BorderWidth;
 			}
 		}
@@ -2075,7 +2075,7 @@ namespace Omron.EasyKM.Controls
 			string[] array = new string[2];
 			array[0] = this.GetLanguage("IDG30044");
 			array[1] = this.GetLanguage("IDG30045");
-			Color[] array2 = new Color[]
+			Color[] lineColors = new Color[]
 			{
 				Color.DarkGoldenrod,
 				Color.Orchid
@@ -2088,8 +2088,8 @@ namespace Omron.EasyKM.Controls
 				this.MakeMomentLineData(series, tbl, i + num);
 				series.YAxisType = AxisType.Secondary;
 				series["EmptyPointValue"] = "Average";
-				series.Color = array2[i];
-				series.EmptyPointStyle.Color = array2[i];
+				series.Color = lineColors[i];
+				series.EmptyPointStyle.Color = lineColors[i];
 				series.EmptyPointStyle.BorderWidth = series.BorderWidth;
 			}
 		}
