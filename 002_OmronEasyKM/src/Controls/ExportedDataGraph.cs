@@ -726,8 +726,8 @@ namespace Omron.EasyKM.Controls
 				dataFileInfo.HasDate = true;
 				dataFileInfo.HasTime = true;
 				dataFileInfo.GraphZoom = 12;
-				bool[] array = new bool[1];
-				dataFileInfo.ListHasSomeColumn = array;
+				bool[] kind0HasSomeColumn = new bool[1];
+				dataFileInfo.ListHasSomeColumn = kind0HasSomeColumn;
 				dataFileInfo.ListHasSomeLine = new bool[]
 				{
 					true
@@ -1082,17 +1082,17 @@ namespace Omron.EasyKM.Controls
 				string line;
 				if (this.dataFileInfo.HasHeaderRow)
 				{
-					List<string> list = new List<string>();
+					List<string> headerLines = new List<string>();
 					for (int i = 0; i < this.dataFileInfo.HeaderCount; i++)
 					{
-						string text = streamReader.ReadLine();
-						if (text == null)
+						string headerLine = streamReader.ReadLine();
+						if (headerLine == null)
 						{
 							result = false;
 							return result;
 						}
-						list.Add(text);
-						this.AnalysisHeaderRow(list.ToArray());
+						headerLines.Add(headerLine);
+						this.AnalysisHeaderRow(headerLines.ToArray());
 					}
 				}
 				if (this.dataFileInfo.HasTitleRow)
@@ -1103,8 +1103,8 @@ namespace Omron.EasyKM.Controls
 						result = false;
 						return result;
 					}
-					string[] array = line.Split(',');
-					if (!this.CheckColumns(array))
+					string[] titleFields = line.Split(',');
+					if (!this.CheckColumns(titleFields))
 					{
 						result = false;
 						return result;
@@ -1114,7 +1114,7 @@ namespace Omron.EasyKM.Controls
 						// Column names come from the title row and types from the matched
 						// sub-kind. A duplicate name makes Columns.Add throw, which the caller
 						// reports as OpenErr.
-						dataTable.Columns.Add(array[j], this.dataFileInfo.ListColumnTypesList[this.SubKindID][j]);
+						dataTable.Columns.Add(titleFields[j], this.dataFileInfo.ListColumnTypesList[this.SubKindID][j]);
 					}
 				}
 				else
@@ -1127,9 +1127,9 @@ namespace Omron.EasyKM.Controls
 					line = streamReader.ReadLine();
 					if (!string.IsNullOrEmpty(line))
 					{
-						string[] array = line.Split(',');
+						string[] fields = line.Split(',');
 						// Rows with a different field count are skipped without error.
-						if (array.Length == this.dataFileInfo.ListColumnCount[this.SubKindID])
+						if (fields.Length == this.dataFileInfo.ListColumnCount[this.SubKindID])
 						{
 							DataRow dataRow = dataTable.NewRow();
 							try
@@ -1137,29 +1137,29 @@ namespace Omron.EasyKM.Controls
 								for (int j = 0; j < this.dataFileInfo.ListColumnCount[this.SubKindID]; j++)
 								{
 									// Empty fields become DBNull.
-									if (string.IsNullOrEmpty(array[j]))
+									if (string.IsNullOrEmpty(fields[j]))
 									{
 										dataRow[j] = DBNull.Value;
 									}
 									else if (this.dataFileInfo.ListColumnTypesList[this.SubKindID][j] == typeof(string))
 									{
-										dataRow[j] = array[j];
+										dataRow[j] = fields[j];
 									}
 									else if (this.dataFileInfo.ListColumnTypesList[this.SubKindID][j] == typeof(DateTime))
 									{
-										dataRow[j] = DateTime.Parse(array[j]);
+										dataRow[j] = DateTime.Parse(fields[j]);
 									}
 									else if (this.dataFileInfo.ListColumnTypesList[this.SubKindID][j] == typeof(double))
 									{
-										dataRow[j] = Convert.ToDouble(array[j]);
+										dataRow[j] = Convert.ToDouble(fields[j]);
 									}
 									else if (this.dataFileInfo.ListColumnTypesList[this.SubKindID][j] == typeof(int))
 									{
-										dataRow[j] = Convert.ToInt32(array[j]);
+										dataRow[j] = Convert.ToInt32(fields[j]);
 									}
 									else
 									{
-										dataRow[j] = array[j];
+										dataRow[j] = fields[j];
 									}
 								}
 							}
@@ -1389,10 +1389,10 @@ namespace Omron.EasyKM.Controls
 		/// </summary>
 		private void SortData(bool fAddDummy)
 		{
-			string text = Program.SettingData.KMInf.Tables["APP_SETTINGS"].Rows[0]["DAY_FORMAT"].ToString();
+			string labelFormat = Program.SettingData.KMInf.Tables["APP_SETTINGS"].Rows[0]["DAY_FORMAT"].ToString();
 			if (this.dataFileInfo.HasTime)
 			{
-				text += "\r\nHH:mm";
+				labelFormat += "\r\nHH:mm";
 			}
 			DataTable dataTable = this.dsGraph.Tables[0];
 			// String column used as the X label, with its index kept in DateTimeID. A file column
@@ -1404,11 +1404,11 @@ namespace Omron.EasyKM.Controls
 			{
 				if (this.dataFileInfo.HasTime)
 				{
-					DateTime dateTime = (DateTime)dataRow[0];
+					DateTime readingDate = (DateTime)dataRow[0];
 					DateTime readingTime = (DateTime)dataRow[1];
 					// The date comes from column 0 and the hour and minute from column 1. Seconds
 					// are dropped, so two readings within one minute count as duplicates below.
-					DateTime timestamp = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, readingTime.Hour, readingTime.Minute, 0);
+					DateTime timestamp = new DateTime(readingDate.Year, readingDate.Month, readingDate.Day, readingTime.Hour, readingTime.Minute, 0);
 					dataRow[0] = timestamp;
 					if (this.dataFileInfo.CanSelectDate)
 					{
@@ -1416,23 +1416,23 @@ namespace Omron.EasyKM.Controls
 					}
 					else
 					{
-						dataRow[this.DateTimeID] = timestamp.ToString(text);
+						dataRow[this.DateTimeID] = timestamp.ToString(labelFormat);
 					}
 				}
 				else
 				{
 					DateTime timestamp = (DateTime)dataRow[0];
 					dataRow[0] = timestamp;
-					dataRow[this.DateTimeID] = timestamp.ToString(text);
+					dataRow[this.DateTimeID] = timestamp.ToString(labelFormat);
 				}
 			}
 			// An empty filter returns all rows sorted by column 0. Each row is then copied, the
 			// original removed and the copy appended, so the table's physical order ends up
 			// sorted.
-			DataRow[] array = dataTable.Select("", dataTable.Columns[0].ColumnName);
+			DataRow[] sortedRows = dataTable.Select("", dataTable.Columns[0].ColumnName);
 			DataRow previousRow = null;
 			DataRow previousDummyRow = null;
-			DataRow[] rowsInSortOrder = array;
+			DataRow[] rowsInSortOrder = sortedRows;
 			for (int i = 0; i < rowsInSortOrder.Length; i++)
 			{
 				DataRow originalRow = rowsInSortOrder[i];
@@ -1506,9 +1506,9 @@ namespace Omron.EasyKM.Controls
 				// consumption per interval instead of a cumulative reading.
 				for (int i = dataTable.Rows.Count - 1; i > 0; i--)
 				{
-					double num = (double)dataTable.Rows[i][this.dataFileInfo.ListIntegralColumn[this.SubKindID]];
+					double currentReading = (double)dataTable.Rows[i][this.dataFileInfo.ListIntegralColumn[this.SubKindID]];
 					double previousReading = (double)dataTable.Rows[i - 1][this.dataFileInfo.ListIntegralColumn[this.SubKindID]];
-					double step = num - previousReading;
+					double step = currentReading - previousReading;
 					// A negative step is treated as the counter wrapping past its maximum. The
 					// step becomes MaxValue plus one unit of its last decimal place plus the
 					// negative delta. For example, MaxValue "99999.99" gives a unit of 0.01, and
@@ -1520,24 +1520,24 @@ namespace Omron.EasyKM.Controls
 						double totalIntegralPowerRatio = 0.0;
 						double maxValue = 0.0;
 						double lastDigitUnit = 0.0;
-						string text = string.Empty;
-						DataView dataView = new DataView(Program.SettingData.KMSeries.KMAddrMap.Tables["AddrMaps"]);
+						string maxValueText = string.Empty;
+						DataView addrMapView = new DataView(Program.SettingData.KMSeries.KMAddrMap.Tables["AddrMaps"]);
 						totalIntegralPowerRatio = double.Parse(Program.SettingData.KMInf.Tables["RESET_TARGET_ITEM"].Rows[0]["TOTAL_INTEGRAL_POWER"].ToString());
-						dataView.RowFilter = string.Format("{0}='{1}'", new object[]
+						addrMapView.RowFilter = string.Format("{0}='{1}'", new object[]
 						{
 							"ItemID",
 							"IGZ00016"
 						});
-						text = dataView[0]["MaxValue"].ToString();
-						maxValue = double.Parse(text);
+						maxValueText = addrMapView[0]["MaxValue"].ToString();
+						maxValue = double.Parse(maxValueText);
 						totalIntegralPowerRatio /= 100.0;
 						// The unit comes from the number of digits after the decimal point in the
 						// MaxValue text. With no point the unit is 1.
-						int decimalPointIndex = text.IndexOf(".");
+						int decimalPointIndex = maxValueText.IndexOf(".");
 						int decimalPlaces = 0;
 						if (decimalPointIndex != -1)
 						{
-							decimalPlaces = text.Substring(decimalPointIndex + 1).Length;
+							decimalPlaces = maxValueText.Substring(decimalPointIndex + 1).Length;
 						}
 						lastDigitUnit = 1.0 * Math.Pow(10.0, (double)decimalPlaces * -1.0);
 						double wrappedStep = maxValue + lastDigitUnit + step;
@@ -1567,12 +1567,12 @@ namespace Omron.EasyKM.Controls
 			}
 			else
 			{
-				string text = Program.SettingData.KMInf.Tables["APP_SETTINGS"].Rows[0]["DAY_FORMAT"].ToString();
+				string dayFormat = Program.SettingData.KMInf.Tables["APP_SETTINGS"].Rows[0]["DAY_FORMAT"].ToString();
 				DataTable dataTable = this.dsGraph.Tables[0];
-				DateTime dateTime = DateTime.MinValue;
+				DateTime lastDate = DateTime.MinValue;
 				this.DateList = null;
 				this.kmDate.Items.Clear();
-				List<DateTime> list = new List<DateTime>();
+				List<DateTime> dates = new List<DateTime>();
 				foreach (DataRow dataRow in dataTable.Rows)
 				{
 					DateTime timestamp = (DateTime)dataRow[0];
@@ -1582,18 +1582,18 @@ namespace Omron.EasyKM.Controls
 						// A reading at exactly 00:00 does not start a new date; it belongs to the
 						// day before. This rule must match the split in ReMakeData, or DateList
 						// and the per-day tables fall out of step.
-						if ((timestamp.Hour != 0 || timestamp.Minute != 0) && dateTime != date)
+						if ((timestamp.Hour != 0 || timestamp.Minute != 0) && lastDate != date)
 						{
-							dateTime = date;
-							this.kmDate.Items.Add(date.ToString(text));
-							list.Add(date);
+							lastDate = date;
+							this.kmDate.Items.Add(date.ToString(dayFormat));
+							dates.Add(date);
 						}
 					}
-					else if (dateTime != date)
+					else if (lastDate != date)
 					{
-						dateTime = date;
-						this.kmDate.Items.Add(date.ToString(text));
-						list.Add(date);
+						lastDate = date;
+						this.kmDate.Items.Add(date.ToString(dayFormat));
+						dates.Add(date);
 					}
 				}
 				// This raises kmDate_SelectedIndexChanged while dsGraph still holds a single
@@ -1603,7 +1603,7 @@ namespace Omron.EasyKM.Controls
 				// Table 0 is the whole file and the per-day tables added by ReMakeData follow it,
 				// so table index = date index + 1.
 				this.SelectedTable = 1;
-				this.DateList = list.ToArray();
+				this.DateList = dates.ToArray();
 			}
 		}
 
@@ -1614,50 +1614,50 @@ namespace Omron.EasyKM.Controls
 		private void MakeDailyTable(int interval)
 		{
 			this.IntervalMinutes = interval;
-			DataTable dataTable = this.dsOrgGraph.Tables[0];
+			DataTable sourceTable = this.dsOrgGraph.Tables[0];
 			this.dsGraph = new DataSet();
 			DataTable dailyTable = this.dsGraph.Tables.Add();
-			foreach (DataColumn dataColumn in dataTable.Columns)
+			foreach (DataColumn dataColumn in sourceTable.Columns)
 			{
 				dailyTable.Columns.Add(dataColumn.ColumnName, dataColumn.DataType);
 			}
 			DateTime[] dateList = this.DateList;
 			for (int i = 0; i < dateList.Length; i++)
 			{
-				DateTime dateTime = dateList[i];
+				DateTime date = dateList[i];
 				// Each slot gets one data row and one blank row. For example, 5 minutes gives 1440
 				// / 5 = 288 slots, or 576 rows per day, and 120 minutes gives 12 slots.
-				int num = 1440 / interval;
-				for (int j = 0; j < num; j++)
+				int slotCount = 1440 / interval;
+				for (int j = 0; j < slotCount; j++)
 				{
-					DateTime slotTime = dateTime.AddMinutes((double)(j * interval));
+					DateTime slotTime = date.AddMinutes((double)(j * interval));
 					DateTime labelTime = slotTime;
-					DataRow dataRow = dailyTable.NewRow();
-					dataRow[0] = slotTime;
-					dataRow[this.DateTimeID] = labelTime.ToString("HH:mm");
-					dailyTable.Rows.Add(dataRow);
+					DataRow slotRow = dailyTable.NewRow();
+					slotRow[0] = slotTime;
+					slotRow[this.DateTimeID] = labelTime.ToString("HH:mm");
+					dailyTable.Rows.Add(slotRow);
 					DataRow dummyRow = dailyTable.NewRow();
-					dummyRow[0] = dataRow[0];
-					dummyRow[this.DateTimeID] = dataRow[this.DateTimeID];
+					dummyRow[0] = slotRow[0];
+					dummyRow[this.DateTimeID] = slotRow[this.DateTimeID];
 					dailyTable.Rows.Add(dummyRow);
 					DataRow matchingRow = null;
 					// A slot is filled only from a reading whose timestamp equals it exactly, and
 					// the first match wins. Slots without a match keep only their time and label,
 					// so a 5-minute file shown at 6 minutes leaves gaps.
-					for (int k = 0; k < dataTable.Rows.Count; k++)
+					for (int k = 0; k < sourceTable.Rows.Count; k++)
 					{
-						DateTime timestamp = (DateTime)dataTable.Rows[k][0];
+						DateTime timestamp = (DateTime)sourceTable.Rows[k][0];
 						if (timestamp == slotTime)
 						{
-							matchingRow = dataTable.Rows[k];
+							matchingRow = sourceTable.Rows[k];
 							break;
 						}
 					}
 					if (matchingRow != null)
 					{
-						for (int l = 1; l < dataTable.Columns.Count; l++)
+						for (int l = 1; l < sourceTable.Columns.Count; l++)
 						{
-							dataRow[l] = matchingRow[l];
+							slotRow[l] = matchingRow[l];
 						}
 					}
 				}
@@ -1670,20 +1670,20 @@ namespace Omron.EasyKM.Controls
 		/// </summary>
 		private void ReMakeData()
 		{
-			DataTable dataTable = this.dsGraph.Tables[0];
-			dataTable.Columns.Add("Accumulation", typeof(double));
-			this.AccumulationID = dataTable.Columns.Count - 1;
-			double num = 0.0;
+			DataTable wholeFileTable = this.dsGraph.Tables[0];
+			wholeFileTable.Columns.Add("Accumulation", typeof(double));
+			this.AccumulationID = wholeFileTable.Columns.Count - 1;
+			double runningTotal = 0.0;
 			// The running total spans the whole file and is not reset per day, so each day's table
 			// carries the total from the first row. Empty steps stay empty and leave the total
 			// unchanged. For example, steps 1.2, empty, 0.5 give 1.2, empty, 1.7.
-			foreach (DataRow dataRow in dataTable.Rows)
+			foreach (DataRow dataRow in wholeFileTable.Rows)
 			{
 				if (dataRow[this.dataFileInfo.ListIntegralColumn[this.SubKindID]] != DBNull.Value)
 				{
-					double accumulation = (double)dataRow[this.dataFileInfo.ListIntegralColumn[this.SubKindID]] + num;
+					double accumulation = (double)dataRow[this.dataFileInfo.ListIntegralColumn[this.SubKindID]] + runningTotal;
 					dataRow[this.AccumulationID] = accumulation;
-					num = accumulation;
+					runningTotal = accumulation;
 				}
 			}
 			if (!this.dataFileInfo.CanSelectDate)
@@ -1693,26 +1693,26 @@ namespace Omron.EasyKM.Controls
 				// out of its count.
 				if (this.dataFileInfo.GraphZoom > 1)
 				{
-					DataRow trailingRow = dataTable.NewRow();
-					trailingRow[0] = dataTable.Rows[dataTable.Rows.Count - 1][0];
-					trailingRow[this.DateTimeID] = dataTable.Rows[dataTable.Rows.Count - 1][this.DateTimeID];
-					dataTable.Rows.Add(trailingRow);
+					DataRow trailingRow = wholeFileTable.NewRow();
+					trailingRow[0] = wholeFileTable.Rows[wholeFileTable.Rows.Count - 1][0];
+					trailingRow[this.DateTimeID] = wholeFileTable.Rows[wholeFileTable.Rows.Count - 1][this.DateTimeID];
+					wholeFileTable.Rows.Add(trailingRow);
 				}
 			}
 			else
 			{
 				DataTable dayTable = null;
-				DateTime t = DateTime.MinValue;
-				foreach (DataRow sourceRow in dataTable.Rows)
+				DateTime dayTableDate = DateTime.MinValue;
+				foreach (DataRow sourceRow in wholeFileTable.Rows)
 				{
-					DateTime dateTime = (DateTime)sourceRow[0];
-					DateTime date = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
+					DateTime timestamp = (DateTime)sourceRow[0];
+					DateTime date = new DateTime(timestamp.Year, timestamp.Month, timestamp.Day);
 					if (this.dataFileInfo.KindID == 1 || this.dataFileInfo.KindID == 2)
 					{
 						// Same midnight rule as InitDateCount: a 00:00 row joins the previous
 						// day's table. If the file starts at 00:00, that row goes into no day
 						// table.
-						if ((dateTime.Hour != 0 || dateTime.Minute != 0) && t != date)
+						if ((timestamp.Hour != 0 || timestamp.Minute != 0) && dayTableDate != date)
 						{
 							if (dayTable != null && this.dataFileInfo.GraphZoom > 1)
 							{
@@ -1721,9 +1721,9 @@ namespace Omron.EasyKM.Controls
 								trailingRow[this.DateTimeID] = dayTable.Rows[dayTable.Rows.Count - 1][this.DateTimeID];
 								dayTable.Rows.Add(trailingRow);
 							}
-							t = date;
+							dayTableDate = date;
 							dayTable = this.dsGraph.Tables.Add();
-							foreach (DataColumn dataColumn in dataTable.Columns)
+							foreach (DataColumn dataColumn in wholeFileTable.Columns)
 							{
 								dayTable.Columns.Add(dataColumn.ColumnName, dataColumn.DataType);
 							}
@@ -1731,7 +1731,7 @@ namespace Omron.EasyKM.Controls
 					}
 					else if (this.dataFileInfo.KindID == 0)
 					{
-						if ((dateTime.Hour != 0 || dateTime.Minute != 0) && t != date)
+						if ((timestamp.Hour != 0 || timestamp.Minute != 0) && dayTableDate != date)
 						{
 							if (dayTable != null && this.dataFileInfo.GraphZoom > 1)
 							{
@@ -1740,15 +1740,15 @@ namespace Omron.EasyKM.Controls
 								trailingRow[this.DateTimeID] = dayTable.Rows[dayTable.Rows.Count - 1][this.DateTimeID];
 								dayTable.Rows.Add(trailingRow);
 							}
-							t = date;
+							dayTableDate = date;
 							dayTable = this.dsGraph.Tables.Add();
-							foreach (DataColumn dataColumn in dataTable.Columns)
+							foreach (DataColumn dataColumn in wholeFileTable.Columns)
 							{
 								dayTable.Columns.Add(dataColumn.ColumnName, dataColumn.DataType);
 							}
 						}
 					}
-					else if (t != date)
+					else if (dayTableDate != date)
 					{
 						if (dayTable != null && this.dataFileInfo.GraphZoom > 1)
 						{
@@ -1757,9 +1757,9 @@ namespace Omron.EasyKM.Controls
 							trailingRow[this.DateTimeID] = dayTable.Rows[dayTable.Rows.Count - 1][this.DateTimeID];
 							dayTable.Rows.Add(trailingRow);
 						}
-						t = date;
+						dayTableDate = date;
 						dayTable = this.dsGraph.Tables.Add();
-						foreach (DataColumn dataColumn in dataTable.Columns)
+						foreach (DataColumn dataColumn in wholeFileTable.Columns)
 						{
 							dayTable.Columns.Add(dataColumn.ColumnName, dataColumn.DataType);
 						}
@@ -1767,7 +1767,7 @@ namespace Omron.EasyKM.Controls
 					if (dayTable != null)
 					{
 						DataRow rowCopy = dayTable.NewRow();
-						for (int k = 0; k < dataTable.Columns.Count; k++)
+						for (int k = 0; k < wholeFileTable.Columns.Count; k++)
 						{
 							rowCopy[k] = sourceRow[k];
 						}
@@ -1804,27 +1804,27 @@ namespace Omron.EasyKM.Controls
 					// the same timestamp, which makes them two consecutive readings. Kind 0 is
 					// resampled into fixed slots and is not checked. Tables with fewer than three
 					// rows pass.
-					DateTime dateTime = (DateTime)dataTable.Rows[0][0];
+					DateTime firstTimestamp = (DateTime)dataTable.Rows[0][0];
 					DateTime nextTimestamp = (DateTime)dataTable.Rows[2][0];
-					TimeSpan timeSpan = dateTime - nextTimestamp;
-					bool flag = false;
+					TimeSpan spacing = firstTimestamp - nextTimestamp;
+					bool spacingMatches = false;
 					switch (this.dataFileInfo.KindID)
 					{
 					case 1:
-						flag = (Math.Abs(timeSpan.TotalMinutes) == 5.0);
+						spacingMatches = (Math.Abs(spacing.TotalMinutes) == 5.0);
 						break;
 					case 2:
-						flag = (Math.Abs(timeSpan.TotalHours) == 1.0);
+						spacingMatches = (Math.Abs(spacing.TotalHours) == 1.0);
 						break;
 					case 3:
-						flag = (Math.Abs(timeSpan.TotalDays) == 1.0);
+						spacingMatches = (Math.Abs(spacing.TotalDays) == 1.0);
 						break;
 					case 4:
 						// Months differ in length, so only a lower bound of 28 days is checked.
-						flag = (Math.Abs(timeSpan.TotalDays) >= 28.0);
+						spacingMatches = (Math.Abs(spacing.TotalDays) >= 28.0);
 						break;
 					}
-					result = flag;
+					result = spacingMatches;
 				}
 			}
 			return result;
@@ -1848,18 +1848,18 @@ namespace Omron.EasyKM.Controls
 			// Points are added by position, so this count must line up with the bound column
 			// series. The trailing padding row is left out when scrolling, and daily files take
 			// every row because their blank row comes first.
-			int num = tbl.Rows.Count - 1;
+			int pointCount = tbl.Rows.Count - 1;
 			if (this.dataFileInfo.GraphZoom > 1)
 			{
-				num--;
+				pointCount--;
 			}
 			if (this.dataFileInfo.KindID == 3)
 			{
-				num++;
+				pointCount++;
 			}
-			object obj = DBNull.Value;
-			DataPoint dataPoint = null;
-			for (int i = 0; i < num; i++)
+			object previousValue = DBNull.Value;
+			DataPoint previousPoint = null;
+			for (int i = 0; i < pointCount; i++)
 			{
 				DataPoint currentPoint = new DataPoint();
 				if (tbl.Rows[i][this.AccumulationID] == DBNull.Value)
@@ -1868,15 +1868,15 @@ namespace Omron.EasyKM.Controls
 					// When two empty rows follow each other, the segment is hidden on both points,
 					// so real gaps break the line. A single empty row, such as the blank row
 					// between two readings, is bridged by EmptyPointValue=Average.
-					if (obj == DBNull.Value)
+					if (previousValue == DBNull.Value)
 					{
 						currentPoint.BorderWidth = 0;
-						if (dataPoint != null)
+						if (previousPoint != null)
 						{
-							dataPoint.BorderWidth = 0;
+							previousPoint.BorderWidth = 0;
 						}
 					}
-					obj = DBNull.Value;
+					previousValue = DBNull.Value;
 				}
 				else
 				{
@@ -1884,10 +1884,10 @@ namespace Omron.EasyKM.Controls
 					{
 						tbl.Rows[i][this.AccumulationID]
 					});
-					obj = tbl.Rows[i][this.AccumulationID];
+					previousValue = tbl.Rows[i][this.AccumulationID];
 				}
 				series.Points.Add(currentPoint);
-				dataPoint = currentPoint;
+				previousPoint = currentPoint;
 			}
 			series.YAxisType = AxisType.Secondary;
 			series["EmptyPointValue"] = "Average";
@@ -1898,7 +1898,7 @@ namespace Omron.EasyKM.Controls
 
 		private void AddThreeStates(DataTable tbl)
 		{
-			int num = 0;
+			int stateLColumn = 0;
 			int stateMColumn = 0;
 			int stateHColumn = 0;
 			int kindID = this.dataFileInfo.KindID;
@@ -1906,20 +1906,20 @@ namespace Omron.EasyKM.Controls
 			{
 				if (kindID == 3)
 				{
-					num = 6;
+					stateLColumn = 6;
 					stateMColumn = 10;
 					stateHColumn = 14;
 				}
 			}
 			else
 			{
-				num = 4;
+				stateLColumn = 4;
 				stateMColumn = 5;
 				stateHColumn = 6;
 			}
 			// Only kinds 1 and 3 define these three columns; for any other kind no series is
 			// added. The series stack in the order they are added, starting with the stateHColumn column.
-			if (num != 0 && stateMColumn != 0 && stateHColumn != 0)
+			if (stateLColumn != 0 && stateMColumn != 0 && stateHColumn != 0)
 			{
 				this.AreaTitleY1 = this.GetLanguage("IDG30019");
 				Series series = this.AppendNewSeries_StackedColumn(this.GetLanguage("IDG30032"));
@@ -1939,7 +1939,7 @@ namespace Omron.EasyKM.Controls
 				series = this.AppendNewSeries_StackedColumn(this.GetLanguage("IDG30030"));
 				series.XValueMember = tbl.Columns[this.DateTimeID].ColumnName;
 				series.XValueType = ChartValueType.String;
-				series.YValueMembers = tbl.Columns[num].ColumnName;
+				series.YValueMembers = tbl.Columns[stateLColumn].ColumnName;
 				series.YValueType = ChartValueType.Double;
 				series.YAxisType = AxisType.Primary;
 				series.Color = Color.ForestGreen;
@@ -1950,11 +1950,11 @@ namespace Omron.EasyKM.Controls
 		{
 			// The line gets one leading empty point and then rows 0 to Count-3. Point n+1
 			// therefore holds row n, and the line has Count-1 points.
-			DataPoint dataPoint = new DataPoint();
-			dataPoint.IsEmpty = true;
-			dataPoint.BorderWidth = 0;
-			ser.Points.Add(dataPoint);
-			object obj = DBNull.Value;
+			DataPoint leadingPoint = new DataPoint();
+			leadingPoint.IsEmpty = true;
+			leadingPoint.BorderWidth = 0;
+			ser.Points.Add(leadingPoint);
+			object previousValue = DBNull.Value;
 			DataPoint previousPoint = null;
 			for (int i = 0; i < tbl.Rows.Count - 2; i++)
 			{
@@ -1962,7 +1962,7 @@ namespace Omron.EasyKM.Controls
 				if (tbl.Rows[i][col] == DBNull.Value)
 				{
 					currentPoint.IsEmpty = true;
-					if (obj == DBNull.Value)
+					if (previousValue == DBNull.Value)
 					{
 						currentPoint.BorderWidth = 0;
 						if (previousPoint != null)
@@ -1970,7 +1970,7 @@ namespace Omron.EasyKM.Controls
 							previousPoint.BorderWidth = 0;
 						}
 					}
-					obj = DBNull.Value;
+					previousValue = DBNull.Value;
 				}
 				else
 				{
@@ -1978,7 +1978,7 @@ namespace Omron.EasyKM.Controls
 					{
 						tbl.Rows[i][col]
 					});
-					obj = tbl.Rows[i][col];
+					previousValue = tbl.Rows[i][col];
 				}
 				ser.Points.Add(currentPoint);
 				previousPoint = currentPoint;
@@ -1988,11 +1988,11 @@ namespace Omron.EasyKM.Controls
 		private void AddVoltageLine(DataTable tbl)
 		{
 			this.AreaTitleY2 = this.GetLanguage("IDG30021");
-			string[] array = new string[4];
-			array[0] = this.GetLanguage("IDG30034");
-			array[1] = this.GetLanguage("IDG30035");
-			array[2] = this.GetLanguage("IDG30036");
-			array[3] = this.GetLanguage("IDG30037");
+			string[] lineNames = new string[4];
+			lineNames[0] = this.GetLanguage("IDG30034");
+			lineNames[1] = this.GetLanguage("IDG30035");
+			lineNames[2] = this.GetLanguage("IDG30036");
+			lineNames[3] = this.GetLanguage("IDG30037");
 			Color[] lineColors = new Color[]
 			{
 				Color.DarkGoldenrod,
@@ -2002,11 +2002,11 @@ namespace Omron.EasyKM.Controls
 			};
 			// Columns 2 to 5 of the 18-column layout. Lines are offered only where ListHasSomeLine
 			// is set, which the table in GetDataFileInfo does for kind 0 alone.
-			int num = 2;
+			int firstColumn = 2;
 			for (int i = 0; i < 4; i++)
 			{
-				Series series = this.AppendNewSeries_Line(array[i], true);
-				this.MakeMomentLineData(series, tbl, i + num);
+				Series series = this.AppendNewSeries_Line(lineNames[i], true);
+				this.MakeMomentLineData(series, tbl, i + firstColumn);
 				series.YAxisType = AxisType.Secondary;
 				series["EmptyPointValue"] = "Average";
 				series.Color = lineColors[i];
@@ -2018,11 +2018,11 @@ namespace Omron.EasyKM.Controls
 		private void AddCurrentLine(DataTable tbl)
 		{
 			this.AreaTitleY2 = this.GetLanguage("IDG30022");
-			string[] array = new string[4];
-			array[0] = this.GetLanguage("IDG30038");
-			array[1] = this.GetLanguage("IDG30039");
-			array[2] = this.GetLanguage("IDG30040");
-			array[3] = this.GetLanguage("IDG30041");
+			string[] lineNames = new string[4];
+			lineNames[0] = this.GetLanguage("IDG30038");
+			lineNames[1] = this.GetLanguage("IDG30039");
+			lineNames[2] = this.GetLanguage("IDG30040");
+			lineNames[3] = this.GetLanguage("IDG30041");
 			Color[] lineColors = new Color[]
 			{
 				Color.DarkGoldenrod,
@@ -2031,11 +2031,11 @@ namespace Omron.EasyKM.Controls
 				Color.SlateGray
 			};
 			// Columns 6 to 9 of the 18-column layout.
-			int num = 6;
+			int firstColumn = 6;
 			for (int i = 0; i < 4; i++)
 			{
-				Series series = this.AppendNewSeries_Line(array[i], true);
-				this.MakeMomentLineData(series, tbl, i + num);
+				Series series = this.AppendNewSeries_Line(lineNames[i], true);
+				this.MakeMomentLineData(series, tbl, i + firstColumn);
 				series.YAxisType = AxisType.Secondary;
 				series["EmptyPointValue"] = "Average";
 				series.Color = lineColors[i];
@@ -2047,20 +2047,20 @@ namespace Omron.EasyKM.Controls
 		private void AddElectricityLine(DataTable tbl)
 		{
 			this.AreaTitleY2 = this.GetLanguage("IDG30023");
-			string[] array = new string[2];
-			array[0] = this.GetLanguage("IDG30042");
-			array[1] = this.GetLanguage("IDG30043");
+			string[] lineNames = new string[2];
+			lineNames[0] = this.GetLanguage("IDG30042");
+			lineNames[1] = this.GetLanguage("IDG30043");
 			Color[] lineColors = new Color[]
 			{
 				Color.DarkGoldenrod,
 				Color.Orchid
 			};
 			// Columns 10 and 11 of the 18-column layout.
-			int num = 10;
+			int firstColumn = 10;
 			for (int i = 0; i < 2; i++)
 			{
-				Series series = this.AppendNewSeries_Line(array[i], true);
-				this.MakeMomentLineData(series, tbl, i + num);
+				Series series = this.AppendNewSeries_Line(lineNames[i], true);
+				this.MakeMomentLineData(series, tbl, i + firstColumn);
 				series.YAxisType = AxisType.Secondary;
 				series["EmptyPointValue"] = "Average";
 				series.Color = lineColors[i];
@@ -2072,20 +2072,20 @@ namespace Omron.EasyKM.Controls
 		private void AddInvalidPowerLine(DataTable tbl)
 		{
 			this.AreaTitleY2 = this.GetLanguage("IDG30024");
-			string[] array = new string[2];
-			array[0] = this.GetLanguage("IDG30044");
-			array[1] = this.GetLanguage("IDG30045");
+			string[] lineNames = new string[2];
+			lineNames[0] = this.GetLanguage("IDG30044");
+			lineNames[1] = this.GetLanguage("IDG30045");
 			Color[] lineColors = new Color[]
 			{
 				Color.DarkGoldenrod,
 				Color.Orchid
 			};
 			// Columns 12 and 13 of the 18-column layout.
-			int num = 12;
+			int firstColumn = 12;
 			for (int i = 0; i < 2; i++)
 			{
-				Series series = this.AppendNewSeries_Line(array[i], true);
-				this.MakeMomentLineData(series, tbl, i + num);
+				Series series = this.AppendNewSeries_Line(lineNames[i], true);
+				this.MakeMomentLineData(series, tbl, i + firstColumn);
 				series.YAxisType = AxisType.Secondary;
 				series["EmptyPointValue"] = "Average";
 				series.Color = lineColors[i];
@@ -2386,34 +2386,34 @@ namespace Omron.EasyKM.Controls
 			// Interval changes apply only to kind 0, the only kind resampled by MakeDailyTable.
 			if (this.dataFileInfo.KindID == 0)
 			{
-				int num = 5;
+				int selectedMinutes = 5;
 				switch (this.cmbCycle.SelectedIndex)
 				{
 				case 1:
-					num = 6;
+					selectedMinutes = 6;
 					break;
 				case 2:
-					num = 10;
+					selectedMinutes = 10;
 					break;
 				case 3:
-					num = 15;
+					selectedMinutes = 15;
 					break;
 				case 4:
-					num = 20;
+					selectedMinutes = 20;
 					break;
 				case 5:
-					num = 30;
+					selectedMinutes = 30;
 					break;
 				case 6:
-					num = 60;
+					selectedMinutes = 60;
 					break;
 				case 7:
-					num = 120;
+					selectedMinutes = 120;
 					break;
 				}
-				if (this.IntervalMinutes != num)
+				if (this.IntervalMinutes != selectedMinutes)
 				{
-					this.SetCycle(num);
+					this.SetCycle(selectedMinutes);
 				}
 				if (this.cycleMinutesChangedHandler != null)
 				{
