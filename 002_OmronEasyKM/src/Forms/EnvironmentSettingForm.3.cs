@@ -60,64 +60,64 @@ namespace Omron.EasyKM.Forms
 					// upward. For example, with a list length of 5, keys "01" to "04" are written.
 					for (int i = 1; i < this.kmEtherInfoList.Length; i++)
 					{
-						int num = 0;
+						int parsedNumber = 0;
 						string etherName = this.kmEtherInfoList[i].EtherName;
-						string text5;
-						string text6;
-						num = 0;
+						string ipAddress;
+						string portNo;
+						parsedNumber = 0;
 						// Each octet goes through int.TryParse and back to a string, so leading
 						// zeros are dropped: "010" becomes "10". If any octet is not numeric, the
 						// whole address is written empty instead of as a partial one.
-						if (int.TryParse(this.kmEtherInfoList[i].IPOctet1, out num))
+						if (int.TryParse(this.kmEtherInfoList[i].IPOctet1, out parsedNumber))
 						{
-							string text = num.ToString();
-							num = 0;
-							if (int.TryParse(this.kmEtherInfoList[i].IPOctet2, out num))
+							string ipOctet1 = parsedNumber.ToString();
+							parsedNumber = 0;
+							if (int.TryParse(this.kmEtherInfoList[i].IPOctet2, out parsedNumber))
 							{
-								string text2 = num.ToString();
-								num = 0;
-								if (int.TryParse(this.kmEtherInfoList[i].IPOctet3, out num))
+								string ipOctet2 = parsedNumber.ToString();
+								parsedNumber = 0;
+								if (int.TryParse(this.kmEtherInfoList[i].IPOctet3, out parsedNumber))
 								{
-									string text3 = num.ToString();
-									num = 0;
-									if (int.TryParse(this.kmEtherInfoList[i].IPOctet4, out num))
+									string ipOctet3 = parsedNumber.ToString();
+									parsedNumber = 0;
+									if (int.TryParse(this.kmEtherInfoList[i].IPOctet4, out parsedNumber))
 									{
-										string text4 = num.ToString();
-										text5 = text + "." + text2 + "." + text3 + "." + text4;
+										string ipOctet4 = parsedNumber.ToString();
+										ipAddress = ipOctet1 + "." + ipOctet2 + "." + ipOctet3 + "." + ipOctet4;
 									}
 									else
 									{
-										text5 = string.Empty;
+										ipAddress = string.Empty;
 									}
 								}
 								else
 								{
-									text5 = string.Empty;
+									ipAddress = string.Empty;
 								}
 							}
 							else
 							{
-								text5 = string.Empty;
+								ipAddress = string.Empty;
 							}
 						}
 						else
 						{
-							text5 = string.Empty;
+							ipAddress = string.Empty;
 						}
-						num = 0;
+						parsedNumber = 0;
 						// A port that is not numeric is stored empty, in the same way as an
 						// address that is not valid.
-						if (int.TryParse(this.kmEtherInfoList[i].PortNo, out num))
+						if (int.TryParse(this.kmEtherInfoList[i].PortNo, out parsedNumber))
 						{
-							text6 = num.ToString();
+							portNo = parsedNumber.ToString();
 						}
 						else
 						{
-							text6 = string.Empty;
+							portNo = string.Empty;
 						}
 						configFileInstance.WriteAppoint("ETHERNET_NAME", string.Format("{0:D2}", i), etherName);
-						configFileInstance.WriteAppoint("ETHERNET_IP", string.Format("{0:D2}", i), text5);
-						configFileInstance.WriteAppoint("ETHERNET_PORT", string.Format("{0:D2}", i), text6);
+						configFileInstance.WriteAppoint("ETHERNET_IP", string.Format("{0:D2}", i), ipAddress);
+						configFileInstance.WriteAppoint("ETHERNET_PORT", string.Format("{0:D2}", i), portNo);
 					}
 				}
 				if (this.rdoRegularMeasureStandardMode.Checked)
@@ -141,21 +141,21 @@ namespace Omron.EasyKM.Forms
 		/// </summary>
 		private string[] GetIpaddressList()
 		{
-			string[] array = new string[1];
+			string[] ipAddressList = new string[1];
 			string hostName = Dns.GetHostName();
 			IPHostEntry hostEntry = Dns.GetHostEntry(hostName);
-			array[0] = "";
+			ipAddressList[0] = "";
 			for (int i = 0; i < hostEntry.AddressList.Length; i++)
 			{
 				// Any address whose text contains a colon is taken to be IPv6 and is skipped.
-				int num = hostEntry.AddressList[i].ToString().IndexOf(":");
-				if (num == -1)
+				int colonIndex = hostEntry.AddressList[i].ToString().IndexOf(":");
+				if (colonIndex == -1)
 				{
-					Array.Resize<string>(ref array, array.Length + 1);
-					array[array.Length - 1] = hostEntry.AddressList[i].ToString();
+					Array.Resize<string>(ref ipAddressList, ipAddressList.Length + 1);
+					ipAddressList[ipAddressList.Length - 1] = hostEntry.AddressList[i].ToString();
 				}
 			}
-			return array;
+			return ipAddressList;
 		}
 
 		/// <summary>
@@ -165,15 +165,15 @@ namespace Omron.EasyKM.Forms
 		/// </summary>
 		private void SetUnitInformation(DataSet ds)
 		{
-			int num = 0;
-			int count = ds.Tables["UNIT_NAME"].Columns.Count;
-			this.kmUnitInfoList = new KMUnitInfomation[count + 1];
+			int freeUnitCount = 0;
+			int unitCount = ds.Tables["UNIT_NAME"].Columns.Count;
+			this.kmUnitInfoList = new KMUnitInfomation[unitCount + 1];
 			this.pnlUnitLeft.SuspendLayout();
 			this.pnlUnitRight.SuspendLayout();
-			for (int i = 1; i <= count; i++)
+			for (int i = 1; i <= unitCount; i++)
 			{
 				string key = string.Format(EnvironmentSettingForm.KMUNITCONTROL_NAME, i.ToString("D2"));
-				string text = i.ToString("D2");
+				string unitColumn = i.ToString("D2");
 				KMUnitInfomation kmunitInfomation;
 				// Units numbered up to RETURN_UNIT are in the left panel and the rest in the
 				// right, so the control names must match that split or the cast receives null.
@@ -187,17 +187,17 @@ namespace Omron.EasyKM.Forms
 				}
 				kmunitInfomation.MachineTypeItems = this.kmUnitItemList.ToArray<KMListItem>();
 				kmunitInfomation.EtherUnitItems = this.kmEtherItemList.ToArray<KMListItem>();
-				string text2 = ds.Tables["UNIT_NAME"].Rows[0][text].ToString();
-				string text3 = ds.Tables["OBJECT"].Rows[0][text].ToString();
-				string text4 = ds.Tables["GUI_UNIT_KIND"].Rows[0][text].ToString();
-				string text5 = ds.Tables["UNIT_ETHERNET_NO"].Rows[0][text].ToString();
+				string unitName = ds.Tables["UNIT_NAME"].Rows[0][unitColumn].ToString();
+				string targetFlag = ds.Tables["OBJECT"].Rows[0][unitColumn].ToString();
+				string guiUnitKind = ds.Tables["GUI_UNIT_KIND"].Rows[0][unitColumn].ToString();
+				string unitEthernetNo = ds.Tables["UNIT_ETHERNET_NO"].Rows[0][unitColumn].ToString();
 				// A unit counts as set only when GUI_UNIT_KIND is non-empty. A name or flag with
 				// no kind is left off the control and the unit is counted as free in
 				// lblUnitRestValue.
-				if (!string.IsNullOrEmpty(text4))
+				if (!string.IsNullOrEmpty(guiUnitKind))
 				{
-					kmunitInfomation.UnitName = text2;
-					if (string.Equals(text3, "1"))
+					kmunitInfomation.UnitName = unitName;
+					if (string.Equals(targetFlag, "1"))
 					{
 						kmunitInfomation.TargetFlg = true;
 					}
@@ -205,12 +205,12 @@ namespace Omron.EasyKM.Forms
 					{
 						kmunitInfomation.TargetFlg = false;
 					}
-					kmunitInfomation.MachineType = text4;
-					kmunitInfomation.EtherUnit = text5;
+					kmunitInfomation.MachineType = guiUnitKind;
+					kmunitInfomation.EtherUnit = unitEthernetNo;
 				}
 				else
 				{
-					num++;
+					freeUnitCount++;
 				}
 				// EditFlg is cleared after the values are loaded, so loading itself is not counted
 				// as an edit.
@@ -218,7 +218,7 @@ namespace Omron.EasyKM.Forms
 				kmunitInfomation.ValueChanged += this.kmUnitInfo_ValueChanged;
 				this.kmUnitInfoList[i] = kmunitInfomation;
 			}
-			this.lblUnitRestValue.Text = num.ToString();
+			this.lblUnitRestValue.Text = freeUnitCount.ToString();
 			this.pnlUnitLeft.ResumeLayout();
 			this.pnlUnitRight.ResumeLayout();
 		}
@@ -232,7 +232,7 @@ namespace Omron.EasyKM.Forms
 		{
 			bool result = false;
 			string unitName = string.Empty;
-			string text = string.Empty;
+			string targetFlag = string.Empty;
 			string machineType = string.Empty;
 			string etherUnit = string.Empty;
 			for (int i = 1; i < this.kmUnitInfoList.Length; i++)
@@ -248,11 +248,11 @@ namespace Omron.EasyKM.Forms
 				}
 				if (this.kmUnitInfoList[i].TargetFlg)
 				{
-					text = "1";
+					targetFlag = "1";
 				}
 				else
 				{
-					text = "0";
+					targetFlag = "0";
 				}
 				if (this.kmUnitInfoList[i].EtherUnit.Length == 0)
 				{
@@ -286,7 +286,7 @@ namespace Omron.EasyKM.Forms
 						}
 						// A row with no name and no type must also have no target flag and no
 						// Ethernet unit. Otherwise it would be a half-defined unit.
-						if (unitName.Length == 0 && machineType.Length == 0 && (text == "1" || etherUnit.Length != 0))
+						if (unitName.Length == 0 && machineType.Length == 0 && (targetFlag == "1" || etherUnit.Length != 0))
 						{
 							this.DispMsg("MEB20006", new string[]
 							{
@@ -328,64 +328,64 @@ namespace Omron.EasyKM.Forms
 				DataTable dt = Program.SettingData.KMSeries.KMLineUp.Tables["Data"];
 				// The comparisons below use a snapshot of KMInf, so they see the values as they
 				// were before this save.
-				DataSet dataSet = kmInf.Copy();
-				DataView dataView = new DataView();
+				DataSet kmInfSnapshot = kmInf.Copy();
+				DataView lineUpView = new DataView();
 				for (int i = 1; i < this.kmUnitInfoList.Length; i++)
 				{
 					KMUnitInfomation kmunitInfomation = this.kmUnitInfoList[i];
 					if (kmunitInfomation.EditFlg)
 					{
-						string text = kmunitInfomation.UnitNo.ToString("D2");
+						string unitKey = kmunitInfomation.UnitNo.ToString("D2");
 						// The part after "||" treats a fully blanked, unflagged unit as a delete
 						// even if DeleteFlg was never set.
 						if (kmunitInfomation.DeleteFlg || (!kmunitInfomation.DeleteFlg && string.IsNullOrEmpty(kmunitInfomation.UnitName) && !kmunitInfomation.TargetFlg && string.IsNullOrEmpty(kmunitInfomation.MachineType) && string.IsNullOrEmpty(kmunitInfomation.EtherUnit)))
 						{
-							configFileInstance.WriteAppoint("UNIT_NAME", text, string.Empty);
+							configFileInstance.WriteAppoint("UNIT_NAME", unitKey, string.Empty);
 							kmunitInfomation.UnitName = string.Empty;
-							configFileInstance.WriteAppoint("OBJECT", text, "0");
+							configFileInstance.WriteAppoint("OBJECT", unitKey, "0");
 							kmunitInfomation.TargetFlg = false;
-							configFileInstance.WriteAppoint("UNIT_KIND", text, string.Empty);
-							configFileInstance.WriteAppoint("GUI_UNIT_KIND", text, string.Empty);
+							configFileInstance.WriteAppoint("UNIT_KIND", unitKey, string.Empty);
+							configFileInstance.WriteAppoint("GUI_UNIT_KIND", unitKey, string.Empty);
 							kmunitInfomation.MachineType = string.Empty;
-							configFileInstance.WriteAppoint("UNIT_ETHERNET_NO", text, string.Empty);
+							configFileInstance.WriteAppoint("UNIT_ETHERNET_NO", unitKey, string.Empty);
 							kmunitInfomation.EtherUnit = string.Empty;
-							this.UpdateRelatedKMINF(configFileInstance, kmunitInfomation, dataView, EnvironmentSettingForm.UnitUpdateKind.Delete);
-							this.DeleteGroupingWriteUnit(configFileInstance, text);
+							this.UpdateRelatedKMINF(configFileInstance, kmunitInfomation, lineUpView, EnvironmentSettingForm.UnitUpdateKind.Delete);
+							this.DeleteGroupingWriteUnit(configFileInstance, unitKey);
 							kmunitInfomation.DeleteFlg = false;
 						}
 						else
 						{
-							configFileInstance.WriteAppoint("UNIT_NAME", text, kmunitInfomation.UnitName);
+							configFileInstance.WriteAppoint("UNIT_NAME", unitKey, kmunitInfomation.UnitName);
 							if (kmunitInfomation.TargetFlg)
 							{
-								configFileInstance.WriteAppoint("OBJECT", text, "1");
+								configFileInstance.WriteAppoint("OBJECT", unitKey, "1");
 							}
 							else
 							{
-								configFileInstance.WriteAppoint("OBJECT", text, "0");
+								configFileInstance.WriteAppoint("OBJECT", unitKey, "0");
 								// A unit that is not a target is removed from every group.
-								this.DeleteGroupingWriteUnit(configFileInstance, text);
+								this.DeleteGroupingWriteUnit(configFileInstance, unitKey);
 							}
 							// Dependent settings are reset only when the stored UNIT_KIND differs
 							// and the new type's GUINo also differs from the stored GUI_UNIT_KIND.
 							// A type change within the same GUINo only goes through without
 							// touching UNIT_KIND.
-							if (!string.Equals(dataSet.Tables["UNIT_KIND"].Rows[0][text].ToString(), kmunitInfomation.MachineType))
+							if (!string.Equals(kmInfSnapshot.Tables["UNIT_KIND"].Rows[0][unitKey].ToString(), kmunitInfomation.MachineType))
 							{
-								dataView = new DataView(dt);
-								dataView.RowFilter = string.Format("{0} = '{1}'", "No", kmunitInfomation.MachineType);
-								// dataView[0] assumes the lineup Data table has a row whose No
+								lineUpView = new DataView(dt);
+								lineUpView.RowFilter = string.Format("{0} = '{1}'", "No", kmunitInfomation.MachineType);
+								// lineUpView[0] assumes the lineup Data table has a row whose No
 								// equals the chosen type.
-								if (!string.Equals(dataSet.Tables["GUI_UNIT_KIND"].Rows[0][text].ToString(), dataView[0]["GUINo"].ToString()))
+								if (!string.Equals(kmInfSnapshot.Tables["GUI_UNIT_KIND"].Rows[0][unitKey].ToString(), lineUpView[0]["GUINo"].ToString()))
 								{
-									configFileInstance.WriteAppoint("UNIT_KIND", text, kmunitInfomation.MachineType);
-									string value = dataView[0]["GUINo"].ToString();
-									configFileInstance.WriteAppoint("GUI_UNIT_KIND", text, value);
-									this.UpdateRelatedKMINF(configFileInstance, kmunitInfomation, dataView, EnvironmentSettingForm.UnitUpdateKind.Change);
-									this.DeleteGroupingWriteUnit(configFileInstance, text);
+									configFileInstance.WriteAppoint("UNIT_KIND", unitKey, kmunitInfomation.MachineType);
+									string guiUnitKind = lineUpView[0]["GUINo"].ToString();
+									configFileInstance.WriteAppoint("GUI_UNIT_KIND", unitKey, guiUnitKind);
+									this.UpdateRelatedKMINF(configFileInstance, kmunitInfomation, lineUpView, EnvironmentSettingForm.UnitUpdateKind.Change);
+									this.DeleteGroupingWriteUnit(configFileInstance, unitKey);
 								}
 							}
-							configFileInstance.WriteAppoint("UNIT_ETHERNET_NO", text, kmunitInfomation.EtherUnit);
+							configFileInstance.WriteAppoint("UNIT_ETHERNET_NO", unitKey, kmunitInfomation.EtherUnit);
 						}
 						kmunitInfomation.EditFlg = false;
 					}
@@ -404,35 +404,35 @@ namespace Omron.EasyKM.Forms
 		/// </summary>
 		private void UpdateRelatedKMINF(AbstractFileReadWriter writer, KMUnitInfomation unit, DataView dvLineUp, EnvironmentSettingForm.UnitUpdateKind updateKind)
 		{
-			string text = unit.UnitNo.ToString("D2");
-			string value = string.Empty;
-			string value2 = string.Empty;
-			StringBuilder stringBuilder = new StringBuilder();
-			StringBuilder stringBuilder2 = new StringBuilder();
-			string value3 = string.Empty;
-			string text2 = string.Empty;
-			string value4 = string.Empty;
+			string unitKey = unit.UnitNo.ToString("D2");
+			string blankTerminalEntries = string.Empty;
+			string terminalUse = string.Empty;
+			StringBuilder blankTerminalEntriesBuilder = new StringBuilder();
+			StringBuilder terminalUseBuilder = new StringBuilder();
+			string communicationNeed = string.Empty;
+			string lineUpType = string.Empty;
+			string applicablePhaseWire = string.Empty;
 			switch (updateKind)
 			{
 			case EnvironmentSettingForm.UnitUpdateKind.Change:
 			{
 				// Type "0" means a model with no terminal list, so the terminal strings stay
 				// empty.
-				text2 = dvLineUp[0]["Type"].ToString();
-				if (!string.Equals(text2, "0"))
+				lineUpType = dvLineUp[0]["Type"].ToString();
+				if (!string.Equals(lineUpType, "0"))
 				{
-					DataView dataView = new DataView(Program.SettingData.KMSeries.KMLineUp.Tables["TerminalInfo"]);
-					DataView dataView2 = new DataView(Program.SettingData.KMSeries.KMLineUp.Tables["TerminalInfo"]);
-					DataView dataView3 = new DataView(Program.SettingData.KMSeries.KMLineUp.Tables["TerminalInfo"]);
-					dataView.RowFilter = string.Format("{0} = '{1}'", "Data_Id", unit.MachineType);
-					dataView2.RowFilter = string.Format("{0} = '{1}' AND {2} = '{3}'", new object[]
+					DataView terminalView = new DataView(Program.SettingData.KMSeries.KMLineUp.Tables["TerminalInfo"]);
+					DataView system0TerminalView = new DataView(Program.SettingData.KMSeries.KMLineUp.Tables["TerminalInfo"]);
+					DataView system1TerminalView = new DataView(Program.SettingData.KMSeries.KMLineUp.Tables["TerminalInfo"]);
+					terminalView.RowFilter = string.Format("{0} = '{1}'", "Data_Id", unit.MachineType);
+					system0TerminalView.RowFilter = string.Format("{0} = '{1}' AND {2} = '{3}'", new object[]
 					{
 						"Data_Id",
 						unit.MachineType,
 						"System",
 						"0"
 					});
-					dataView3.RowFilter = string.Format("{0} = '{1}' AND {2} = '{3}'", new object[]
+					system1TerminalView.RowFilter = string.Format("{0} = '{1}' AND {2} = '{3}'", new object[]
 					{
 						"Data_Id",
 						unit.MachineType,
@@ -441,60 +441,60 @@ namespace Omron.EasyKM.Forms
 					});
 					// Phase-wire default: empty if the model has no System "0" terminals, "2" if
 					// it has only System "0", otherwise the double default.
-					if (dataView2.Count == 0)
+					if (system0TerminalView.Count == 0)
 					{
-						value4 = string.Empty;
+						applicablePhaseWire = string.Empty;
 					}
-					else if (dataView3.Count == 0)
+					else if (system1TerminalView.Count == 0)
 					{
-						value4 = "2";
+						applicablePhaseWire = "2";
 					}
 					else
 					{
-						value4 = EnvironmentSettingForm.DEFULT_DOUBLE_APPLICABLE_PHASE_WIRE;
+						applicablePhaseWire = EnvironmentSettingForm.DEFULT_DOUBLE_APPLICABLE_PHASE_WIRE;
 					}
-					int count = dataView.Count;
+					int terminalCount = terminalView.Count;
 					// For N terminals, this gives N-1 commas for the names and "0" repeated N
 					// times with commas between for use. For example, with 3 terminals: ",," and
 					// "0,0,0". With zero terminals, the Remove calls would be given a negative
 					// start index.
-					for (int i = 0; i < count; i++)
+					for (int i = 0; i < terminalCount; i++)
 					{
-						stringBuilder.Append(',');
-						stringBuilder2.Append("0");
-						stringBuilder2.Append(',');
+						blankTerminalEntriesBuilder.Append(',');
+						terminalUseBuilder.Append("0");
+						terminalUseBuilder.Append(',');
 					}
-					stringBuilder.Remove(stringBuilder.Length - 1, 1);
-					stringBuilder2.Remove(stringBuilder2.Length - 1, 1);
-					value = stringBuilder.ToString();
-					value2 = stringBuilder2.ToString();
+					blankTerminalEntriesBuilder.Remove(blankTerminalEntriesBuilder.Length - 1, 1);
+					terminalUseBuilder.Remove(terminalUseBuilder.Length - 1, 1);
+					blankTerminalEntries = blankTerminalEntriesBuilder.ToString();
+					terminalUse = terminalUseBuilder.ToString();
 				}
-				value3 = "1";
+				communicationNeed = "1";
 				break;
 			}
 			case EnvironmentSettingForm.UnitUpdateKind.Delete:
-				value = string.Empty;
-				value3 = "0";
+				blankTerminalEntries = string.Empty;
+				communicationNeed = "0";
 				break;
 			}
-			writer.WriteAppoint("COMMUNICATION_NEED", text, value3);
-			writer.WriteAppoint("TERMINAL_NAME", text, value);
-			writer.WriteAppoint("TERMINAL_USE", text, value2);
-			writer.WriteAppoint("APPLICABLE_PHASE_WIRE", text, value4);
-			writer.WriteAppoint("SHORT_JUDGE_VALUE", text, value);
-			writer.WriteAppoint("TARGET", text, value);
-			writer.WriteAppoint("CONVVAL1_NAME", text, value);
-			writer.WriteAppoint("CONVVAL2_NAME", text, string.Empty);
-			writer.WriteAppoint("CONVVAL_TOTAL_NAME", text, string.Empty);
-			writer.WriteAppoint("CHARGEVAL_UNIT", text, string.Empty);
-			writer.WriteAppoint("CONVVAL1_UNIT", text, string.Empty);
-			writer.WriteAppoint("CONVVAL2_UNIT", text, string.Empty);
-			writer.WriteAppoint("TEMPERATURE_UNIT", text, string.Empty);
-			writer.WriteAppoint("REG_FILE_RECREATE_NEED", text, "0");
-			writer.WriteAppoint("UNIT_REGULAR", text, value);
-			writer.WriteAppoint("UNIT_MINUTE", text, value);
-			writer.WriteAppoint("UNIT_HOUR", text, value);
-			writer.WriteAppoint("UNIT_DAY", text, value);
+			writer.WriteAppoint("COMMUNICATION_NEED", unitKey, communicationNeed);
+			writer.WriteAppoint("TERMINAL_NAME", unitKey, blankTerminalEntries);
+			writer.WriteAppoint("TERMINAL_USE", unitKey, terminalUse);
+			writer.WriteAppoint("APPLICABLE_PHASE_WIRE", unitKey, applicablePhaseWire);
+			writer.WriteAppoint("SHORT_JUDGE_VALUE", unitKey, blankTerminalEntries);
+			writer.WriteAppoint("TARGET", unitKey, blankTerminalEntries);
+			writer.WriteAppoint("CONVVAL1_NAME", unitKey, blankTerminalEntries);
+			writer.WriteAppoint("CONVVAL2_NAME", unitKey, string.Empty);
+			writer.WriteAppoint("CONVVAL_TOTAL_NAME", unitKey, string.Empty);
+			writer.WriteAppoint("CHARGEVAL_UNIT", unitKey, string.Empty);
+			writer.WriteAppoint("CONVVAL1_UNIT", unitKey, string.Empty);
+			writer.WriteAppoint("CONVVAL2_UNIT", unitKey, string.Empty);
+			writer.WriteAppoint("TEMPERATURE_UNIT", unitKey, string.Empty);
+			writer.WriteAppoint("REG_FILE_RECREATE_NEED", unitKey, "0");
+			writer.WriteAppoint("UNIT_REGULAR", unitKey, blankTerminalEntries);
+			writer.WriteAppoint("UNIT_MINUTE", unitKey, blankTerminalEntries);
+			writer.WriteAppoint("UNIT_HOUR", unitKey, blankTerminalEntries);
+			writer.WriteAppoint("UNIT_DAY", unitKey, blankTerminalEntries);
 		}
 
 		/// <summary>
@@ -503,35 +503,35 @@ namespace Omron.EasyKM.Forms
 		/// </summary>
 		private void DeleteGroupingWriteUnit(AbstractFileReadWriter writer, string strUnitNo)
 		{
-			DataTable dataTable = Program.SettingData.KMInf.Tables["GROUPING"];
-			int count = dataTable.Columns.Count;
-			for (int i = 1; i < count + 1; i++)
+			DataTable groupingTable = Program.SettingData.KMInf.Tables["GROUPING"];
+			int groupCount = groupingTable.Columns.Count;
+			for (int i = 1; i < groupCount + 1; i++)
 			{
-				string text = i.ToString("D2");
-				string text2 = dataTable.Rows[0][text].ToString();
-				if (!string.IsNullOrEmpty(text2))
+				string groupKey = i.ToString("D2");
+				string groupingValue = groupingTable.Rows[0][groupKey].ToString();
+				if (!string.IsNullOrEmpty(groupingValue))
 				{
-					string[] array = text2.Split(new char[]
+					string[] groupingEntries = groupingValue.Split(new char[]
 					{
 						','
 					});
-					StringBuilder stringBuilder = new StringBuilder();
-					for (int j = 0; j < array.Length; j++)
+					StringBuilder keptEntries = new StringBuilder();
+					for (int j = 0; j < groupingEntries.Length; j++)
 					{
 						// The prefix test (IndexOf == 0) catches both "05" and terminal forms such
 						// as "05-2". Empty pieces are dropped as well.
-						if (array[j].IndexOf(strUnitNo) != 0 && array[j] != string.Empty)
+						if (groupingEntries[j].IndexOf(strUnitNo) != 0 && groupingEntries[j] != string.Empty)
 						{
-							stringBuilder.Append(array[j]);
-							stringBuilder.Append(',');
+							keptEntries.Append(groupingEntries[j]);
+							keptEntries.Append(',');
 						}
 					}
-					if (stringBuilder.Length != 0)
+					if (keptEntries.Length != 0)
 					{
-						stringBuilder.Remove(stringBuilder.Length - 1, 1);
+						keptEntries.Remove(keptEntries.Length - 1, 1);
 					}
-					writer.WriteAppoint("GROUPING", text, stringBuilder.ToString());
-					dataTable.Rows[0][text] = stringBuilder.ToString();
+					writer.WriteAppoint("GROUPING", groupKey, keptEntries.ToString());
+					groupingTable.Rows[0][groupKey] = keptEntries.ToString();
 				}
 			}
 		}
@@ -542,47 +542,47 @@ namespace Omron.EasyKM.Forms
 		/// </summary>
 		private KMListItem[] GetGuiUnitKindList()
 		{
-			List<KMListItem> list = new List<KMListItem>();
-			string b = string.Empty;
-			DataTable dataTable = new DataTable();
-			dataTable.Columns.Add("No", typeof(string));
-			dataTable.Columns.Add("GUINo", typeof(int));
-			dataTable.Columns.Add("GUIPriority", typeof(int));
-			dataTable.Columns.Add("GUIName", typeof(string));
-			list.Add(new KMListItem(string.Empty, string.Empty));
-			DataTable dataTable2 = Program.SettingData.KMSeries.KMLineUp.Tables["Data"].Copy();
+			List<KMListItem> listItems = new List<KMListItem>();
+			string previousGuiNo = string.Empty;
+			DataTable guiUnitKindTable = new DataTable();
+			guiUnitKindTable.Columns.Add("No", typeof(string));
+			guiUnitKindTable.Columns.Add("GUINo", typeof(int));
+			guiUnitKindTable.Columns.Add("GUIPriority", typeof(int));
+			guiUnitKindTable.Columns.Add("GUIName", typeof(string));
+			listItems.Add(new KMListItem(string.Empty, string.Empty));
+			DataTable lineUpDataCopy = Program.SettingData.KMSeries.KMLineUp.Tables["Data"].Copy();
 			// GUINo is sorted through an added integer column, so "10" comes after "9" rather than
 			// in string order.
-			dataTable2.Columns.Add(EnvironmentSettingForm.KMSETUP_LINEUP_DATA_COL_INTGUINO, typeof(int), string.Format("Convert({0}, 'System.Int32')", "GUINo"));
-			DataView dataView = new DataView(dataTable2);
-			dataView.RowFilter = string.Format("{0} <> ''", "Type");
-			dataView.Sort = string.Format("{0},{1}", EnvironmentSettingForm.KMSETUP_LINEUP_DATA_COL_INTGUINO, "GUIPriority");
-			foreach (object obj in dataView)
+			lineUpDataCopy.Columns.Add(EnvironmentSettingForm.KMSETUP_LINEUP_DATA_COL_INTGUINO, typeof(int), string.Format("Convert({0}, 'System.Int32')", "GUINo"));
+			DataView lineUpView = new DataView(lineUpDataCopy);
+			lineUpView.RowFilter = string.Format("{0} <> ''", "Type");
+			lineUpView.Sort = string.Format("{0},{1}", EnvironmentSettingForm.KMSETUP_LINEUP_DATA_COL_INTGUINO, "GUIPriority");
+			foreach (object lineUpItem in lineUpView)
 			{
-				DataRowView dataRowView = (DataRowView)obj;
-				string text = dataRowView["GUINo"].ToString();
-				if (!string.Equals(b, text))
+				DataRowView lineUpRow = (DataRowView)lineUpItem;
+				string guiNo = lineUpRow["GUINo"].ToString();
+				if (!string.Equals(previousGuiNo, guiNo))
 				{
-					list.Add(new KMListItem(dataRowView["GUIName"].ToString(), dataRowView["No"].ToString()));
-					b = text;
+					listItems.Add(new KMListItem(lineUpRow["GUIName"].ToString(), lineUpRow["No"].ToString()));
+					previousGuiNo = guiNo;
 				}
 			}
-			return list.ToArray();
+			return listItems.ToArray();
 		}
 
 		private KMListItem[] GetUnitKindList()
 		{
 			DataSet kmSeries = Program.SettingData.KMSeries.KMLineUp;
-			KMListItem[] array = new KMListItem[kmSeries.Tables["Data"].Rows.Count + 1];
-			array[0] = new KMListItem("", "");
-			int num = 1;
-			foreach (object obj in kmSeries.Tables["Data"].Rows)
+			KMListItem[] unitKindItems = new KMListItem[kmSeries.Tables["Data"].Rows.Count + 1];
+			unitKindItems[0] = new KMListItem("", "");
+			int itemIndex = 1;
+			foreach (object lineUpItem in kmSeries.Tables["Data"].Rows)
 			{
-				DataRow dataRow = (DataRow)obj;
-				array[num] = new KMListItem(dataRow["Name"].ToString(), dataRow["No"].ToString());
-				num++;
+				DataRow lineUpRow = (DataRow)lineUpItem;
+				unitKindItems[itemIndex] = new KMListItem(lineUpRow["Name"].ToString(), lineUpRow["No"].ToString());
+				itemIndex++;
 			}
-			return array;
+			return unitKindItems;
 		}
 
 		/// <summary>
@@ -592,38 +592,38 @@ namespace Omron.EasyKM.Forms
 		private KMListItem[] GetEtherUnitList()
 		{
 			DataSet kmnet = Program.SettingData.KMNet;
-			KMListItem[] array = new KMListItem[1];
-			array[0] = new KMListItem("", "");
+			KMListItem[] etherUnitItems = new KMListItem[1];
+			etherUnitItems[0] = new KMListItem("", "");
 			for (int i = 1; i < kmnet.Tables["ETHERNET_NAME"].Columns.Count; i++)
 			{
-				string text = kmnet.Tables["ETHERNET_NAME"].Rows[0][i].ToString();
-				if (!string.IsNullOrEmpty(text))
+				string etherUnitName = kmnet.Tables["ETHERNET_NAME"].Rows[0][i].ToString();
+				if (!string.IsNullOrEmpty(etherUnitName))
 				{
 					string columnName = kmnet.Tables["ETHERNET_NAME"].Columns[i].ColumnName;
-					Array.Resize<KMListItem>(ref array, array.Length + 1);
-					array[array.Length - 1] = new KMListItem(columnName, columnName);
+					Array.Resize<KMListItem>(ref etherUnitItems, etherUnitItems.Length + 1);
+					etherUnitItems[etherUnitItems.Length - 1] = new KMListItem(columnName, columnName);
 				}
 			}
-			return array;
+			return etherUnitItems;
 		}
 
 		private void SetGroupInformation(DataSet ds)
 		{
-			int count = ds.Tables["GROUP_NAME"].Columns.Count;
-			this.kmGroupInfoList = new KMGroupInfomation[count + 1];
+			int groupCount = ds.Tables["GROUP_NAME"].Columns.Count;
+			this.kmGroupInfoList = new KMGroupInfomation[groupCount + 1];
 			this.pnlGroup.SuspendLayout();
-			for (int i = 1; i <= count; i++)
+			for (int i = 1; i <= groupCount; i++)
 			{
 				KMGroupInfomation kmgroupInfomation = (KMGroupInfomation)this.pnlGroup.Controls[string.Format("kmgGroupInfo_{0:D2}", i)];
 				kmgroupInfomation.GroupNo = i;
 				kmgroupInfomation.DeleteFlg = false;
 				kmgroupInfomation.GroupName = string.Empty;
-				string text = string.Empty;
+				string groupName = string.Empty;
 				// The cast to string needs the cell to hold a string; a DBNull value would throw.
-				text = (string)ds.Tables["GROUP_NAME"].Rows[0][string.Format("{0:D2}", i)];
-				if (text.Length != 0)
+				groupName = (string)ds.Tables["GROUP_NAME"].Rows[0][string.Format("{0:D2}", i)];
+				if (groupName.Length != 0)
 				{
-					kmgroupInfomation.GroupName = text;
+					kmgroupInfomation.GroupName = groupName;
 				}
 				else
 				{
@@ -643,104 +643,104 @@ namespace Omron.EasyKM.Forms
 		private void SetGroupingInformation(DataSet ds)
 		{
 			KMListItem[] groupList = this.GetGroupList();
-			int count = ds.Tables["UNIT_NAME"].Columns.Count;
-			int count2 = ds.Tables["GROUPING"].Columns.Count + 1;
-			this.kmUnitGroupingList = new KMUnitGrouping[count + 1];
-			DataTable dataTable = Program.SettingData.KMSeries.KMLineUp.Tables["Data"];
+			int unitCount = ds.Tables["UNIT_NAME"].Columns.Count;
+			int groupingColumnEnd = ds.Tables["GROUPING"].Columns.Count + 1;
+			this.kmUnitGroupingList = new KMUnitGrouping[unitCount + 1];
+			DataTable lineUpData = Program.SettingData.KMSeries.KMLineUp.Tables["Data"];
 			this.pnlGrouping.SuspendLayout();
 			this.pnlGrouping.AutoScrollPosition = new Point(0, 0);
-			int num = 0;
-			for (int i = 1; i <= count; i++)
+			int groupingRowCount = 0;
+			for (int i = 1; i <= unitCount; i++)
 			{
-				bool flag = false;
-				string text = "";
-				string text2 = "";
-				DataTable dataTable2 = new DataTable();
-				DataView dataView = new DataView();
-				string[] array = new string[1];
-				string text3 = (string)ds.Tables["UNIT_NAME"].Rows[0][string.Format("{0:D2}", i)];
-				if (text3.Length != 0)
+				bool addGroupingRow = false;
+				string targetFlag = "";
+				string lineUpType = "";
+				DataTable terminalTable = new DataTable();
+				DataView usedTerminalView = new DataView();
+				string[] terminalSuffixes = new string[1];
+				string unitName = (string)ds.Tables["UNIT_NAME"].Rows[0][string.Format("{0:D2}", i)];
+				if (unitName.Length != 0)
 				{
-					text = (string)ds.Tables["OBJECT"].Rows[0][string.Format("{0:D2}", i)];
-					if (text == "1")
+					targetFlag = (string)ds.Tables["OBJECT"].Rows[0][string.Format("{0:D2}", i)];
+					if (targetFlag == "1")
 					{
-						DataRow[] array2 = dataTable.Select(string.Format("{0}='{1}'", "No", ds.Tables["UNIT_KIND"].Rows[0][string.Format("{0:D2}", i)]));
-						text2 = array2[0]["Type"].ToString();
-						if (text2 == "0")
+						DataRow[] lineUpRows = lineUpData.Select(string.Format("{0}='{1}'", "No", ds.Tables["UNIT_KIND"].Rows[0][string.Format("{0:D2}", i)]));
+						lineUpType = lineUpRows[0]["Type"].ToString();
+						if (lineUpType == "0")
 						{
-							flag = true;
-							array[0] = "";
+							addGroupingRow = true;
+							terminalSuffixes[0] = "";
 						}
 						else
 						{
-							dataTable2 = AppCommon.GetTerminalList(i, AppCommon.TerminalKind.CT, AppCommon.TerminalExtractKind.Effective);
-							dataView = new DataView(dataTable2);
-							dataView.RowFilter = string.Format("{0} = {1}", "Use", "1");
-							if (dataView.Count > 0)
+							terminalTable = AppCommon.GetTerminalList(i, AppCommon.TerminalKind.CT, AppCommon.TerminalExtractKind.Effective);
+							usedTerminalView = new DataView(terminalTable);
+							usedTerminalView.RowFilter = string.Format("{0} = {1}", "Use", "1");
+							if (usedTerminalView.Count > 0)
 							{
-								flag = true;
-								int num2 = 0;
-								array = new string[dataView.Count];
-								foreach (object obj in dataView.ToTable().Rows)
+								addGroupingRow = true;
+								int suffixIndex = 0;
+								terminalSuffixes = new string[usedTerminalView.Count];
+								foreach (object terminalItem in usedTerminalView.ToTable().Rows)
 								{
-									DataRow dataRow = (DataRow)obj;
+									DataRow terminalRow = (DataRow)terminalItem;
 									// Terminal entries are written as "-No", so that together with
 									// the unit number they match GROUPING entries such as "03-2".
 									// A unit with no terminals uses "" and matches a bare "03".
-									array[num2] = "-" + dataRow["No"].ToString();
-									num2++;
+									terminalSuffixes[suffixIndex] = "-" + terminalRow["No"].ToString();
+									suffixIndex++;
 								}
 							}
 						}
 					}
 				}
-				if (flag)
+				if (addGroupingRow)
 				{
-					int num2 = 0;
-					string[] array3 = new string[array.Length];
-					for (int j = 1; j < count2; j++)
+					int matchCount = 0;
+					string[] terminalGroupKeys = new string[terminalSuffixes.Length];
+					for (int j = 1; j < groupingColumnEnd; j++)
 					{
-						string text4 = ds.Tables["GROUPING"].Rows[0][j.ToString("00")].ToString();
-						string[] array4 = text4.Split(new char[]
+						string groupingValue = ds.Tables["GROUPING"].Rows[0][j.ToString("00")].ToString();
+						string[] groupingEntries = groupingValue.Split(new char[]
 						{
 							','
 						});
-						for (int k = 0; k < array.Length; k++)
+						for (int k = 0; k < terminalSuffixes.Length; k++)
 						{
-							string text5 = i.ToString("00");
-							text5 += array[k];
-							for (int l = 0; l < array4.Length; l++)
+							string unitTerminalEntry = i.ToString("00");
+							unitTerminalEntry += terminalSuffixes[k];
+							for (int l = 0; l < groupingEntries.Length; l++)
 							{
-								if (text5 == array4[l])
+								if (unitTerminalEntry == groupingEntries[l])
 								{
-									array3[k] = ds.Tables["GROUPING"].Columns[j.ToString("00")].ToString();
-									num2++;
+									terminalGroupKeys[k] = ds.Tables["GROUPING"].Columns[j.ToString("00")].ToString();
+									matchCount++;
 								}
 							}
 						}
 						// The scan over the groups stops early once as many matches as entries
 						// have been found.
-						if (num2 >= array.Length)
+						if (matchCount >= terminalSuffixes.Length)
 						{
 							break;
 						}
 					}
-					// array3 lines up with the terminal list. Each slot holds the key of the group
+					// terminalGroupKeys lines up with the terminal list. Each slot holds the key of the group
 					// that contains that terminal, or is left empty, and the slots are joined with
 					// commas.
-					string text6 = "";
-					for (int m = 0; m < array3.Length; m++)
+					string groupNos = "";
+					for (int m = 0; m < terminalGroupKeys.Length; m++)
 					{
 						if (m != 0)
 						{
-							text6 += ",";
+							groupNos += ",";
 						}
-						text6 += array3[m];
+						groupNos += terminalGroupKeys[m];
 					}
-					KMUnitGrouping kmunitGrouping = new KMUnitGrouping(i, text3, text2, ref dataView, groupList, text6);
+					KMUnitGrouping kmunitGrouping = new KMUnitGrouping(i, unitName, lineUpType, ref usedTerminalView, groupList, groupNos);
 					kmunitGrouping.ValueChanged += this.kmGrouping_ValueChanged;
 					this.pnlGrouping.Controls.Add(kmunitGrouping);
-					if (num == 0)
+					if (groupingRowCount == 0)
 					{
 						this.kmUnitGroupingList = null;
 						this.kmUnitGroupingList = new KMUnitGrouping[1];
@@ -749,13 +749,13 @@ namespace Omron.EasyKM.Forms
 					}
 					else
 					{
-						Array.Resize<KMUnitGrouping>(ref this.kmUnitGroupingList, num + 1);
+						Array.Resize<KMUnitGrouping>(ref this.kmUnitGroupingList, groupingRowCount + 1);
 						// Each row overlaps the one above by 1 pixel so the borders are shared.
-						kmunitGrouping.Top = this.kmUnitGroupingList[num - 1].Top + this.kmUnitGroupingList[num - 1].Height - 1;
+						kmunitGrouping.Top = this.kmUnitGroupingList[groupingRowCount - 1].Top + this.kmUnitGroupingList[groupingRowCount - 1].Height - 1;
 						kmunitGrouping.Left = 1;
 					}
-					this.kmUnitGroupingList[num] = kmunitGrouping;
-					num++;
+					this.kmUnitGroupingList[groupingRowCount] = kmunitGrouping;
+					groupingRowCount++;
 				}
 			}
 			base.ControlMouseWheelEventsSetting(this.pnlGrouping);
@@ -788,7 +788,7 @@ namespace Omron.EasyKM.Forms
 		/// </summary>
 		private void WriteGroup()
 		{
-			string text = string.Empty;
+			string groupName = string.Empty;
 			FileController instance = FileController.GetInstance(1);
 			AbstractFileReadWriter configFileInstance = instance.GetConfigFileInstance(FileController.ConfigKind.KMInf);
 			try
@@ -803,46 +803,46 @@ namespace Omron.EasyKM.Forms
 					}
 					else
 					{
-						text = this.kmGroupInfoList[i].GroupName;
-						configFileInstance.WriteAppoint("GROUP_NAME", i.ToString("00"), text);
-						string value = string.Empty;
-						string value2 = string.Empty;
+						groupName = this.kmGroupInfoList[i].GroupName;
+						configFileInstance.WriteAppoint("GROUP_NAME", i.ToString("00"), groupName);
+						string groupingValue = string.Empty;
+						string memberEntry = string.Empty;
 						for (int j = 0; j < this.kmUnitGroupingList.Length; j++)
 						{
 							if (this.kmUnitGroupingList[j] != null)
 							{
 								string groupNo = this.kmUnitGroupingList[j].GroupNo;
-								string[] array = groupNo.Split(new char[]
+								string[] rowGroupNos = groupNo.Split(new char[]
 								{
 									','
 								});
 								string terminalNo = this.kmUnitGroupingList[j].TerminalNo;
-								string[] array2 = terminalNo.Split(new char[]
+								string[] rowTerminalNos = terminalNo.Split(new char[]
 								{
 									','
 								});
-								for (int k = 0; k < array.Length; k++)
+								for (int k = 0; k < rowGroupNos.Length; k++)
 								{
-									if (i.ToString("00") == array[k])
+									if (i.ToString("00") == rowGroupNos[k])
 									{
-										value2 = this.kmUnitGroupingList[j].UnitNo.ToString("00");
-										if (array2[k].Length != 0)
+										memberEntry = this.kmUnitGroupingList[j].UnitNo.ToString("00");
+										if (rowTerminalNos[k].Length != 0)
 										{
-											value2 = value2 + "-" + array2[k];
+											memberEntry = memberEntry + "-" + rowTerminalNos[k];
 										}
-										if (value.Length != 0)
+										if (groupingValue.Length != 0)
 										{
-											value = value + "," + value2;
+											groupingValue = groupingValue + "," + memberEntry;
 										}
 										else
 										{
-											value = value2;
+											groupingValue = memberEntry;
 										}
 									}
 								}
 							}
 						}
-						configFileInstance.WriteAppoint("GROUPING", i.ToString("00"), value);
+						configFileInstance.WriteAppoint("GROUPING", i.ToString("00"), groupingValue);
 					}
 				}
 			}
@@ -858,20 +858,20 @@ namespace Omron.EasyKM.Forms
 		/// </summary>
 		private KMListItem[] GetGroupList()
 		{
-			KMListItem[] array = new KMListItem[1];
-			array[0] = new KMListItem("", "");
+			KMListItem[] groupItems = new KMListItem[1];
+			groupItems[0] = new KMListItem("", "");
 			DataSet kmInf = Program.SettingData.KMInf;
 			for (int i = 0; i < kmInf.Tables["GROUP_NAME"].Columns.Count; i++)
 			{
-				string text = kmInf.Tables["GROUP_NAME"].Rows[0][i].ToString();
-				if (text.Length != 0)
+				string groupName = kmInf.Tables["GROUP_NAME"].Rows[0][i].ToString();
+				if (groupName.Length != 0)
 				{
 					string columnName = kmInf.Tables["GROUP_NAME"].Columns[i].ColumnName;
-					Array.Resize<KMListItem>(ref array, array.Length + 1);
-					array[array.Length - 1] = new KMListItem(columnName, columnName);
+					Array.Resize<KMListItem>(ref groupItems, groupItems.Length + 1);
+					groupItems[groupItems.Length - 1] = new KMListItem(columnName, columnName);
 				}
 			}
-			return array;
+			return groupItems;
 		}
 
 		/// <summary>
@@ -881,28 +881,28 @@ namespace Omron.EasyKM.Forms
 		/// </summary>
 		private void SetCommStateInformation(DataSet ds)
 		{
-			int count = ds.Tables["UNIT_KIND"].Columns.Count;
-			DataTable dataTable = ds.Tables["UNIT_KIND"];
+			int unitCount = ds.Tables["UNIT_KIND"].Columns.Count;
+			DataTable unitKindTable = ds.Tables["UNIT_KIND"];
 			DataSet kmSeries = Program.SettingData.KMSeries.KMLineUp;
-			DataTable dataTable2 = kmSeries.Tables["Data"];
-			string[] array = new string[dataTable2.Rows.Count];
+			DataTable lineUpData = kmSeries.Tables["Data"];
+			string[] dispColors = new string[lineUpData.Rows.Count];
 			ColorConverter colorConverter = new ColorConverter();
-			this.kmComStateList = new KMComStateDisplay[count];
-			int num = 0;
-			for (int i = 0; i < dataTable2.Rows.Count; i++)
+			this.kmComStateList = new KMComStateDisplay[unitCount];
+			int unitKind = 0;
+			for (int i = 0; i < lineUpData.Rows.Count; i++)
 			{
-				array[i] = dataTable2.Rows[i]["DispColor"].ToString();
+				dispColors[i] = lineUpData.Rows[i]["DispColor"].ToString();
 			}
-			for (int j = 0; j < count; j++)
+			for (int j = 0; j < unitCount; j++)
 			{
 				KMComStateDisplay kmcomStateDisplay = new KMComStateDisplay();
 				kmcomStateDisplay.UnitNo = j + 1;
-				if (dataTable.Rows[0][j].ToString().Length != 0)
+				if (unitKindTable.Rows[0][j].ToString().Length != 0)
 				{
 					// UNIT_KIND is used directly as a row index into Data, so it must fall within
 					// the number of rows in Data.
-					num = int.Parse(dataTable.Rows[0][j].ToString());
-					kmcomStateDisplay.ModelColor = (Color)colorConverter.ConvertFromString(array[num]);
+					unitKind = int.Parse(unitKindTable.Rows[0][j].ToString());
+					kmcomStateDisplay.ModelColor = (Color)colorConverter.ConvertFromString(dispColors[unitKind]);
 					kmcomStateDisplay.DoubleClick += this.kmComStateInfo_DoubleClick;
 				}
 				else
