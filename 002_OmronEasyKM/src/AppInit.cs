@@ -111,28 +111,28 @@ namespace Omron.EasyKM
         {
             FileController fs = FileController.GetInstance(1);
 
-            AbstractFileReadWriter rw1;
-            AbstractFileReadWriter rw2;
-            AbstractFileReadWriter rw3;
-            AbstractFileReadWriter rw4;
-            AbstractFileReadWriter rw5;
+            AbstractFileReadWriter lineUpReader;
+            AbstractFileReadWriter paramReader;
+            AbstractFileReadWriter addrMapReader;
+            AbstractFileReadWriter dFrameStdReader;
+            AbstractFileReadWriter dFrameExtReader;
 
-            rw1 = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_LineUp);
-            rw2 = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_Param);
-            rw3 = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_AddrMap);
-            rw4 = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_DFrameStd);
-            rw5 = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_DFrameExt);
+            lineUpReader = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_LineUp);
+            paramReader = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_Param);
+            addrMapReader = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_AddrMap);
+            dFrameStdReader = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_DFrameStd);
+            dFrameExtReader = fs.GetConfigFileInstance(FileController.ConfigKind.KMSetup_DFrameExt);
 
             try
             {
                 // A new KMSeries replaces the old one before reading, so a failed read leaves the
                 // series partly filled.
                 Program.SettingData.KMSeries = new KMSeries();
-                Program.SettingData.KMSeries.KMLineUp = rw1.ReadAll();
-                Program.SettingData.KMSeries.KMParam = rw2.ReadAll();
-                Program.SettingData.KMSeries.KMAddrMap = rw3.ReadAll();
-                Program.SettingData.KMSeries.KMDFrameStd = rw4.ReadAll();
-                Program.SettingData.KMSeries.KMDFrameExt = rw5.ReadAll();
+                Program.SettingData.KMSeries.KMLineUp = lineUpReader.ReadAll();
+                Program.SettingData.KMSeries.KMParam = paramReader.ReadAll();
+                Program.SettingData.KMSeries.KMAddrMap = addrMapReader.ReadAll();
+                Program.SettingData.KMSeries.KMDFrameStd = dFrameStdReader.ReadAll();
+                Program.SettingData.KMSeries.KMDFrameExt = dFrameExtReader.ReadAll();
 
             }
             catch (System.IO.DirectoryNotFoundException e)
@@ -275,33 +275,33 @@ namespace Omron.EasyKM
         public static bool KMUnitLoad()
         {
             DataRowCollection dtrc = null;
-            DataRow dtr1 = null;
-            DataRow dtr2 = null;
-            DataRow dtr3 = null;
-            object obj1 = null;
-            object obj2 = null;
-            object obj3 = null;
+            DataRow unitNameRow = null;
+            DataRow unitKindRow = null;
+            DataRow unitEthernetNoRow = null;
+            object unitName = null;
+            object unitKind = null;
+            object unitEthernetNo = null;
             int intVal = 0;
 
             dtrc = Program.SettingData.KMInf.Tables["UNIT_NAME"].Rows;
-            dtr1 = dtrc[0];
+            unitNameRow = dtrc[0];
             dtrc = Program.SettingData.KMInf.Tables["UNIT_KIND"].Rows;
-            dtr2 = dtrc[0];
+            unitKindRow = dtrc[0];
             dtrc = Program.SettingData.KMInf.Tables["UNIT_ETHERNET_NO"].Rows;
-            dtr3 = dtrc[0];
+            unitEthernetNoRow = dtrc[0];
 
             // Unit numbers are 1-based, so the array has one extra slot and index 0 is never
             // filled. For example, 4 name columns give an array of 5 with units 1 to 4.
-            Program.KMUnit = new KMUnit[dtr1.ItemArray.Length + 1];
-            for (int i = 0; i <= dtr1.ItemArray.Length - 1; i++)
+            Program.KMUnit = new KMUnit[unitNameRow.ItemArray.Length + 1];
+            for (int i = 0; i <= unitNameRow.ItemArray.Length - 1; i++)
             {
-                obj1 = dtr1.ItemArray[i];
-                obj2 = dtr2.ItemArray[i];
-                obj3 = dtr3.ItemArray[i];
+                unitName = unitNameRow.ItemArray[i];
+                unitKind = unitKindRow.ItemArray[i];
+                unitEthernetNo = unitEthernetNoRow.ItemArray[i];
 
                 // A unit with an empty name is left null, so every caller that walks KMUnit must
                 // skip null entries.
-                if (string.IsNullOrEmpty((string)obj1))
+                if (string.IsNullOrEmpty((string)unitName))
                 {
                     Program.KMUnit[i + 1] = null;
                 }
@@ -334,16 +334,16 @@ namespace Omron.EasyKM
                     Program.KMUnit[i + 1].AppPhaseWire = Program.SettingData.KMInf.Tables["APPLICABLE_PHASE_WIRE"].Rows[0][i].ToString();
 
                     // ネットユニット
-                    if (!((string)obj3).Equals(string.Empty))
+                    if (!((string)unitEthernetNo).Equals(string.Empty))
                     {
                         // The UNIT_ETHERNET_NO value is used as a column name in the KMNet tables,
                         // not as a position.
-                        Program.KMUnit[i + 1].EtherUnitName = Program.SettingData.KMNet.Tables["ETHERNET_NAME"].Rows[0][(string)obj3].ToString();
-                        Program.KMUnit[i + 1].EthernetIPAddr = Program.SettingData.KMNet.Tables["ETHERNET_IP"].Rows[0][(string)obj3].ToString();
+                        Program.KMUnit[i + 1].EtherUnitName = Program.SettingData.KMNet.Tables["ETHERNET_NAME"].Rows[0][(string)unitEthernetNo].ToString();
+                        Program.KMUnit[i + 1].EthernetIPAddr = Program.SettingData.KMNet.Tables["ETHERNET_IP"].Rows[0][(string)unitEthernetNo].ToString();
                         int portNo;
                         // A port that cannot be parsed is stored as 0 rather than failing the
                         // load.
-                        if (int.TryParse(Program.SettingData.KMNet.Tables["ETHERNET_PORT"].Rows[0][(string)obj3].ToString(), out portNo))
+                        if (int.TryParse(Program.SettingData.KMNet.Tables["ETHERNET_PORT"].Rows[0][(string)unitEthernetNo].ToString(), out portNo))
                         {
                             Program.KMUnit[i + 1].EthernetPortNo = portNo;
                         }
@@ -360,54 +360,54 @@ namespace Omron.EasyKM
                     }
 
                     // 号機形式
-                    if (int.TryParse((string)obj2, out intVal))
+                    if (int.TryParse((string)unitKind, out intVal))
                     {
                         Program.KMUnit[i + 1].UnitKind = intVal;
-                        DataView view1;
+                        DataView unitKindView;
                         DataRow datarow;
                         // Params rows go into CurrentTable only, while AddrMaps rows below go into
                         // both CurrentTable and LoggingMemory.
-                        view1 = new DataView(Program.SettingData.KMSeries.KMParam.Tables["Params"]);
-                        view1.RowFilter = string.Format("{0}='{1}'", view1.Table.Columns["Data_Id"].ColumnName, Program.KMUnit[i + 1].UnitKind);
+                        unitKindView = new DataView(Program.SettingData.KMSeries.KMParam.Tables["Params"]);
+                        unitKindView.RowFilter = string.Format("{0}='{1}'", unitKindView.Table.Columns["Data_Id"].ColumnName, Program.KMUnit[i + 1].UnitKind);
                         // DataTable.Select()だとincludeしている設定値が抜けてしまうのでDataViewで作成する
-                        for (int j = 0; j < view1.Count; j++)
+                        for (int j = 0; j < unitKindView.Count; j++)
                         {
                             datarow = Program.KMUnit[i + 1].UnitMemory.Tables["CurrentTable"].NewRow();
-                            datarow["ItemID"] = view1[j]["NameID"];
-                            datarow["CKind"] = view1[j]["CType"];
-                            datarow["CAddress"] = view1[j]["CAddress"];
-                            datarow["MAddress"] = view1[j]["MAddress"];
+                            datarow["ItemID"] = unitKindView[j]["NameID"];
+                            datarow["CKind"] = unitKindView[j]["CType"];
+                            datarow["CAddress"] = unitKindView[j]["CAddress"];
+                            datarow["MAddress"] = unitKindView[j]["MAddress"];
                             datarow["Value"] = string.Empty;
-                            datarow["Format"] = view1[j]["InputFormat"];
+                            datarow["Format"] = unitKindView[j]["InputFormat"];
                             Program.KMUnit[i + 1].UnitMemory.Tables["CurrentTable"].Rows.Add(datarow);
                         }
-                        view1 = new DataView(Program.SettingData.KMSeries.KMAddrMap.Tables["AddrMaps"]);
-                        view1.RowFilter = string.Format("{0}='{1}'", view1.Table.Columns["Data_Id"].ColumnName, Program.KMUnit[i + 1].UnitKind);
+                        unitKindView = new DataView(Program.SettingData.KMSeries.KMAddrMap.Tables["AddrMaps"]);
+                        unitKindView.RowFilter = string.Format("{0}='{1}'", unitKindView.Table.Columns["Data_Id"].ColumnName, Program.KMUnit[i + 1].UnitKind);
                         // DataTable.Select()だとincludeしている設定値が抜けてしまうのでDataViewで作成する
-                        for (int j = 0; j < view1.Count; j++)
+                        for (int j = 0; j < unitKindView.Count; j++)
                         {
                             datarow = Program.KMUnit[i + 1].UnitMemory.Tables["CurrentTable"].NewRow();
-                            datarow["ItemID"] = view1[j]["ItemID"];
-                            datarow["OldCKind"] = view1[j]["OldCType"];
-                            datarow["OldCAddress"] = view1[j]["OldCAddress"];
-                            datarow["CKind"] = view1[j]["CType"];
-                            datarow["CAddress"] = view1[j]["CAddress"];
-                            datarow["MAddress"] = view1[j]["MAddress"];
+                            datarow["ItemID"] = unitKindView[j]["ItemID"];
+                            datarow["OldCKind"] = unitKindView[j]["OldCType"];
+                            datarow["OldCAddress"] = unitKindView[j]["OldCAddress"];
+                            datarow["CKind"] = unitKindView[j]["CType"];
+                            datarow["CAddress"] = unitKindView[j]["CAddress"];
+                            datarow["MAddress"] = unitKindView[j]["MAddress"];
                             datarow["Value"] = string.Empty;
-                            datarow["Format"] = view1[j]["Format"];
-                            datarow["OldFormat"] = view1[j]["OldFormat"];
+                            datarow["Format"] = unitKindView[j]["Format"];
+                            datarow["OldFormat"] = unitKindView[j]["OldFormat"];
                             Program.KMUnit[i + 1].UnitMemory.Tables["CurrentTable"].Rows.Add(datarow);
 
                             datarow = Program.KMUnit[i + 1].LoggingMemory.Tables[0].NewRow();
-                            datarow["ItemID"] = view1[j]["ItemID"];
-                            datarow["OldCKind"] = view1[j]["OldCType"];
-                            datarow["OldCAddress"] = view1[j]["OldCAddress"];
-                            datarow["CKind"] = view1[j]["CType"];
-                            datarow["CAddress"] = view1[j]["CAddress"];
-                            datarow["MAddress"] = view1[j]["MAddress"];
+                            datarow["ItemID"] = unitKindView[j]["ItemID"];
+                            datarow["OldCKind"] = unitKindView[j]["OldCType"];
+                            datarow["OldCAddress"] = unitKindView[j]["OldCAddress"];
+                            datarow["CKind"] = unitKindView[j]["CType"];
+                            datarow["CAddress"] = unitKindView[j]["CAddress"];
+                            datarow["MAddress"] = unitKindView[j]["MAddress"];
                             datarow["Value"] = string.Empty;
-                            datarow["Format"] = view1[j]["Format"];
-                            datarow["OldFormat"] = view1[j]["OldFormat"];
+                            datarow["Format"] = unitKindView[j]["Format"];
+                            datarow["OldFormat"] = unitKindView[j]["OldFormat"];
                             Program.KMUnit[i + 1].LoggingMemory.Tables[0].Rows.Add(datarow);
                         }
                     }
@@ -455,52 +455,52 @@ namespace Omron.EasyKM
                 Program.KMUnit[unitNo].LoggingMemory.Tables[0].Rows.RemoveAt(iRow - 1);
             }
 
-            DataView view1;
+            DataView unitKindView;
             DataRow datarow;
 
             // The tables are rebuilt from scratch for the current UnitKind, and every Value starts
             // empty.
-            view1 = new DataView(Program.SettingData.KMSeries.KMParam.Tables["Params"]);
-            view1.RowFilter = string.Format("{0}='{1}'", view1.Table.Columns["Data_Id"].ColumnName, Program.KMUnit[unitNo].UnitKind);
+            unitKindView = new DataView(Program.SettingData.KMSeries.KMParam.Tables["Params"]);
+            unitKindView.RowFilter = string.Format("{0}='{1}'", unitKindView.Table.Columns["Data_Id"].ColumnName, Program.KMUnit[unitNo].UnitKind);
             // DataTable.Select()だとincludeしている設定値が抜けてしまうのでDataViewで作成する
-            for (int i = 0; i < view1.Count; i++)
+            for (int i = 0; i < unitKindView.Count; i++)
             {
                 datarow = Program.KMUnit[unitNo].UnitMemory.Tables["CurrentTable"].NewRow();
-                datarow["ItemID"] = view1[i]["NameID"];
-                datarow["CKind"] = view1[i]["CType"];
-                datarow["CAddress"] = view1[i]["CAddress"];
-                datarow["MAddress"] = view1[i]["MAddress"];
+                datarow["ItemID"] = unitKindView[i]["NameID"];
+                datarow["CKind"] = unitKindView[i]["CType"];
+                datarow["CAddress"] = unitKindView[i]["CAddress"];
+                datarow["MAddress"] = unitKindView[i]["MAddress"];
                 datarow["Value"] = string.Empty;
-                datarow["Format"] = view1[i]["InputFormat"];
+                datarow["Format"] = unitKindView[i]["InputFormat"];
                 Program.KMUnit[unitNo].UnitMemory.Tables["CurrentTable"].Rows.Add(datarow);
             }
-            view1 = new DataView(Program.SettingData.KMSeries.KMAddrMap.Tables["AddrMaps"]);
-            view1.RowFilter = string.Format("{0}='{1}'", view1.Table.Columns["Data_Id"].ColumnName, Program.KMUnit[unitNo].UnitKind);
+            unitKindView = new DataView(Program.SettingData.KMSeries.KMAddrMap.Tables["AddrMaps"]);
+            unitKindView.RowFilter = string.Format("{0}='{1}'", unitKindView.Table.Columns["Data_Id"].ColumnName, Program.KMUnit[unitNo].UnitKind);
             // DataTable.Select()だとincludeしている設定値が抜けてしまうのでDataViewで作成する
-            for (int i = 0; i < view1.Count; i++)
+            for (int i = 0; i < unitKindView.Count; i++)
             {
                 datarow = Program.KMUnit[unitNo].UnitMemory.Tables["CurrentTable"].NewRow();
-                datarow["ItemID"] = view1[i]["ItemID"];
-                datarow["OldCKind"] = view1[i]["OldCType"];
-                datarow["OldCAddress"] = view1[i]["OldCAddress"];
-                datarow["CKind"] = view1[i]["CType"];
-                datarow["CAddress"] = view1[i]["CAddress"];
-                datarow["MAddress"] = view1[i]["MAddress"];
+                datarow["ItemID"] = unitKindView[i]["ItemID"];
+                datarow["OldCKind"] = unitKindView[i]["OldCType"];
+                datarow["OldCAddress"] = unitKindView[i]["OldCAddress"];
+                datarow["CKind"] = unitKindView[i]["CType"];
+                datarow["CAddress"] = unitKindView[i]["CAddress"];
+                datarow["MAddress"] = unitKindView[i]["MAddress"];
                 datarow["Value"] = string.Empty;
-                datarow["Format"] = view1[i]["Format"];
-                datarow["OldFormat"] = view1[i]["OldFormat"];
+                datarow["Format"] = unitKindView[i]["Format"];
+                datarow["OldFormat"] = unitKindView[i]["OldFormat"];
                 Program.KMUnit[unitNo].UnitMemory.Tables["CurrentTable"].Rows.Add(datarow);
 
                 datarow = Program.KMUnit[unitNo].LoggingMemory.Tables[0].NewRow();
-                datarow["ItemID"] = view1[i]["ItemID"];
-                datarow["OldCKind"] = view1[i]["OldCType"];
-                datarow["OldCAddress"] = view1[i]["OldCAddress"];
-                datarow["CKind"] = view1[i]["CType"];
-                datarow["CAddress"] = view1[i]["CAddress"];
-                datarow["MAddress"] = view1[i]["MAddress"];
+                datarow["ItemID"] = unitKindView[i]["ItemID"];
+                datarow["OldCKind"] = unitKindView[i]["OldCType"];
+                datarow["OldCAddress"] = unitKindView[i]["OldCAddress"];
+                datarow["CKind"] = unitKindView[i]["CType"];
+                datarow["CAddress"] = unitKindView[i]["CAddress"];
+                datarow["MAddress"] = unitKindView[i]["MAddress"];
                 datarow["Value"] = string.Empty;
-                datarow["Format"] = view1[i]["Format"];
-                datarow["OldFormat"] = view1[i]["OldFormat"];
+                datarow["Format"] = unitKindView[i]["Format"];
+                datarow["OldFormat"] = unitKindView[i]["OldFormat"];
                 Program.KMUnit[unitNo].LoggingMemory.Tables[0].Rows.Add(datarow);
             }
 
