@@ -78,7 +78,7 @@ namespace OmronEasyKM.Tests
         }
 
         [Fact]
-        public void GraphReadsAnExportedHourlyFileAndRefusesOneOfAnotherKind()
+        public void GraphReadsExportedFilesAndRefusesOneOfAnotherKind()
         {
             // An hourly file as the export writes it: title row, date, time and two values.
             string path = Path.Combine(_fixture.Dir, "hourly.csv");
@@ -104,6 +104,24 @@ namespace OmronEasyKM.Tests
             using (var graph = new ExportedDataGraph(kinds[1]))
             {
                 Assert.Equal(ExportedDataGraph.FileErrKind.FormatErr, graph.LoadData(path));
+            }
+
+            // A 5-minute file of the unit's memory: four header lines, a title row, date, time and 16 values, the
+            // integral power (column 14) empty in the 00:10 row.
+            string memoryPath = Path.Combine(_fixture.Dir, "memory.csv");
+            var lines = new List<string> { "h1", "h2", "h3", "h4", string.Join(",", Enumerable.Range(0, 18).Select(column => "c" + column)) };
+            for (int row = 1; row <= 4; row++)
+            {
+                lines.Add(string.Format("2026/12/13,00:{0:00}:00,", row * 5) +
+                    string.Join(",", Enumerable.Range(2, 16).Select(column => column == 14 && row == 2 ? "" : (row * 10 + column).ToString())));
+            }
+            File.WriteAllLines(memoryPath, lines);
+            using (var form = new DataExportForm())
+            using (var graph = new ExportedDataGraph(kinds[0]))
+            {
+                // The export form's language pass fills the graph's cycle combo before the load.
+                typeof(DataExportForm).GetMethod("ControlLangageSetting", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { graph });
+                Assert.Equal(ExportedDataGraph.FileErrKind.None, graph.LoadData(memoryPath));
             }
         }
 

@@ -1506,6 +1506,12 @@ namespace Omron.EasyKM.Controls
 				// consumption per interval instead of a cumulative reading.
 				for (int i = dataTable.Rows.Count - 1; i > 0; i--)
 				{
+					// A row or predecessor without a reading has no step, like the first reading.
+					if (dataTable.Rows[i].IsNull(this.dataFileInfo.ListIntegralColumn[this.SubKindID]) || dataTable.Rows[i - 1].IsNull(this.dataFileInfo.ListIntegralColumn[this.SubKindID]))
+					{
+						dataTable.Rows[i][this.dataFileInfo.ListIntegralColumn[this.SubKindID]] = DBNull.Value;
+						continue;
+					}
 					double currentReading = (double)dataTable.Rows[i][this.dataFileInfo.ListIntegralColumn[this.SubKindID]];
 					double previousReading = (double)dataTable.Rows[i - 1][this.dataFileInfo.ListIntegralColumn[this.SubKindID]];
 					double step = currentReading - previousReading;
